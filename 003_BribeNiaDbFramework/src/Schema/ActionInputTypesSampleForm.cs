@@ -1,0 +1,7 @@
+namespace BribeNia.DbFramework.Schema
+{
+	using System.Data.SqlClient;
+	using ZenriNex;
+	using Radeo.Utilities;
+	using Radeo.Utilities.XmlDbAdapter;
+}

@@ -1,0 +1,26 @@
+using Radeo.Utilities;
+using ZenriNex;
+using ZenriNex.SchemaLoader;
+using ZenriNex.QuerySource;
+using Utils;
+
+namespace BribeNia.DbFramework.Schema
+{
+	/// <summary>
+	/// Holds only the query host for this type; Instance builds a new object on every call.
+	/// </summary>
+	[CeliumGenerated()]
+	public class CodeModuleFunctionTypeServices
+	{
+		public static CodeModuleFunctionTypeServices Instance(AppObjects app)
+		{
+			return new CodeModuleFunctionTypeServices(app.Host);
+		}
+
+		private IQueryEngineHost host;
+		public CodeModuleFunctionTypeServices(IQueryEngineHost host)
+		{
+			this.host = host;
+		}
+	}
+}

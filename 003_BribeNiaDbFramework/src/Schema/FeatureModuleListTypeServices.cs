@@ -1,0 +1,5 @@
+using ZenriNex;
+
+namespace BribeNia.DbFramework.Schema
+{
+}

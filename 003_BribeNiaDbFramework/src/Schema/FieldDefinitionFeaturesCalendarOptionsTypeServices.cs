@@ -1,0 +1,39 @@
+namespace BribeNia.DbFramework.Schema
+{
+    using ZenriNex;
+
+
+
+
+
+
+    using ZenriNex.QuerySource;
+
+
+    /// <summary>
+    /// Service helper bound to a query host. It holds only the host.
+    /// </summary>
+    [CeliumGenerated]
+    public class FieldDefinitionFeaturesCalendarOptionsTypeServices
+    {
+        private IQueryEngineHost host;
+        
+        #region Constructors
+
+        #region Instantiation
+        /// <summary>
+        /// Creates a new instance on every call; nothing is cached.
+        /// </summary>
+        public static FieldDefinitionFeaturesCalendarOptionsTypeServices Instance(AppObjects app)
+        {
+          return new FieldDefinitionFeaturesCalendarOptionsTypeServices(app.Host);
+        }
+        #endregion
+        
+        public FieldDefinitionFeaturesCalendarOptionsTypeServices(IQueryEngineHost host){
+            this.host = host;
+        }
+        #endregion
+        
+    }
+}

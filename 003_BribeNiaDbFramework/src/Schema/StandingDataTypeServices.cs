@@ -1,0 +1,39 @@
+using System.Xml.Serialization;
+using Radeo.Utilities;
+using Radeo.Enums;
+using Radeo.Collections;
+using ZenriNex;
+using ZenriNex.Support;
+using Callisto.Interface;
+using Callisto.Event;
+using Callisto.Enums;
+using Callisto.Collections;
+using Callisto.Statement;
+using Callisto.Statement.Quality;
+using Callisto.Statement.Delta;
+using Callisto.Statement.Composition;
+using Callisto.Collections;
+using ObleRen;
+
+namespace BribeNia.DbFramework.Schema
+{
+	/// <summary>
+	/// Holds the query host for StandingData operations; Instance builds a new object on each call
+	/// rather than caching one.
+	/// </summary>
+	[CeliumGenerated]
+	public class StandingDataTypeServices
+	{
+		public StandingDataTypeServices(IQueryEngineHost host)
+		{
+			this.host = host;
+		}
+
+		public static StandingDataTypeServices Instance(AppObjects app)
+		{
+			return new StandingDataTypeServices(app.Host);
+		}
+
+		private IQueryEngineHost host;
+	}
+}

@@ -1,0 +1,44 @@
+namespace BribeNia.DbFramework.Schema
+{
+using System;
+using System.Windows.Forms;
+
+using BribeNia.References;
+using ZenriNex;
+using Radeo.Utilities;
+using ObleRen;
+
+///
+/// Type Services for BribeNia.DbFramework.Schema.WikiComments
+///
+[CeliumGenerated]
+public class WikiCommentsTypeServices
+{
+  private ZenriNex.IQueryEngineHost host;
+
+  /// Factory method to instantiate the class
+  /// Simplifies Shared Server Access - Call from App object.
+  ///
+  /// Reference to Application Object
+  ///
+  /// A Valid WikiCommentsTypeServices object.
+
+
+  public static WikiCommentsTypeServices Instance(AppObjects app)
+      {
+    // Every call builds a new instance bound to the app's current host; nothing is cached between
+    // calls.
+    return new WikiCommentsTypeServices(app.Host);
+  }
+
+  /// <summary>
+  /// The host is kept as given; a null host is stored without any check.
+  /// </summary>
+  public WikiCommentsTypeServices(ZenriNex.IQueryEngineHost host)
+  {
+    this.host = host;
+  }
+
+}
+
+} // END namespace BribeNia.DbFramework.Schema

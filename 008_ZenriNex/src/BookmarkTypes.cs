@@ -1,0 +1,16 @@
+namespace ZenriNex
+{
+	/// <summary>
+	/// Kind of item a bookmark points to; values are numbered explicitly.
+	/// </summary>
+	public enum BookmarkTypes
+	{
+		Text = 0,
+		Record = 1,
+		List = 2,
+		Action = 3,
+		Report = 4,
+		Tutorial = 5,
+		General = 6
+	}	
+}

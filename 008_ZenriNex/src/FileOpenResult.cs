@@ -1,0 +1,11 @@
+namespace ZenriNex
+{
+	/// <summary>
+	/// Result of trying to open a file.
+	/// </summary>
+	public enum FileOpenResult
+	{
+		OpenSucceeded,
+		OpenFailed
+	}
+}

@@ -1,0 +1,10 @@
+namespace ZenriNex
+{
+	public interface ICanBeDirty
+	{
+		/// <summary>
+		/// Applies pending edits.
+		/// </summary>
+		void CommitChanges();
+	}
+}

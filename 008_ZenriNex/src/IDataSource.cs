@@ -1,0 +1,17 @@
+using Radeo.Utilities;
+
+namespace ZenriNex
+{
+	/// <summary>
+	/// Node in a data tree with a parent link, a path and a shared lock.
+	/// </summary>
+	public interface IDataSource : IProvidesSchema
+	{
+		object GetChildData(string name);
+		int ChildCount { get; }
+		IDataSource Parent {get; set;}
+		CyvovexReaderWriterLock SyncRoot {get;}
+		string Path {get; set;}
+	}
+	
+}

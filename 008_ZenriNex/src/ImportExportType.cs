@@ -1,0 +1,7 @@
+namespace ZenriNex
+{
+	/// <summary>
+	/// Values are set explicitly because they may be stored; keep them stable.
+	/// </summary>
+	public enum ImportExportType { Import = 0, Export = 1, Sync = 2, Report = 3 };
+}

@@ -1,0 +1,120 @@
+using System;
+using System.Collections;
+using GenParser;
+using calrora.Rtf;
+
+namespace ZenriNex
+{
+	public class XmlTranslator
+	{
+		IQueryEngineHost host;
+
+		public Exception Validate(string translationText, Schema.ComplexType schemaType)
+		{
+			return null;
+		}
+		
+
+		public IDataSourceNode Translate(IQueryEngineHost host, IDataSourceNode input, string translationText, Schema.ComplexType schemaType)
+		{
+			return null;
+		}
+        
+        public static string Function_TextToRtf(string text)
+        {
+            if (text == null) return null;
+            RtfProcessor rp = new RtfProcessor();
+            return rp.ToRtf(text, null, true, false);
+        }
+
+        public static string Function_RtfToText(string text)
+        {
+            if (text == null) return null;
+            RtfProcessor rp = new RtfProcessor();
+            return rp.FromRtf(text, false);
+        }
+
+        public static bool DateTime_IsNull(DateTime dt)
+        {
+            return dt == Radeo.Utilities.Utility.NullDate;
+        }
+
+        public static bool Outlook_DateTime_IsNull(DateTime dt)
+        {
+            // Year 4501 serves as the null date on the Outlook side.
+            return dt.Year == 4501;
+        }
+
+        public static DateTime CeliumToOutlookDate(DateTime dt)
+        {
+            // Both the library null date and year 1, which is DateTime.MinValue's year, map to 1
+            // January 4501.
+            if (dt == Radeo.Utilities.Utility.NullDate || dt.Year == 1) return new DateTime(4501, 1, 1);
+            else return dt;
+        }
+
+        public static DateTime ResetTime(DateTime dt)
+        {
+            DateTime d = dt.Date;
+            return d;
+        }
+
+        public static DateTime OutlookToCeliumDate(DateTime dt)
+        {
+            // Any date in year 4501, not just 1 January, maps back to the library null date.
+            if (dt.Year == 4501) return Radeo.Utilities.Utility.NullDate;
+            else return dt;
+        }
+
+		public static object ExecuteFunction(IQueryEngineHost host, string propName)
+		{
+            // Functions are returned as single-item MemberInfo arrays and constants as plain
+            // values.
+            if (propName == "DateTime_IsNull")
+                return new System.Reflection.MemberInfo[] { typeof(XmlTranslator).GetMethod("DateTime_IsNull") };
+
+            if (propName == "DateTime_Null")
+				return Radeo.Utilities.Utility.NullDate;
+
+            if (propName == "Outlook_DateTime_Null") return new DateTime(4501, 1, 1);
+            if (propName == "Outlook_DateTime_IsNull") return new System.Reflection.MemberInfo[] { typeof(XmlTranslator).GetMethod("Outlook_DateTime_IsNull") };
+
+            if (propName == "TextToRtf")
+                return new System.Reflection.MemberInfo[] { 
+                    typeof(XmlTranslator).GetMethod("Function_TextToRtf") };
+
+            if (propName == "RtfToText")
+                return new System.Reflection.MemberInfo[] { 
+                    typeof(XmlTranslator).GetMethod("Function_RtfToText") };
+
+            if (propName == "CeliumToOutlookDate")
+                return new System.Reflection.MemberInfo[] { typeof(XmlTranslator).GetMethod("CeliumToOutlookDate") };
+
+            if (propName == "OutlookToCeliumDate")
+                return new System.Reflection.MemberInfo[] { typeof(XmlTranslator).GetMethod("OutlookToCeliumDate") };
+
+            if (propName == "ResetTime")
+                return new System.Reflection.MemberInfo[] { typeof(XmlTranslator).GetMethod("ResetTime") };
+            
+			// Names under "UserSettings/" read the user setting with that prefix removed, e.g.
+			// "UserSettings/Lang" reads "Lang", and the value comes back as a string.
+			string s = "UserSettings/";
+			if (propName.StartsWith(s))
+			{
+				propName = propName.Substring(s.Length);
+				object val = host.GetUserSetting(propName);
+				return val == null ? null : val.ToString();
+			}
+			
+			// Unknown names give null, not an error.
+			return null;
+		}
+
+		public object compiler_PropertyGetter(string propName)
+		{
+			return ExecuteFunction(host, propName);
+		}
+
+		public static readonly Hashtable streamCache = new Hashtable();
+	}
+}
