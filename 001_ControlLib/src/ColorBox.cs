@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using AppSharp.XAML;
 using calrora;
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 
 namespace ControlLib
 {

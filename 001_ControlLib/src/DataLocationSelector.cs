@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using calrora;
 using AppSharp.XAML;
 

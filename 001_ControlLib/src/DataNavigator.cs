@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using calrora;
 
 namespace ControlLib

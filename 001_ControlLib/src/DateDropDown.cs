@@ -6,12 +6,9 @@ using System.Data;
 
 using calrora;
 using ZenriNex;
-using ZenriNex.Schema;
-using ZenriNex.Tuning;
+using static ZenriNex.Schema;
 using ZenriNex.Interfaces;
-using ZenriNex.Indexing;
 using Radeo.Utilities;
-using Radeo.Utilities.XmlUtils;
 using AppSharp.XAML;
 
 

@@ -4,7 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using Schema = ZenriNex.Schema;
 
 namespace ControlLib

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using calrora;
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using System.Data;
 using AppSharp.XAML;
 

@@ -1,6 +1,6 @@
 using System;
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using Schema = ZenriNex.Schema;
 
 namespace ControlLib

@@ -4,10 +4,9 @@ using System.Xml.Serialization;
  
 using Radeo;
 using Radeo.Utilities;
-using Celium;
  
 using ZenriNex;
-using Interfaces;
+using static BribeNia.AlleRix.Schema.Interfaces;
  
 namespace BribeNia.AlleRix.Schema
 { 

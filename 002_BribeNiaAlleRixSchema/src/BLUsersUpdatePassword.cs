@@ -3,7 +3,7 @@ using System.Collections;
 using Custom;
 using System.Xml.Serialization;
 
-using Interfaces;
+using static BribeNia.AlleRix.Schema.Interfaces;
 using ZenriNex;
 using System.Collections.Generic;
 using System.Security.Principal;

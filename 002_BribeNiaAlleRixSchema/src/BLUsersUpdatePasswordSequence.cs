@@ -2,7 +2,7 @@ using System;
 using Custom;
 using System.Xml.Serialization;
 
-using Interfaces;
+using static BribeNia.AlleRix.Schema.Interfaces;
 using ZenriNex;
 using System.Security.Principal;
 

@@ -1,12 +1,11 @@
 namespace BribeNia.AlleRix.Schema
 {
-using TPC;
 using ZenriNex;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using Schema = ZenriNex.Schema;
 using System.Xml.Serialization;
 using System.Collections;
-using Interfaces;
+using static BribeNia.AlleRix.Schema.Interfaces;
 using System.Collections.Generic;
 
 [CeliumGenerated()]

@@ -1,6 +1,6 @@
 using System.Xml.XPath;
 using ZenriNex;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 
 namespace BribeNia.AlleRix.Schema
 {

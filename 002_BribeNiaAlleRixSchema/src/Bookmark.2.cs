@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using ZenriNex;
-using Radeo.Core.DataAccess;
 using Radeo.Utilities;
 using BribeNia.AlleRix.Schema;
 using BribeNia.AlleRix;

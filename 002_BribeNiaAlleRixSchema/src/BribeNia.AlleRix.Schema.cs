@@ -9,7 +9,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using ZenriNex;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 
 namespace BribeNia.AlleRix.Schema
 {

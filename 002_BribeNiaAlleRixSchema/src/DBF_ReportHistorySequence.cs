@@ -4,8 +4,8 @@ namespace BribeNia.AlleRix.Schema {
     using System.Xml.Serialization;
     using Radeo.Utilities;
     using ZenriNex;
-    using ZenriNex.QuerySource;
-    using ZenriNex.Schema;
+    using static ZenriNex.QuerySource;
+    using static ZenriNex.Schema;
     [XmlType(Namespace="d34362a5-33d0-40ba-8bc8-9cae20de76e1", TypeName="DBF_ReportHistory")]
     [CeliumGenerated()]
     public class DBF_ReportHistorySequence : BaseSequence, IProvidesSchema, ISupportsSaxda {

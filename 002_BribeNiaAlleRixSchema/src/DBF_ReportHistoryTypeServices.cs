@@ -2,8 +2,8 @@ namespace BribeNia.AlleRix.Schema {
     using System.Xml.Serialization;
     using Radeo.Utilities;
     using ZenriNex;
-    using ZenriNex.QuerySource;
-    using ZenriNex.Schema;
+    using static ZenriNex.QuerySource;
+    using static ZenriNex.Schema;
     /// <summary>
     /// Holds only the query host for the DBF_ReportHistory data type.
     /// </summary>

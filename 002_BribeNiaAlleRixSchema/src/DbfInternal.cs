@@ -7,7 +7,6 @@ using System.Linq;
 
 using System.Xml.Serialization;
 
-using Celium;
 
 using ZenriNex;
 

@@ -1,8 +1,7 @@
-using Radeo.Threading;
 using System;
 using System.Collections;
 
-using Interfaces;
+using static BribeNia.AlleRix.Schema.Interfaces;
 using ZenriNex;
 
 //-------------------Test Action-------------------------------------

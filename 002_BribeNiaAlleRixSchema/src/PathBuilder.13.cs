@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using ZenriNex;
-using ZenriNex.Enums;
 using Radeo.Utilities;
 
 namespace BribeNia.AlleRix.Schema

@@ -3,7 +3,7 @@ namespace BribeNia.AlleRix.Schema {
     using System.Collections;
     using System.Xml.Serialization;
     using ZenriNex;
-    using Interfaces;
+    using static BribeNia.AlleRix.Schema.Interfaces;
 
     /// <summary>
     /// Standing Data Node

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using ZenriNex;
 using Radeo.Utilities;
-using Radeo.Utilities.XPlatformUIToolkit;
 
 
 

@@ -6,14 +6,7 @@ using System.Collections.Generic;
 using Radeo.Utilities;
 using System.Data.SqlTypes;
 using ZenriNex;
-using ZenriNex.DataSources;
-using ZenriNex.Tasks;
-using ZenriNex.Jobs;
-using ZenriNex.Binding;
-using ZenriNex.SystemActions;
-using ObleRen.Schema;
-using Radeo.Utilities.DataStorage;
-using Interfaces;
+using static BribeNia.AlleRix.Schema.Interfaces;
 
 namespace BribeNia.AlleRix.Schema
 {

@@ -6,12 +6,6 @@ using System.Collections.Generic;
 using Radeo.Utilities;
 using System.Data.SqlTypes;
 using ZenriNex;
-using ZenriNex.DataSources;
-using ZenriNex.Tasks;
-using ZenriNex.Jobs;
-using ZenriNex.Binding;
-using ZenriNex.SystemActions;
-using Radeo.Utilities.DataStorage;
 
 
 

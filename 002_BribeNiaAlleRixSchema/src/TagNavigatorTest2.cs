@@ -1,6 +1,6 @@
 using BribeNia.AlleRix;
 using BribeNia.AlleRix.Schema;
-using Interfaces;
+using static BribeNia.AlleRix.Schema.Interfaces;
 using System;
 using System.Xml.Serialization;
 using ZenriNex;

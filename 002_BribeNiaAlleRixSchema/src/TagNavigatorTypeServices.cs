@@ -1,6 +1,6 @@
 using BribeNia.AlleRix;
 using BribeNia.AlleRix.Schema;
-using Interfaces;
+using static BribeNia.AlleRix.Schema.Interfaces;
 using System.Xml.Serialization;
 using ZenriNex;
 using ISupportsSaxda = ZenriNex.ISupportsSaxda;

@@ -4,8 +4,8 @@ namespace BribeNia.AlleRix.Schema {
     using System.Xml.Serialization;
     using Radeo.Utilities;
     using ZenriNex;
-    using ZenriNex.QuerySource;
-    using ZenriNex.Schema;
+    using static ZenriNex.QuerySource;
+    using static ZenriNex.Schema;
     
     
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using ZenriNex;
-using Celium;
 using System.Xml.Serialization;
 
 namespace BribeNia.AlleRix.Schema

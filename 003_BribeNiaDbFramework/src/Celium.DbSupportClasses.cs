@@ -1,6 +1,6 @@
 using ZenriNex;
 using Radeo.Data;
-using Radeo.Utilities.Utility;
+using static Radeo.Utilities.Utility;
 using XmlDbAdapter;
 
 namespace BribeNia.DbFramework {

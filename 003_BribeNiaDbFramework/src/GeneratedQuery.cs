@@ -1,13 +1,10 @@
 using Radeo.Utilities;
-using Radeo.Utilities.Utility;
+using static Radeo.Utilities.Utility;
 
 using ZenriNex;
 using ZenriNex.Interfaces;
-using ZenriNex.DataAccessComponents;
-using ZenriNex.DatabaseStructure;
-using ZenriNex.RemoteServices;
 
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 
 using System.Data.SqlClient;
 

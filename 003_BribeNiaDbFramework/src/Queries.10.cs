@@ -1,8 +1,5 @@
 using ZenriNex;
-using ZenriNex.QueryModel;
-using ZenriNex.QuerySource;
-using ZenriNex.TypeSystemBase;
-using ZenriNex.CargoModel;
+using static ZenriNex.QuerySource;
 using BribeNia.DbFramework.Schema;
 
 namespace BribeNia.DbFramework

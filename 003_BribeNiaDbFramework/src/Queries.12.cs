@@ -2,8 +2,6 @@
 
 using System.Windows.Threading;
 using ZenriNex;
-using ZenriNex.Forms;
-using QueryXML;
 
 
 

@@ -1,9 +1,7 @@
 namespace BribeNia.DbFramework {
 	using ZenriNex;
-	using ZenriNex.CS;
 
 
-	using ZenriNex.QueryElement;
 
 
 	public partial class Queries {

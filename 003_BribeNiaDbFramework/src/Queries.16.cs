@@ -1,14 +1,7 @@
 namespace BribeNia.DbFramework {
 	using ZenriNex;
-	using ZenriNex.ArrangementMap;
-	using ZenriNex.Customization;
-	using ZenriNex.Export;
-	using ZenriNex.Export.Impl;
-	using ZenriNex.IO.Advanced;
-	using ZenriNex.Job;
-	using ZenriNex.Job.Impl;
-	using ZenriNex.QuerySource;
-	using ZenriNex.Schema;
+	using static ZenriNex.QuerySource;
+	using static ZenriNex.Schema;
 	using System.Windows.Forms;
 		using BribeNia.DbFramework.Schema;
 public partial class Queries {

@@ -3,7 +3,7 @@ namespace BribeNia.DbFramework
     using System.Windows.Forms;
     using System.Xml.Serialization;
     using ZenriNex;
-    using ZenriNex.QuerySource;
+    using static ZenriNex.QuerySource;
     
     public partial class Queries
     {

@@ -1,6 +1,6 @@
 using ZenriNex;
-using Radeo.Utilities.Utility;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static Radeo.Utilities.Utility;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 using BribeNia.DbFramework.Schema;
 
 namespace BribeNia.DbFramework

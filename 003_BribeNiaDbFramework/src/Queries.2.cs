@@ -1,7 +1,7 @@
 using ZenriNex;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 namespace BribeNia.DbFramework {
 	public partial class Queries {
 		public partial class SqlDatabaseClass {

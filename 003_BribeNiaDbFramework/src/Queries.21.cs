@@ -1,9 +1,6 @@
 using System;
 using ZenriNex;
-using ZenriNex.XmlClauseGen;
 using BribeNia.DbFramework.Schema;
-using Radeo.Utilities.Extender;
-using Radeo.FileSignature;
 
 namespace BribeNia.DbFramework
 {

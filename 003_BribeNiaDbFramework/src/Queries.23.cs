@@ -1,22 +1,12 @@
 namespace BribeNia.DbFramework {
     using System;
     using System.CodeDom.Compiler;
-    using ZenriNex.ProcedureParameters;
     using ZenriNex;
-    using ZenriNex.CodeGeneration;
     using System.Windows.Forms;
-    using ZenriNex.Notifications;
-    using ZenriNex.Utility;
-    using ZenriNex.Persistance;
-    using Radeo.Execution;
-    using Radeo.Persistance;
+    using static ZenriNex.Utility;
     using Radeo.Utilities;
-    using Radeo.WindowsForms;
-    using BribeNia.DbFramework.Schema.PathBuilder;
+    using static BribeNia.DbFramework.Schema.PathBuilder;
     using BribeNia.DbFramework.Schema;
-    using Radeo.Execution.DataModel;
-    using Radeo.Execution.DataModel.FormBuilder;
-    using Radeo.SupportDll;
     using System.Data.SqlClient;
     
     /// <summary>

@@ -3,7 +3,7 @@ using System.Data.SqlTypes;
 using Radeo.Utilities;
 using ZenriNex;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 using ActionSender = Radeo.Utilities.Utility.ActionSender;
 
 namespace BribeNia.DbFramework

@@ -4,7 +4,7 @@ namespace BribeNia.DbFramework {
 	using System;
 	using ZenriNex;
 	using System.Data.SqlTypes;
-	using Radeo.Utilities.Utility;
+	using static Radeo.Utilities.Utility;
 
 	using System.Windows.Forms;
 	#endregion

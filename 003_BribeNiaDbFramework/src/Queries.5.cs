@@ -1,6 +1,6 @@
 using ZenriNex;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 namespace BribeNia.DbFramework {
 	public partial class Queries {
 		public partial class SqlDatabaseClass {

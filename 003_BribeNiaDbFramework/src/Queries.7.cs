@@ -1,5 +1,4 @@
 using ZenriNex;
-using ZenriNex.Utils;
 
 namespace BribeNia.DbFramework {
 	public partial class Queries {

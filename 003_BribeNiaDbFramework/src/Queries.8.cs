@@ -5,8 +5,6 @@ namespace BribeNia.DbFramework
 
 	using ZenriNex;
 
-	using ZenriNex.ApplicationClientModule;
-	using ZenriNex.QueryUtilities;
 
 
 	/// ------------------------------------------------------------------------

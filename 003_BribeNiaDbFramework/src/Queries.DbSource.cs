@@ -1,7 +1,7 @@
 using System;
 using ZenriNex;
 
-using Radeo.Utilities.Utility;
+using static Radeo.Utilities.Utility;
 using BribeNia.DbFramework.Schema;
 
 namespace BribeNia.DbFramework

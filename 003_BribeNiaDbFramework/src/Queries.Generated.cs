@@ -1,6 +1,6 @@
 namespace BribeNia.DbFramework
 {
-using ZenriNex.Utility;
+using static ZenriNex.Utility;
 using ZenriNex;
 using System.CodeDom.Compiler;
 

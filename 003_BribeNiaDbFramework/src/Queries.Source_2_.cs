@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using ZenriNex;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using BribeNia.DbFramework.Schema;
 
 namespace BribeNia.DbFramework {

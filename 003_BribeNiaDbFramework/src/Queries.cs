@@ -4,7 +4,7 @@ using System.Xml.XPath;
 using ZenriNex;
 
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 
 namespace BribeNia.DbFramework {
     [CeliumGenerated]

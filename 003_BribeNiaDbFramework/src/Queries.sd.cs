@@ -1,5 +1,5 @@
 using BribeNia.DbFramework;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 using XmlDbAdapter;
 
 namespace BribeNia.DbFramework

@@ -1,11 +1,8 @@
 namespace BribeNia.DbFramework {
     using System;
 
-    using Radeo.Sys.DbEngine;
-    using Radeo.Threads;
-    using Radeo.Security;
     using Radeo.Utilities;
-    using Radeo.XmlDbAdapter;
+    using XmlDbAdapter;
 
     using BribeNia.DbFramework.Schema;
 

@@ -6,7 +6,6 @@ namespace BribeNia.DbFramework {
     using System.ComponentModel.Design;
 	using System.Runtime.Versioning;
 	using ZenriNex;
-	using Schema;
 	
 	
 	public partial class Queries {

@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using ZenriNex;
 using ObleRen;
 using System.Drawing;
-using ObleRen.Workspace;
-using ObleRen.TutorialMgr;
-using gx;
+using static ObleRen.Workspace;
+using static ObleRen.TutorialMgr;
 using TutorialMgr = ObleRen.TutorialMgr;
 
 namespace DbfApp
 {
-    public class InstanceGenerator
+    public partial class InstanceGenerator
     {
         public ProjectConfig CreateProjectConfig()
         {

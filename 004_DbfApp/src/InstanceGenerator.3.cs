@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using XAML.Interop;
 using ObleRen;
 using ZenriNex;
 using WebViewServer;
@@ -9,7 +8,7 @@ using XmlDbAdapter;
 using Radeo.Utilities;
 using calrora;
 using calrora.Splitter;
-using calrora.Splitter.SplitterCtl;
+using static calrora.Splitter.SplitterCtl;
 
 namespace DbfApp
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO.IsolatedStorage;
 using ZenriNex;
-using ObleRen.Workspace;
+using static ObleRen.Workspace;
 
 namespace DbfApp {
 	public partial class InstanceGenerator {

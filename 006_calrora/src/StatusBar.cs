@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using Colors;
+using static calrora.Colors;
 
 namespace calrora
 {

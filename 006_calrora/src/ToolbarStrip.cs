@@ -3,7 +3,7 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Drawing;
 
-using calrora.Colors;
+using static calrora.Colors;
 
 namespace calrora
 {

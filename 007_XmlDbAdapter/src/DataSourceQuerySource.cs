@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Radeo.XamlRuntimeLibrary;
 using System.Collections;
 using ZenriNex;
 using Radeo.Utilities;

@@ -7,7 +7,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Collections;
-using calrora.Splitter.SplitterCtl.Worksheet;
+using static calrora.Splitter.SplitterCtl.Worksheet;
 using Miscellaneous = Radeo.Utilities.Utility;
 using Utility = ZenriNex.Utility;
 

@@ -1,9 +1,8 @@
 using System.Data.SqlServerCe;
 
-using XmlFun;
 using ZenriNex;
 using Radeo;
-using CalroRa;
+using calrora;
 
 namespace XmlDbAdapter{
 	public class QueryableDatabase{

@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 using System.Data.SqlServerCe;
 using Radeo.Utilities;
-using Radeo.XamlRuntimeLibrary;
 using ZenriNex;
 using Message = Radeo.XamlRuntimeLibrary.Message;
 

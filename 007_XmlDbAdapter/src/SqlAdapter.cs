@@ -6,8 +6,8 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Data;
 using ZenriNex;
-using ZenriNex.Schema;
-using Welvilor.Utilities;
+using static ZenriNex.Schema;
+using Radeo.Utilities;
 
 namespace XmlDbAdapter
 {

@@ -6,12 +6,12 @@ using System.Data.SqlClient;
 using System.Text;
 using ZenriNex;
 using System.IO;
-using Radeo.Utilities.Utility;
-using Helper;
+using static Radeo.Utilities.Utility;
+using static XmlDbAdapter.Helper;
 using System.Security.Cryptography;
 using System.Data.Common;
 
-using ZenriNex.Utility;
+using static ZenriNex.Utility;
 
 namespace XmlDbAdapter
 {

@@ -7,9 +7,9 @@ using System.Data.SqlServerCe;
 using System.Data;
 using System.IO;
 using ZenriNex;
-using ZenriNex.Schema;
-using Welvilor.Utilities;
-using ZenriNex.Utility;
+using static ZenriNex.Schema;
+using Radeo.Utilities;
+using static ZenriNex.Utility;
 
 namespace XmlDbAdapter
 {
@@ -239,7 +239,7 @@ namespace XmlDbAdapter
 									// Be sure main identity value is being used, query and correct if neccessary
 
 									// If we are running within a retry, don't excute the code again
-									if (!Welvilor.Utilities.Utility.ActionSender.InDeadlockRetry)
+									if (!Radeo.Utilities.Utility.ActionSender.InDeadlockRetry)
 									{
 										using (IDbConnection conn2 = NewConnection())
 										{

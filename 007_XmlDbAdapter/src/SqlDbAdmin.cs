@@ -10,9 +10,7 @@ using ZenriNex;
 using System.IO;
 using Radeo.Utilities;
 #if UNITTEST
-using Radeo.UI;
 #else
-using Radeo.UI.Forms;
 #endif
 using MongoDB.Bson;
 using System.Text;

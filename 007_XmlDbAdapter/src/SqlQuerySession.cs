@@ -7,7 +7,7 @@ using ZenriNex;
 using System.Data.SqlClient;
 using Radeo.Utilities;
 using System.Globalization;
-using ZenriNex.Synchronizer;
+using static ZenriNex.Synchronizer;
 using System.Data.Common;
 using ComplexType = ZenriNex.Schema.ComplexType;
 using ElementField = ZenriNex.Schema.ElementField;

@@ -4,14 +4,13 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using ZenriNex;
-using ZenriNex.Synchronizer;
+using static ZenriNex.Synchronizer;
 using System.Collections;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using Radeo.Utilities;
-using ZenriNex.Provider;
 using System.Globalization;
 using System.Data.Common;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using System.ComponentModel;
 
 namespace XmlDbAdapter {

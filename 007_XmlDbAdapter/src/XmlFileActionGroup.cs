@@ -1,6 +1,5 @@
 using System;
 using ZenriNex;
-using Radeo.XamlRuntimeLibrary;
 
 namespace XmlDbAdapter
 {

@@ -3,11 +3,11 @@ using System.Windows.Forms;
 using ZenriNex;
 using System.Data.SqlClient;
 using System.Data.SqlServerCe;
-using Radeo.Utilities.Utility;
-using Helper;
+using static Radeo.Utilities.Utility;
+using static XmlDbAdapter.Helper;
 using System.Data.Common;
 
-using ZenriNex.Utility;
+using static ZenriNex.Utility;
 
 
 namespace XmlDbAdapter

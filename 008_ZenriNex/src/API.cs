@@ -11,10 +11,6 @@ using System.Web;
 
 using Radeo.Utilities;
 
-using GenXmlSchema;
-using GenXmlSchema.Comparches;
-using GenXmlSchema.SchemaIncludes;
-using GenXmlSchema.SimpleTypes;
 
 namespace ZenriNex {
 	/// <summary>

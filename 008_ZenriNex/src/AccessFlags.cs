@@ -1,5 +1,5 @@
 using Radeo.Utilities;
-using Radeo.Utilities.Utility;
+using static Radeo.Utilities.Utility;
 
 namespace ZenriNex
 {

@@ -8,7 +8,6 @@ using Microsoft.CSharp;
 using Prop = System.ComponentModel.PropertyDescriptor;
 using GenParser;
 using calrora;
-using CodeNLoad = GenParser.ExpressionEngine.ExpressionEngine;
 using Radeo.Utilities;
 using AppSharp.XAML;
 

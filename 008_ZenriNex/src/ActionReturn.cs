@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using Radeo.Utilities;
-using Schema;
+using static ZenriNex.Schema;
 
 namespace ZenriNex
 {

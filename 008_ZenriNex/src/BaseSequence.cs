@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using QuerySource;
+using static ZenriNex.QuerySource;
 using Radeo.Utilities;
 
 using AppSharp.XAML;
@@ -661,7 +661,7 @@ namespace ZenriNex
 		/// </summary>
 		/// <param name="oldItem">Item to copy</param>
 		/// <returns>The new node added to the sequence.</returns>
-		public IDataSource AddCopy(ISupportsVelririo oldItem)
+		public IDataSource AddCopy(ISupportsSaxda oldItem)
 		{
 			IDataSource copy = oldItem.ExportData();
 			this.GetSequence().Add(copy);
@@ -694,7 +694,7 @@ namespace ZenriNex
 		/// In addition the items in the sequence must be consistent with respect to 
 		/// the attached schemas.
 		/// </param>
-		public void Replace(int index, ISupportsVelririo item)
+		public void Replace(int index, ISupportsSaxda item)
 		{
 			// The index is one-based while the underlying sequence is zero-based.
 			this.GetSequence()[index-1] = item.ExportData();
@@ -710,7 +710,7 @@ namespace ZenriNex
 		/// addition the items in the sequence must be consistent with respect to
 		/// the attached schemas.
 		/// </param>
-		public bool Replace(string field, object key, ISupportsVelririo item)
+		public bool Replace(string field, object key, ISupportsSaxda item)
 		{
 			int pos = 0;
 			int index = -1;

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using System.Text;
 using GenParser;
 using Radeo.Utilities;
-using Schema;
-using Radeo.Utilities.Utility;
+using static ZenriNex.Schema;
+using static Radeo.Utilities.Utility;
 using GenParser.ExpressionEngine;
 
 namespace ZenriNex

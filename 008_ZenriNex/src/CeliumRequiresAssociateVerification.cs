@@ -1,5 +1,5 @@
 using System;
-using Schema;
+using static ZenriNex.Schema;
 
 namespace ZenriNex
 {

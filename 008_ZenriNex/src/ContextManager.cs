@@ -2,7 +2,6 @@ namespace ZenriNex {
 using System;
 using System.IO;
 using Radeo.Utilities;
-using Radeo.Utilities.StringParser;
 using System.Collections;
 using System.Windows.Forms;
 using AppSharp.XAML;

@@ -6,9 +6,9 @@ namespace ZenriNex
     /// Marker attribute with no data, used on classes, interfaces and enums.
     /// </summary>
     [AttributeUsage(AttributeTargets.Class|AttributeTargets.Interface|AttributeTargets.Enum)]
-    public class CyvovexGeneratedAttribute:Attribute
+    public class CeliumGeneratedAttribute:Attribute
     {
-        public CyvovexGeneratedAttribute()
+        public CeliumGeneratedAttribute()
         {
 
         }

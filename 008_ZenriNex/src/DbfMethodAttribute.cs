@@ -1,5 +1,4 @@
 using System;
-using Radeo.Data.XmlSchema;
 
 namespace ZenriNex
 {

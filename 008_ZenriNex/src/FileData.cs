@@ -1,6 +1,5 @@
 namespace ZenriNex {
 using Radeo.Utilities;
-using Radeo.Utilities.StringParser;
 using System;
 using System.IO;
 using System.Text;

@@ -1,8 +1,8 @@
 using System;
-using Schema;
+using static ZenriNex.Schema;
 using Radeo.Utilities;
 using AppSharp.XAML;
-using Radeo.Utilities.Utility;
+using static Radeo.Utilities.Utility;
 using GenParser.ExpressionEngine;
 
 namespace ZenriNex

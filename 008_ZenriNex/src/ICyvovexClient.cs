@@ -3,7 +3,7 @@ using Radeo.Utilities;
 
 namespace ZenriNex
 {
-	public interface ICyvovexClient
+	public interface ICeliumClient
 	{		
 		/// <summary>
 		/// Called once the host has finished loading.
@@ -14,14 +14,14 @@ namespace ZenriNex
 	/// <summary>
 	/// Lets the host close components or pause their work; forceClose closes without asking.
 	/// </summary>
-	public interface ICyvovexCloseNotification
+	public interface ICeliumCloseNotification
 	{
 		void Close(bool forceClose);
 		void SuspendOperations(string reason);
 		void ResumeOperations();
 	}
 
-	public interface ICyvovexPlugin
+	public interface ICeliumPlugin
 	{
 		/// <summary>
 		/// AddNew and Remove work with a cookie that identifies one installed add-in.

@@ -10,7 +10,7 @@ namespace ZenriNex
 		object GetChildData(string name);
 		int ChildCount { get; }
 		IDataSource Parent {get; set;}
-		CyvovexReaderWriterLock SyncRoot {get;}
+		CeliumReaderWriterLock SyncRoot {get;}
 		string Path {get; set;}
 	}
 	

@@ -4,8 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using calrora;
 
-using Schema;
-using RalveZo;
+using static ZenriNex.Schema;
 
 namespace ZenriNex
 {

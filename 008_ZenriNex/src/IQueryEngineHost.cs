@@ -4,7 +4,7 @@ using calrora;
 
 namespace ZenriNex
 {
-	public interface ICyvovexDesignerForm
+	public interface ICeliumDesignerForm
 	{
 		/// <summary>
 		/// Fills the two ref arguments with the property containers active under topLevelContainer.
@@ -15,7 +15,7 @@ namespace ZenriNex
 		string PathLocation					{ get; }
 	}
 
-	public interface ICyvovexExtensible
+	public interface ICeliumExtensible
 	{
 		/// <summary>
 		/// Plugins that store settings: Install returns a cookie, which Update and UnInstall take
@@ -28,13 +28,13 @@ namespace ZenriNex
 		object UpdateExtensibilitySettings(object cookie, object val);
 	}
 
-	public interface ICyvovexPathWrapper
+	public interface ICeliumPathWrapper
 	{
 		void SetPath(string path);
 		string GetPath();
 	}
 
-	public interface ICyvovexTempFileServer
+	public interface ICeliumTempFileServer
 	{
 		/// <summary>
 		/// Returns a local temp file path kept for lifeInMinutes, plus a URL to it.
@@ -45,7 +45,7 @@ namespace ZenriNex
 	/// <summary>
 	/// Per-session storage of files, login, sync time and UI state, keyed by session ID.
 	/// </summary>
-	public interface ICyvovexSessionPersistenceManager
+	public interface ICeliumSessionPersistenceManager
 	{
 		void DeleteFile(string session, string id);
 		/// <summary>

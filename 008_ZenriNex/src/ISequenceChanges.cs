@@ -1,4 +1,4 @@
-using Schema;
+using static ZenriNex.Schema;
 
 namespace ZenriNex
 {

@@ -1,5 +1,5 @@
 using ZenriNex;
-using Schema;
+using static ZenriNex.Schema;
 
 namespace ZenriNex
 {

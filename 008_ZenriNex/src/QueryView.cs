@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Xml.Serialization;
 using calrora;
-using calrora.QueryEngine;
 using calrora.Grid;
 using calrora.Grid.Cells;
 using AppSharp.XAML;

@@ -1,5 +1,5 @@
 using System;
-using QuerySource;
+using static ZenriNex.QuerySource;
 
 namespace ZenriNex
 {

@@ -8,7 +8,6 @@ using System.IO;
 using System.Windows.Forms;
 
 using Radeo.Utilities;
-using Tdlib;
 
 
 namespace ZenriNex

@@ -1,8 +1,8 @@
 using System;
 using Radeo.Utilities;
 using AppSharp.XAML;
-using Radeo.Utilities.Utility;
-using Schema;
+using static Radeo.Utilities.Utility;
+using static ZenriNex.Schema;
 
 namespace ZenriNex
 {

@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using System.Threading;
 using Radeo.Utilities;
 using GenParser;
-using Radeo.Utilities.Parsers;
 using Util = Radeo.Utilities.Utility;
 
 namespace ZenriNex
@@ -260,7 +259,7 @@ namespace ZenriNex
 		/// T needs a constructor taking the repository and an XmlType attribute; its TypeName
 		/// becomes the schema element name.
 		/// </summary>
-		public static T CreateFrom<T>(IApplicationRepository app, ISupportsVelririo source) where T:BaseNode
+		public static T CreateFrom<T>(IApplicationRepository app, ISupportsSaxda source) where T:BaseNode
 		{
 			Type newType = typeof (T);
 			BaseNode newObject = (BaseNode)Activator.CreateInstance(newType, new object[] {app});

@@ -458,7 +458,7 @@ namespace ZenriNex
 		}
 		
 		/// <summary>
-		/// Checks run in order: existing data source, then ISupportsVelririo export, then an
+		/// Checks run in order: existing data source, then ISupportsSaxda export, then an
 		/// XmlType-attributed object built into a new info set from the code schema.
 		/// </summary>
 		public static IDataSource GetNodeForObject(Schema codeSchema, object instance)
@@ -466,9 +466,9 @@ namespace ZenriNex
 			if (instance==null) return null;
 			if (instance is IDataSource)
 				return (IDataSource)instance;
-			if (instance is ISupportsVelririo)
+			if (instance is ISupportsSaxda)
 			{
-				ISupportsVelririo supp = (ISupportsVelririo)instance;
+				ISupportsSaxda supp = (ISupportsSaxda)instance;
 				return supp.ExportData();
 			}
 			XmlTypeAttribute[] atts = (XmlTypeAttribute[])instance.GetType().GetCustomAttributes(typeof(XmlTypeAttribute), true);
@@ -481,7 +481,7 @@ namespace ZenriNex
 				return iset;
 			}
 			
-			throw new ApplicationException("Invalid object: does not support ISupportsVelririo and does not have xmltype attribute.");
+			throw new ApplicationException("Invalid object: does not support ISupportsSaxda and does not have xmltype attribute.");
 		}
 				
 		public static void ExportData(object instance, XmlInfoSet iset)
@@ -518,9 +518,9 @@ namespace ZenriNex
 				object val = field.GetValue(instance);
 				if (val != null)
 				{
-					if (val is ISupportsVelririo)
+					if (val is ISupportsSaxda)
 					{
-						iset[field.Name] = ((ISupportsVelririo)val).ExportData();
+						iset[field.Name] = ((ISupportsSaxda)val).ExportData();
 					} else
 					if (AppSharp.XAML.SaveHelper.IsReallyPrimitive(val, val.GetType()))
 					{

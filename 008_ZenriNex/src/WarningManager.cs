@@ -1,8 +1,8 @@
 using System;
 using System.Collections;
 using Radeo.Utilities;
-using Radeo.Utilities.Utility;
-using Schema;
+using static Radeo.Utilities.Utility;
+using static ZenriNex.Schema;
 
 namespace ZenriNex {
 	/// <summary>

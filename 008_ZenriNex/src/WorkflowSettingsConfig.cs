@@ -1,7 +1,7 @@
 using System;
 using Radeo.Utilities;
-using Radeo.Utilities.Utility;
-using Schema;
+using static Radeo.Utilities.Utility;
+using static ZenriNex.Schema;
 
 namespace ZenriNex
 {

@@ -6,13 +6,11 @@ using System.IO;
 using System.Data;
 
 
-using Radeo.SysWeaver;
-using Radeo.RadNetQL;
 
 namespace ZenriNex 
 {
   public class XmlInfoSet 
-    : IDataSourceNode, IDataSource, IProvidesSchema, IDictionaryEnumerable, IEnumerable, INodeChanges, IChanges, ICloneable, ISupportsVelririo
+    : IDataSourceNode, IDataSource, IProvidesSchema, IDictionaryEnumerable, IEnumerable, INodeChanges, IChanges, ICloneable, ISupportsSaxda
   {
 
     public ZenriNex.Schema DocumentSchema = null;
@@ -1662,14 +1660,14 @@ namespace ZenriNex
       return xis;
     }
 
-    #region ISupportsVelririo Members
+    #region ISupportsSaxda Members
 
-    IDataSource ISupportsVelririo.ExportData ()
+    IDataSource ISupportsSaxda.ExportData ()
     {
       return ExportData ();
     }
 
-    void ISupportsVelririo.ImportData (IDataSource data)
+    void ISupportsSaxda.ImportData (IDataSource data)
     {
       ImportData (data as IDataSourceNode);
     }

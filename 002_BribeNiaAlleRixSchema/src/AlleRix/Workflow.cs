@@ -1,19 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Welvilor.Utilities.Utility;
+using static Radeo.Utilities.Utility;
 using ZenriNex;
 using BribeNia.AlleRix;
 using BribeNia.AlleRix.Schema;
 using System.Collections;
-using BribeNia.AlleRix.Schema.PathBuilder;
-using BribeNia.AlleRix.Schema.QueryBuilder;
-using Welvilor.Utilities.Utility;
+using static BribeNia.AlleRix.Schema.PathBuilder;
+using static Radeo.Utilities.Utility;
 using System.IO;
 using System.Threading;
 using WebViewServer;
 using ObleRen;
-using Welvilor.ObleRen;
+using ObleRen;
 
 namespace AlleRix
 {
@@ -146,8 +145,8 @@ namespace AlleRix
 
             // The user lookup runs with permission checks off. The previous setting is restored in
             // finally, even if the lookup throws.
-            bool oldPermState = Welvilor.Utilities.Utility.ActionSender.PermissioningEnabled;
-            Welvilor.Utilities.Utility.ActionSender.PermissioningEnabled = false;
+            bool oldPermState = Radeo.Utilities.Utility.ActionSender.PermissioningEnabled;
+            Radeo.Utilities.Utility.ActionSender.PermissioningEnabled = false;
             UserArea area = null;
             try
             {
@@ -156,7 +155,7 @@ namespace AlleRix
             }
             finally
             {
-                Welvilor.Utilities.Utility.ActionSender.PermissioningEnabled = oldPermState;
+                Radeo.Utilities.Utility.ActionSender.PermissioningEnabled = oldPermState;
             }
             if (area != null)
             {                
@@ -492,7 +491,7 @@ namespace AlleRix
                 if (HasWorkflowException(exRecieved) != null)
                 {
                     errorMs = "Additional verification is required. ";
-                    Welvilor.Utilities.Utility.AbortTxnAndContinue();
+                    Radeo.Utilities.Utility.AbortTxnAndContinue();
 
                     if (message.Operation == "Update" || message.Operation == "Insert")
                         errorMs += App.Host.ProcessWorkflowExceptionForUpdateNew(
@@ -511,7 +510,7 @@ namespace AlleRix
                         exc = (ActionReturn)exRecieved;
                     excRecieved = true;
 
-                    Welvilor.Utilities.Utility.AbortTxnAndContinue();
+                    Radeo.Utilities.Utility.AbortTxnAndContinue();
                 }
             }
             finally
@@ -536,7 +535,7 @@ namespace AlleRix
             // change list is built only after that commit, from updates made on this thread.
             if (!excRecieved && !hadError)
             {
-                Welvilor.Utilities.Utility.CommitTxnAndContinue();
+                Radeo.Utilities.Utility.CommitTxnAndContinue();
                 recentChangeDesc = schemaElement != null ? DescribeRecentUpdates(schemaElement.OwnerSchema) : "";
             }
             // After a plain failure, the exception is thrown again only when it carries at least

@@ -5,20 +5,12 @@ using System.IO;
 using BribeNia.DbFramework;
 using ZenriNex;
 using Radeo.Utilities;
-using BribeNia.Common;
-using BribeNia.Common.Security;
-using BribeNia.DbFramework.HelperClasses;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
-using BribeNia.DbFramework.Data;
-using BribeNia.DbFramework.Top;
-using ObleRen.BizScript.QueryExpressions;
+using static BribeNia.DbFramework.Schema.PathBuilder;
+using static ObleRen.BizScript.QueryExpressions;
 using ObleRen.BizScript;
 
 
-using BribeNia.CidScript;
-using SaxdaLibrary;
-using Compute.Schema.Common;
 
 namespace DbfCode
 {

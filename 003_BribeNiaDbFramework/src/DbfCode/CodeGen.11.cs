@@ -8,21 +8,11 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using ZenriNex;
-using ZenriNex.Data;
 using BribeNia.DbFramework;
-using BribeNia.DbFramework.Repository;
-using BribeNia.DbFramework.Repository.AppObjects;
-using BribeNia.DbFramework.Data;
-using BribeNia.DbFramework.Field;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
-using BribeNia.DbFramework.Scripting;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 using Radeo.Utilities;
-using Radeo.Utilities.ComputedPropertySupport.Internal;
-using Radeo.Utilities.ComputedPropertySupport;
-using BribeNia.DbFramework.Security.Internal;
-using BribeNia.DbFramework.Security;
-using Radeo.Utilities.Utility;
+using static Radeo.Utilities.Utility;
 
 namespace DbfCode
 {

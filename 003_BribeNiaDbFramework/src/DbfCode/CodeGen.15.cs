@@ -1,5 +1,4 @@
 using System;
-using DbmlCodeGen;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -8,11 +7,10 @@ using System.Text;
 using System.Globalization;
 using ZenriNex;
 using ObleRen;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 using BribeNia.DbFramework.Schema;
 using System.IO;
 using System.Windows.Forms;
-using ObleRen.DataSources;
 using ObleRen.BizScript;
 using Radeo.Utilities;
 using Functions = ObleRen.BizScript.QueryExpressions.Functions;

@@ -9,11 +9,9 @@ using System.Collections;
 using BribeNia.DbFramework.Schema;
 using System.Text;
 using System.Xml.Serialization;
-using BribeNia.DbFramework.Debugging;
 using System.Globalization;
 using Radeo.Utilities;
-using BribeNia.Modules.Controls.PackageManagement;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 
 namespace DbfCode
 {

@@ -1,39 +1,22 @@
 using System;
 using System.Collections.Generic;
-using Radeo.Utilities.Utility;
-using Radeo.Utilities.AppManagement;
+using static Radeo.Utilities.Utility;
 using ObleRen;
-using ObleRen.Drawing;
 using ObleRen.BizScript;
 using Radeo.Utilities;
-using ZenriNex.Task.BizScript.Templates;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 using System.Xml;
-using ZenriNex.Task.RemoteEdit;
 using Xml = System.Xml;
-using Radeo.Controls.Highlighting;
-using ZenriNex.Task.BizScript;
 using System.IO;
 
 using Radeo.Collections;
 
 
-using ObleRen.BizScriptFramework;
-using ObleRen.BizScriptFramework.UI;
-using ObleRen.BizScriptFramework.UI.Classic;
-using ObleRen.BizScriptFramework.UI.Extended;
-using ObleRen.BizScriptFramework.Database;
-using ObleRen.BizScriptFramework.Database.QueryExpressions;
-using ObleRen.BizScriptFramework.UI.WinCanvas;
-using ObleRen.BizScriptFramework.UI.WinCanvas.DrawObjects;
 
-using ObleRen.BizScript.QueryExpressions;
-using ObleRen.BizScript.UI;
+using static ObleRen.BizScript.QueryExpressions;
 
-using ObleRen.BizScriptFramework.UI.BasicCanvas.DrawObjects;
 
-using ObleRen.BizScriptFramework.VersionWorkflow;
 
 
 namespace DbfCode

@@ -5,9 +5,9 @@ using System.Collections.Generic;
 
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
-using ObleRen.Workspace;
-using Radeo.Utilities.Utility;
+using static BribeNia.DbFramework.Schema.PathBuilder;
+using static ObleRen.Workspace;
+using static Radeo.Utilities.Utility;
 using ZenriNex;
 
 namespace DbfCode {

@@ -6,10 +6,8 @@ using ZenriNex;
 using BribeNia.DbFramework;
 using ObleRen;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
-using Radeo.Utilities.Threading;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 using System.Drawing;
-using BribeNia.DbFramework.Schema.CeliumWebServices;
 using System.Threading;
 using System.Collections;
 

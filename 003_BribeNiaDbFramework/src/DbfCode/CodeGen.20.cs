@@ -8,11 +8,10 @@ using System.IO;
 
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 
 using ZenriNex;
-using ZenriNex.Schema;
-using ZenriNex.Schema.ApplicationSerialization;
+using static ZenriNex.Schema;
 
 namespace DbfCode
 {

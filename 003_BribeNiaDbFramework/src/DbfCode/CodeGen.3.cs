@@ -6,16 +6,13 @@ using System.Reflection;
 using System.Drawing.Imaging;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Objects;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 using Radeo.Utilities;
 using System.IO;
 using System.Xml.Serialization;
 using ZenriNex;
 using Microsoft.Win32;
 using ObleRen;
-using BribeNia.DbFramework.Upgrade;
-using BribeNia.DbFramework.Collections;
 
 namespace DbfCode
 {

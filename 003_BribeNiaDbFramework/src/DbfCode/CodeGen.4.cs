@@ -3,9 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 using ZenriNex;
-using ObleRen.BizScript.QueryExpressions;
+using static ObleRen.BizScript.QueryExpressions;
 using ObleRen.BizScript;
 
 namespace DbfCode

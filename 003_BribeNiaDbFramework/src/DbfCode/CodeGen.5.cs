@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 
 namespace DbfCode
 {

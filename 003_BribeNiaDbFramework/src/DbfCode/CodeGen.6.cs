@@ -8,9 +8,8 @@ using ZenriNex;
 using Radeo.Utilities;
 using BribeNia.DbFramework;
 using AppObjects = BribeNia.DbFramework.AppObjects;
-using BribeNia.DbFramework.Host;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 
 namespace DbfCode 
 {

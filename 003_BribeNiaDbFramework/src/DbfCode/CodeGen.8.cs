@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Radeo.Utilities;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 using ZenriNex;
 using ObleRen;
 using ObleRen.BizScript;

@@ -1,7 +1,7 @@
 using System.Runtime.ExceptionServices;
-using ObleRen.BizScript.QueryExpressions;
+using static ObleRen.BizScript.QueryExpressions;
 using BribeNia.DbFramework;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 using ZenriNex;
 using BribeNia.DbFramework.Schema;
 using System;

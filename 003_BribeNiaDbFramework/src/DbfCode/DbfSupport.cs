@@ -2,7 +2,7 @@ using System;
 using ZenriNex;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 using System.Collections;
 using System.Reflection;
 using Radeo.Utilities;
@@ -11,11 +11,8 @@ using System.IO;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
-using BribeNia.RequestRepository;
-using BribeNia.DbFramework.Client;
 using ObleRen;
 using ServiceRepository=BribeNia.ServiceRepository;
-using ServiceSchema=BribeNia.Schema;
 namespace DbfCode
 {
 	[Serializable]

@@ -6,9 +6,9 @@ using System.Data;
 using ZenriNex;
 using System.Xml;
 using BribeNia.DbFramework;
-using BribeNia.DbFramework.Queries;
+using static BribeNia.DbFramework.Queries;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 using System.IO;
 
 

@@ -6,13 +6,10 @@ using BribeNia.DbFramework;
 using ZenriNex;
 using ZenriNex.Interfaces;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.DataUtil;
-using BribeNia.DbFramework.Schema.API;
-using BribeNia.DbFramework.Schema.Root;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.Root;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 using ObleRen;
-using ObleRen.UserInterface;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 
 namespace DbfCode
 {

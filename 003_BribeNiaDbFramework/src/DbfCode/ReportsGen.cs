@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using Radeo.Utilities;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
-using ObleRen.Workspace.ProjectConfig;
-using ObleRen.Workspace;
+using static BribeNia.DbFramework.Schema.PathBuilder;
+using static ObleRen.Workspace.ProjectConfig;
+using static ObleRen.Workspace;
 using ObleRen;
 using ObleRen.ReportDesigner;
 using BribeNia.DbFramework;
@@ -13,7 +13,7 @@ namespace DbfCode
 {
     public partial class CodeGen
     {
-        public class ReportsGen
+        public partial class ReportsGen
         {
             /// <summary>
             /// Expands one stored level, and recursively its sublevels, into a generated Level

@@ -5,14 +5,11 @@ using System.Collections;
 using System.Collections.Generic;
 
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 
-using Radeo.Utilities.CodeGeneration;
 using Radeo.Utilities;
-using Radeo.Utilities.Database;
 
 using ZenriNex;
-using ZenriNex.Clients.ClientReplication;
 using System.CodeDom;
 using System.Windows.Forms;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.PathBuilder;
+using static BribeNia.DbFramework.Schema.PathBuilder;
 
 namespace DbfCode
 {

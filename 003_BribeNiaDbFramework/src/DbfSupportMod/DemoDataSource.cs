@@ -1,7 +1,6 @@
 using System;
 using ZenriNex;
-using ZenriNex.Sql;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using BribeNia.DbFramework;
 
 namespace DbfSupportMod

@@ -3,9 +3,8 @@ using System.Collections;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using ZenriNex;
-using BribeNia;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using System.Data.Common;
 using System.Collections.Generic;
 

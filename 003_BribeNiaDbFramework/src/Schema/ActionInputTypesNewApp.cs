@@ -5,7 +5,7 @@ namespace BribeNia.DbFramework.Schema
     using System.Collections.Generic;
 	using ZenriNex;
 	using Radeo.Utilities;
-    using Interfaces;
+    using static BribeNia.DbFramework.Schema.Interfaces;
 	
     /// <summary>
     /// Record for the new-application setup input; every value, plus change bookkeeping, lives in

@@ -7,12 +7,11 @@ namespace BribeNia.DbFramework.Schema
 	using System.Collections.Generic;
 	using ZenriNex;
 	using Radeo.Utilities;
-	using Radeo.Utilities.XmlDbAdapter;
 
 	/// <summary>
 	/// Object representation of the schema element ActionInputTypesNewAppTab.
 	/// </summary>
-	[CyvovexGeneratedAttribute()]
+	[CeliumGeneratedAttribute()]
 	[System.Xml.Serialization.XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="ActionInputTypesNewAppTab")]
 	public class ActionInputTypesNewAppTab : BaseNode, IProvidesSchema, ISupportsSaxda, Interfaces.IActionInputTypesNewAppTab
 	{
@@ -77,7 +76,7 @@ namespace BribeNia.DbFramework.Schema
 		/// <summary>
 		/// Customized Query Request subclass for this schema element.
 		/// </summary>
-		[CyvovexGeneratedAttribute()]
+		[CeliumGeneratedAttribute()]
 		public class QueryRequest: ZenriNex.QuerySource.QueryRequestDetails
 		{
 			/// <summary>
@@ -98,7 +97,7 @@ namespace BribeNia.DbFramework.Schema
 		#endregion
 		#region Field and Predicate Definitions
 	
-		[CyvovexGeneratedAttribute()]
+		[CeliumGeneratedAttribute()]
 		public class BaseField
 		{
 			private String field;
@@ -115,49 +114,49 @@ namespace BribeNia.DbFramework.Schema
 			}
 		}
 
-		[CyvovexGeneratedAttribute()]
+		[CeliumGeneratedAttribute()]
 		public class NameField: BaseField
 		{
 			public NameField(String a): base(a) {}
 		}
 
-		[CyvovexGeneratedAttribute()]
+		[CeliumGeneratedAttribute()]
 		public class ForWorkflowField: BaseField
 		{
 			public ForWorkflowField(String a): base(a) {}
 		}
 
-		[CyvovexGeneratedAttribute()]
+		[CeliumGeneratedAttribute()]
 		public class _CreatedByField: BaseField
 		{
 			public _CreatedByField(String a): base(a) {}
 		}
 
-		[CyvovexGeneratedAttribute()]
+		[CeliumGeneratedAttribute()]
 		public class _CreatedDateField: BaseField
 		{
 			public _CreatedDateField(String a): base(a) {}
 		}
 
-		[CyvovexGeneratedAttribute()]
+		[CeliumGeneratedAttribute()]
 		public class _ModifiedByField: BaseField
 		{
 			public _ModifiedByField(String a): base(a) {}
 		}
 
-		[CyvovexGeneratedAttribute()]
+		[CeliumGeneratedAttribute()]
 		public class _ModifiedDateField: BaseField
 		{
 			public _ModifiedDateField(String a): base(a) {}
 		}
 
-		[CyvovexGeneratedAttribute()]
+		[CeliumGeneratedAttribute()]
 		public class IDField: BaseField
 		{
 			public IDField(String a): base(a) {}
 		}
 		
-		[CyvovexGeneratedAttribute()]
+		[CeliumGeneratedAttribute()]
 		public class Predicate 
 		{
 			/// <summary>
@@ -165,7 +164,7 @@ namespace BribeNia.DbFramework.Schema
 			/// </summary>
 			public String Text;
 		}
-		[CyvovexGeneratedAttribute()]
+		[CeliumGeneratedAttribute()]
 		public class Pred
 		{
 			
@@ -263,7 +262,7 @@ namespace BribeNia.DbFramework.Schema
 			}
 		}
 
-		[CyvovexGeneratedAttribute()]
+		[CeliumGeneratedAttribute()]
 		public class Fields
 		{
 			/// <summary>
@@ -618,7 +617,7 @@ namespace BribeNia.DbFramework.Schema
 	/// <summary>
 	/// Object representation of the schema sequence ActionInputTypesSampleForm.
 	/// </summary>
-	[CyvovexGeneratedAttribute()]
+	[CeliumGeneratedAttribute()]
 	[System.Xml.Serialization.XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="ActionInputTypesSampleForm")]
 	public class ActionInputTypesSampleFormSequence : BaseSequence, IProvidesSchema, ISupportsSaxda
 	{

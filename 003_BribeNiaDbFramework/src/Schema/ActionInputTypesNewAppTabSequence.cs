@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using Radeo.Utilities;
 using ZenriNex;
-using BribeNia.DbFramework.Schema.Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema {
 				[CeliumGenerated()]

@@ -3,5 +3,4 @@ namespace BribeNia.DbFramework.Schema
 	using System.Data.SqlClient;
 	using ZenriNex;
 	using Radeo.Utilities;
-	using Radeo.Utilities.XmlDbAdapter;
 }

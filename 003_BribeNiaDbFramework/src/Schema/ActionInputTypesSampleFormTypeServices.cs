@@ -3,9 +3,8 @@ namespace BribeNia.DbFramework.Schema
 	using System.Data.SqlClient;
 	using ZenriNex;
 	using Radeo.Utilities;
-	using Radeo.Utilities.XmlDbAdapter;
 
-	[CyvovexGeneratedAttribute()]
+	[CeliumGeneratedAttribute()]
 	public class ActionInputTypesSampleFormTypeServices
 	{
 		public static ActionInputTypesSampleFormTypeServices Instance(AppObjects app)

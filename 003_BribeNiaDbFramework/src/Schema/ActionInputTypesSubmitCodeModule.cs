@@ -4,19 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Collections.Generic;
 using ZenriNex;
-using ZenriNex.Util;
-using ZenriNex.UI;
-using ZenriNex.UI.Forms;
-using ZenriNex.UI.FormFramework;
-using ZenriNex.UI.Renderers;
-using ZenriNex.UI.Engines.Expression;
-using ZenriNex.UI.Engines.Expression.CompilerServices;
-using ZenriNex.UI.Engines.Ria;
-using ZenriNex.UI.Engines.Ria.View;
-using ZenriNex.UI.Engines.Tree;
-using ZenriNex.UI.Net;
-using ZenriNex.UI.ReportingTool;
-using ZenriNex.UI.Reporting;
 
 namespace BribeNia.DbFramework.Schema {
     //

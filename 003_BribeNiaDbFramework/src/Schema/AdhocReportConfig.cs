@@ -6,10 +6,7 @@ using System.Xml;
 using System.Xml.Schema;
 
 using ZenriNex;
-using ZenriNex.MetaDataService;
-using ZenriNex.MetaDataService.MetaDataServices;
 
-using XAMLForm;
 
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;

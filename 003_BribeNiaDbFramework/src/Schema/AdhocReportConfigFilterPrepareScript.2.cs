@@ -6,7 +6,7 @@ namespace BribeNia.DbFramework.Schema
     using System.Windows.Forms;
     using System.Xml.Serialization;
     using ZenriNex;
-    using Interfaces;
+    using static BribeNia.DbFramework.Schema.Interfaces;
     using Radeo;
     using Radeo.Utilities;
 

@@ -8,7 +8,7 @@ namespace BribeNia.DbFramework.Schema
     using System.ComponentModel;
     using ZenriNex;
     using System.Collections.Generic;
-    using Interfaces;
+    using static BribeNia.DbFramework.Schema.Interfaces;
     
     
     /// <summary>

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 using ZenriNex;
 using Radeo.Utilities;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 
 

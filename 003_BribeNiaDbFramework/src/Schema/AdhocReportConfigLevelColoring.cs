@@ -5,9 +5,9 @@ namespace BribeNia.DbFramework.Schema
     using System.Windows.Forms;
     using System.Xml.Serialization;
     using ZenriNex;
-    using ZenriNex.QuerySource;
+    using static ZenriNex.QuerySource;
     using BribeNia.DbFramework.Schema;
-    using Interfaces;
+    using static BribeNia.DbFramework.Schema.Interfaces;
     using Radeo.Utilities;
 
     [ZenriNex.CeliumGeneratedAttribute]

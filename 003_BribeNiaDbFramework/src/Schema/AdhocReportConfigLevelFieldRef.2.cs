@@ -1,7 +1,7 @@
 using System;
 
 using System.Collections;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 using System.Collections.Generic;
 using System.Xml.Serialization;

@@ -1,7 +1,7 @@
 #pragma warning disable
 using ZenriNex;
 using Radeo.Utilities;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 
 /***************************************************

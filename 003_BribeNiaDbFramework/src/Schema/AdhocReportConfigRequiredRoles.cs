@@ -8,7 +8,7 @@ using System.Collections.Generic;
 
 
 using ZenriNex;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using Radeo.Utilities;
 
 

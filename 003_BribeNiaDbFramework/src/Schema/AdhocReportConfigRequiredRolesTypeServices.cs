@@ -5,7 +5,7 @@ using Radeo.Utilities;
 using System.Xml.Serialization;
 using System.CodeDom;
 using System.Xml.Schema;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema
 {

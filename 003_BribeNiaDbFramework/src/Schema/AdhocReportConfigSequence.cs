@@ -4,7 +4,7 @@ namespace BribeNia.DbFramework.Schema
     using System.Collections;
     using System.Xml.Serialization;
     using ZenriNex;
-    using Interfaces;
+    using static BribeNia.DbFramework.Schema.Interfaces;
     using Radeo;
     using Radeo.Utilities;
 

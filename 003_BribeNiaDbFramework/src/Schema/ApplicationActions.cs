@@ -3,8 +3,6 @@ namespace BribeNia.DbFramework.Schema
     using System;
     using System.Xml.Serialization;
     using System.Collections;
-    using BribeNia.DbFramework.Base;
-    using BribeNia.DbFramework.Data;
     using System.Collections.Generic;
     using ZenriNex;//Provides an interface to the common serialization namespace for Xml data sources
     using System.Linq;
@@ -1132,8 +1130,6 @@ namespace BribeNia.DbFramework.Schema
     using System;
     using System.Collections;
     using System.Collections.Generic;
-    using BribeNia.DbFramework.Base;
-    using InterfacesApplicationJobType = BribeNia.DbFramework.Schema.Interfaces.IApplicationJobType;
 
     [CeliumGeneratedAttribute]
     public class ApplicationJobTypeServices

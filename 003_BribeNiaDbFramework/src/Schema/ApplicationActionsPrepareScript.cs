@@ -8,7 +8,7 @@ using System.Drawing.Imaging;
 using System.Collections.Generic;
 using Radeo.Utilities;
 using ZenriNex;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using BribeNia.DbFramework.Schema;
 
 namespace BribeNia.DbFramework.Schema {

@@ -4,7 +4,6 @@ using System;
 
 using System.Collections.Generic;
 using System.Data.OleDb;
-using Radeo.GlobalAssembly;
 using Radeo.Utilities;
 using ZenriNex;
 

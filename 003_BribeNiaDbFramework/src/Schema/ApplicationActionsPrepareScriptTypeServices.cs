@@ -3,7 +3,6 @@
 using System;
 
 using System.Data.OleDb;
-using Radeo.GlobalAssembly;
 using Radeo.Utilities;
 using ZenriNex;
 

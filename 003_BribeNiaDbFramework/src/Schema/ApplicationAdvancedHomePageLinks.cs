@@ -6,7 +6,6 @@ namespace BribeNia.DbFramework.Schema
 	using System.Xml.Serialization;
 	using System.Collections.Generic;
 	using Radeo.Utilities;
-	using BribeNia.AppFramework.Business.ApplicationSchema.Interfaces;
 	using BribeNia.DbFramework.Schema;
 
 

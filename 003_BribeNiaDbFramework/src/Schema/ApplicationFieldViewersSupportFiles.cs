@@ -4,7 +4,7 @@ namespace BribeNia.DbFramework.Schema
 {
 	using System;
 	using ZenriNex;
-	using ZenriNex.QuerySource;
+	using static ZenriNex.QuerySource;
 	using System.Collections;
 	using System.Xml.Serialization;
     using Radeo.Utilities;

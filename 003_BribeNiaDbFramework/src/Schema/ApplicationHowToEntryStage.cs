@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Xml.Serialization;
 using ZenriNex;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using Radeo.Utilities;
 namespace BribeNia.DbFramework.Schema
 {

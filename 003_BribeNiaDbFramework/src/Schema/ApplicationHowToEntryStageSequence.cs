@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using ZenriNex;
 namespace BribeNia.DbFramework.Schema{
 [CeliumGeneratedAttribute()]

@@ -2,9 +2,8 @@ namespace BribeNia.DbFramework.Schema
 {
 	using System;
 	using System.Collections;
-	using Welvilor.Utilities;
+	using Radeo.Utilities;
 	using ZenriNex;
-	using ZenriNex.XmlSchemaTypes;
 	using ZenriNex.Interfaces;
 
 	/// <summary>

@@ -3,7 +3,7 @@ namespace BribeNia.DbFramework.Schema
     using System;
     using System.Collections;
     using System.Xml.Serialization;
-    using Interfaces;
+    using static BribeNia.DbFramework.Schema.Interfaces;
     using System.Data.SqlTypes;
     using Radeo.Utilities;
     using ZenriNex;

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.Collections;
 using System.Collections.Generic;
 
-using Radeo.Expressions;
 using Radeo.Utilities;
 using ZenriNex;
 

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 
-using Radeo.Expressions;
 using Radeo.Utilities;
 using ZenriNex;
 

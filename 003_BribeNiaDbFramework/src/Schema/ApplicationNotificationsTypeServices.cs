@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 
-using Radeo.Expressions;
 using Radeo.Utilities;
 using ZenriNex;
 

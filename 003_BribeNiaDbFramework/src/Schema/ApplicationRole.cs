@@ -6,7 +6,7 @@ namespace BribeNia.DbFramework.Schema
 	using System.Windows.Forms;
 	using Radeo.Utilities;
 	using ZenriNex;
-	using BribeNia.DbFramework.Schema.Interfaces;
+	using static BribeNia.DbFramework.Schema.Interfaces;
 
 
 	using System.Collections.Generic; 

@@ -2,16 +2,11 @@ namespace BribeNia.DbFramework.Schema
 {
 	#region "Namespaces - Service"
 	using System;
-	using Welvilor.DbSupport;
-	using Welvilor.Exceptions;
-	using Welvilor.Shared;
-	using Welvilor.Utilities;
-	using Welvilor.Data;
+	using Radeo.Utilities;
 	#endregion
 
 	#region "Namespaces - Schema"
 	using ZenriNex;
-	using ZenriNex.XmlSchemaTypes;
 	using ZenriNex.Interfaces;
 	#endregion
 

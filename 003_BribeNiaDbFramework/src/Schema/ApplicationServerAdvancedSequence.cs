@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Workflow.ComponentModel;
 
 using Radeo.Utilities;
-using Radeo.ORM;
-using Radeo.Caching;
 using ZenriNex;
 
 /***************************************************

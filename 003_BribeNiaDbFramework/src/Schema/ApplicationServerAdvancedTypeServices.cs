@@ -4,7 +4,6 @@ using System.IO;
 using System.Workflow.ComponentModel;
 
 using Radeo.Utilities;
-using Radeo.ORM;
 
 /***************************************************
 * File: ApplicationServerAdvancedTypeServices.cs

@@ -6,7 +6,6 @@ using System.Workflow.ComponentModel;
 using System.Linq;
 
 using Radeo.Utilities;
-using Radeo.ORM;
 using ZenriNex;
 
 /***************************************************

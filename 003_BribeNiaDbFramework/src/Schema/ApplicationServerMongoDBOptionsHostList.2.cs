@@ -3,7 +3,7 @@ namespace BribeNia.DbFramework.Schema
 	using System;
 	using System.Collections.Generic;
 	using ZenriNex;
-	using Interfaces;
+	using static BribeNia.DbFramework.Schema.Interfaces;
 	 
 	using System.Xml.Serialization;
 	using System.Collections;

@@ -1,4 +1,3 @@
-using BribeNia.DbFramework.Schema.Types;
 using ZenriNex;
 using System;
 using System.Xml;

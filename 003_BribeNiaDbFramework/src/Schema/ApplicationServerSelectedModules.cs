@@ -2,7 +2,6 @@ using ZenriNex;
 using System;
 using System.Collections;
 using System.Xml;
-using BribeNia.DbFramework.Schema.Types;
 
 namespace BribeNia.DbFramework.Schema
 {

@@ -6,10 +6,8 @@ using System.Data.SqlClient;
 using System.Xml;
 using Radeo;
 using Radeo.Utilities;
-using Radeo.UI;
-using ice=Radeo.UI.Ice;
 using ZenriNex;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using ObleRen; 
 
 namespace BribeNia.DbFramework.Schema

@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.OleDb;
-using Radeo.GlobalAssembly;
 using Radeo.Utilities;
 using ZenriNex;
 

@@ -2,8 +2,8 @@ namespace BribeNia.DbFramework.Schema {
   using System;
   using System.Xml.Serialization;
   using ZenriNex;
-  using ZenriNex.QuerySource;
-  using Interfaces;
+  using static ZenriNex.QuerySource;
+  using static BribeNia.DbFramework.Schema.Interfaces;
 
   #region Sequence
 

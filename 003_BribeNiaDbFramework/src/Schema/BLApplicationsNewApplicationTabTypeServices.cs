@@ -1,8 +1,8 @@
 namespace BribeNia.DbFramework.Schema {
   using System.Xml.Serialization;
   using ZenriNex;
-  using ZenriNex.QuerySource;
-  using Interfaces;
+  using static ZenriNex.QuerySource;
+  using static BribeNia.DbFramework.Schema.Interfaces;
 
   /// <summary>
   /// Holds only the query host; Instance builds a new object on every call.

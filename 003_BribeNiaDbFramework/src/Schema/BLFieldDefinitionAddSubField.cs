@@ -8,7 +8,7 @@ namespace BribeNia.DbFramework.Schema
 	using System.Windows;
 	using ZenriNex;
 
-	using BribeNia.DbFramework.Schema.Interfaces;
+	using static BribeNia.DbFramework.Schema.Interfaces;
 
 	//##### BL Type - Normal  ####
 	[ZenriNex.CeliumGeneratedAttribute]

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using ZenriNex;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 
 namespace BribeNia.DbFramework.Schema
 {

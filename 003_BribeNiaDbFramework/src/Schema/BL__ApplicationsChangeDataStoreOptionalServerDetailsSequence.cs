@@ -3,7 +3,7 @@ namespace BribeNia.DbFramework.Schema {
   using ZenriNex;
   using System.Xml.Serialization;
   using System.Collections;
-  using Interfaces;
+  using static BribeNia.DbFramework.Schema.Interfaces;
   
   [CeliumGenerated]
   [XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="BL__ApplicationsChangeDataStoreOptionalServerDetails")]

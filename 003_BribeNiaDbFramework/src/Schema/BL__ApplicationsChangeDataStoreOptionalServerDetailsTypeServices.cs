@@ -3,7 +3,7 @@ namespace BribeNia.DbFramework.Schema {
   using Radeo.Collections;
   using ZenriNex;
   using Radeo;
-  using Interfaces;
+  using static BribeNia.DbFramework.Schema.Interfaces;
   
   [CeliumGenerated]
   public class BL__ApplicationsChangeDataStoreOptionalServerDetailsTypeServices {

@@ -1,5 +1,5 @@
 using ZenriNex;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 
 
 namespace BribeNia.DbFramework.Schema

@@ -1,7 +1,5 @@
 using System;
-using Celium;
 using ZenriNex;
-using ZenriNex.Inscription;
 using System.Xml.Serialization;
 using System.Collections;
 using System.Collections.Generic;

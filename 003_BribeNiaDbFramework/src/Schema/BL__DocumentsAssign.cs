@@ -6,7 +6,7 @@ namespace BribeNia.DbFramework.Schema
 	using System.Xml.Serialization;
 	using System.Data.SqlTypes;
 	using ZenriNex;
-    using Interfaces;
+    using static BribeNia.DbFramework.Schema.Interfaces;
 	
 	/// <summary>
 	/// CELIUM: Data-Access Component for element BL__DocumentsAssign.

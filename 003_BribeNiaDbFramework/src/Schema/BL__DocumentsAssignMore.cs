@@ -6,10 +6,6 @@ namespace BribeNia.DbFramework.Schema
     using ZenriNex;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using Radeo.Catalog;
-    using Radeo.Catalog.Expressions;
-    using Radeo.Catalog.Expressions.Built_In;
-    using Radeo.Db;
     using ObleRen;
 
     /// <summary>

@@ -3,7 +3,7 @@
 namespace BribeNia.DbFramework.Schema
 {
     using ZenriNex;
-    using Interfaces;
+    using static BribeNia.DbFramework.Schema.Interfaces;
 
     [ZenriNex.CeliumGeneratedAttribute]
     public class BL__DocumentsRemindMeLaterTypeServices

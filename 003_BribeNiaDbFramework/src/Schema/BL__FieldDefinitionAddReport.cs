@@ -7,7 +7,7 @@ namespace BribeNia.DbFramework.Schema {
     using System.Web.Services.Protocols;
     using System.Xml.Serialization;
     using ZenriNex;
-    using Interfaces;
+    using static BribeNia.DbFramework.Schema.Interfaces;
 
     /// <summary>
     ///This class represents an instance of the BL__FieldDefinitionAddReport object as described by the schema

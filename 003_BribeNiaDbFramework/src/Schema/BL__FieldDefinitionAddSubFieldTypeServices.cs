@@ -5,10 +5,7 @@ namespace BribeNia.DbFramework.Schema {
     using System.Web.Services.Protocols;
     using System.Xml.Serialization;
     using ZenriNex;
-    using ZenriNex.ApplicationRepositories.Core.WebServices;
-    using ZenriNex.QuerySource;
-    using ZenriNex.ApplicationRepositories.Core.WebServices.Remoting;
-    using BribeNia;
+    using static ZenriNex.QuerySource;
 	
 	/// <summary>
 	///This object Offers direct object style access to core methods related to BL__FieldDefinitionAddSubField	///</summary>

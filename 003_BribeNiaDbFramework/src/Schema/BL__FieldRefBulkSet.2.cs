@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using ZenriNex;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using BribeNia.DbFramework.Schema;
 
 namespace BribeNia.DbFramework.Schema

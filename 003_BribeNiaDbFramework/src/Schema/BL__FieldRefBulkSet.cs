@@ -4,8 +4,8 @@ using System.Xml;
 using System.Collections.Generic;
 using System.Collections;
 using ZenriNex;
-using ZenriNex.QuerySource;
-using Interfaces;
+using static ZenriNex.QuerySource;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema
 {

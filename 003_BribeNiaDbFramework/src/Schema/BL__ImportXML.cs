@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Xml.Serialization;
-using Interfaces; 
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema 
 {

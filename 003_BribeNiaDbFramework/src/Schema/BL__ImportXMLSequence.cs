@@ -1,6 +1,6 @@
 using System;
 using System.Xml.Serialization;
-using Interfaces; 
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 
 namespace BribeNia.DbFramework.Schema 

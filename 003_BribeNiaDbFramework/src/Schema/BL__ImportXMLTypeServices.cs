@@ -1,4 +1,4 @@
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema 
 {

@@ -3,8 +3,8 @@ namespace BribeNia.DbFramework.Schema {
   using System.Xml.Serialization;
   using System.Collections;
   using ZenriNex;
-  using ZenriNex.QuerySource;
-  using Interfaces;
+  using static ZenriNex.QuerySource;
+  using static BribeNia.DbFramework.Schema.Interfaces;
 
   #region Sequence
 

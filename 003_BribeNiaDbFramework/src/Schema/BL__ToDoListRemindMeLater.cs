@@ -3,8 +3,8 @@ using System;
 using System.Xml;
 using System.Collections.Generic;
 using ZenriNex;
-using ZenriNex.QuerySource;
-using Interfaces;
+using static ZenriNex.QuerySource;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema
 {

@@ -1,7 +1,7 @@
 namespace BribeNia.DbFramework.Schema {
   using System;
   using ZenriNex;
-  using Interfaces;
+  using static BribeNia.DbFramework.Schema.Interfaces;
   using System.Xml.Serialization;
   using System.Collections;
   

@@ -10,7 +10,7 @@ namespace BribeNia.DbFramework.Schema
 	using ZenriNex;
 	using System.Xml;
 	using System.Collections.Generic;
-	using ZenriNex.QuerySource;
+	using static ZenriNex.QuerySource;
 	
 [CeliumGenerated()]
 	[System.Xml.Serialization.XmlType(TypeName="CodeModuleDbfScriptFunctions", Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27")]

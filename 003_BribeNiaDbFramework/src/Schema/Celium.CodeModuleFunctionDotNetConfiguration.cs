@@ -5,7 +5,7 @@ namespace BribeNia.DbFramework.Schema
 	using System.Xml.Serialization;
 	using Radeo.Utilities;
 	using ZenriNex;
-	using ZenriNex.QuerySource;
+	using static ZenriNex.QuerySource;
 	
 }
 #pragma warning restore 1591

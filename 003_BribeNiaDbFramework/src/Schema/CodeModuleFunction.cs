@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Radeo.Utilities;
 
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 namespace BribeNia.DbFramework.Schema {
 	using Schema = ZenriNex.Schema;
 	#region New Type

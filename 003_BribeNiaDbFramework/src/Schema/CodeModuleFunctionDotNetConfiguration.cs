@@ -3,10 +3,9 @@ using System.Collections;
 
 using Radeo.Utilities;
 using ZenriNex;
-using ZenriNex.SchemaLoader;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using Utils;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema
 {

@@ -2,8 +2,7 @@ using System;
 using System.Collections;
 
 using ZenriNex;
-using ZenriNex.SchemaLoader;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using Utils;
 
 namespace BribeNia.DbFramework.Schema

@@ -1,7 +1,6 @@
 using Radeo.Utilities;
 using ZenriNex;
-using ZenriNex.SchemaLoader;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using Utils;
 
 namespace BribeNia.DbFramework.Schema

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 using ZenriNex;
 using Radeo.Utilities;
-using BribeNia.DbFramework.Schema.Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using System.Xml.Serialization;
 using System.Xml;
 

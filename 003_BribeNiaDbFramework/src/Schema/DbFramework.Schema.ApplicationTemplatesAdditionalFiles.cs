@@ -2,9 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using ZenriNex;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 
 namespace BribeNia.DbFramework.Schema
 {

@@ -4,10 +4,7 @@ using ZenriNex;
 using ObleRen;
 using System.Collections.Generic;
 using System.Xml;
-using ZenriNex.JavaScript;
-using Radeo.Ria.Technical;
 using System.Security.Cryptography;
-using gx;
 namespace BribeNia.DbFramework.Schema
 {
 	/// <summary>

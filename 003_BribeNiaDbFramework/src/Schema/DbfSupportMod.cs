@@ -5,14 +5,11 @@ using System.ComponentModel.Design;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Net.Mail;
-using Radeo.Application;
 using Radeo.Data;
 using Radeo.Utilities;
-using Radeo.Windows.Forms;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using ZenriNex;
-using ZenriNex.QuerySource;
-using Ralnezo.Resources;
+using static ZenriNex.QuerySource;
 using BribeNia.DbFramework;
 
 namespace BribeNia.DbFramework.Schema

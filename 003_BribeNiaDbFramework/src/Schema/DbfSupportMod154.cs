@@ -1,7 +1,7 @@
 namespace BribeNia.DbFramework.Schema {
     using ZenriNex;
     using ZenriNex.Query;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
     using System;
     using System.Collections;
     using System.Collections.Generic;

@@ -10,7 +10,7 @@ namespace BribeNia.DbFramework.Schema {
     
     [ZenriNex.CeliumGeneratedAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="Documents")]
-    public class Documents : ZenriNex.BaseNode, ZenriNex.IProvidesSchema, ZenriNex.ISupportsSaxda, Interfaces.IDocuments {
+    public partial class Documents : ZenriNex.BaseNode, ZenriNex.IProvidesSchema, ZenriNex.ISupportsSaxda, Interfaces.IDocuments {
         
         /// <summary>
         /// Key of the per-record table of changed field names, kept inside storage beside the data

@@ -1,10 +1,9 @@
 using ZenriNex;
-using ZenriNex.SaxdaService;
 using BribeNia.DbFramework.Schema;
 using BribeNia.DbFramework;
 using System.Xml.Serialization;
 using Radeo.Utilities;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 namespace BribeNia.DbFramework.Schema {
     [CeliumGeneratedAttribute()]
     public class DocumentsAuditTrailTypeServices {

@@ -1,7 +1,6 @@
 using System;
 using ZenriNex;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Common;
 
 namespace BribeNia.DbFramework.Schema
 {	/// <summary>

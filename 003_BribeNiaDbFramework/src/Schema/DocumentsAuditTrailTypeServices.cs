@@ -1,8 +1,7 @@
 using Radeo.Utilities;
 using ZenriNex;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Common;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema
 {	

@@ -1,11 +1,10 @@
 using System;
 using ZenriNex;
-using ZenriNex.SaxdaService;
 using BribeNia.DbFramework.Schema;
 using BribeNia.DbFramework;
 using System.Xml.Serialization;
 using Radeo.Utilities;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 namespace BribeNia.DbFramework.Schema {
     /// <summary>
     ///Type Documents.<br />

@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using ZenriNex;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Common;
 using Radeo.Utilities;
 using System.Collections;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema
 {  /// <summary>

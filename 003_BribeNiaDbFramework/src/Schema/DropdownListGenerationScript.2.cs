@@ -3,13 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using ZenriNex;
-using ZenriNex.QuerySource;
-using ZenriNex.StorageEngine;
+using static ZenriNex.QuerySource;
 using Radeo.Utilities;
-using Radeo.TechServices.UI;
-using Radeo.TechServices.UI.Logic;
 using System.Xml.Serialization;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema
 {

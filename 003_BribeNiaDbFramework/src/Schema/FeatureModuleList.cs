@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using ZenriNex;
 
 using Radeo.Utilities;
-using Radeo.DB;
 
 namespace BribeNia.DbFramework.Schema
 {

@@ -2,7 +2,7 @@ using ZenriNex;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
 using Radeo.Utilities;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 
 namespace BribeNia.DbFramework.Schema
 {

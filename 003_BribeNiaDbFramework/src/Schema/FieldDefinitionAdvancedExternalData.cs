@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using ZenriNex;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
 using Radeo.Utilities;

@@ -5,7 +5,7 @@ namespace BribeNia.DbFramework.Schema
 
 	using Radeo.Utilities;
 	using ZenriNex;
-	using ZenriNex.QuerySource;
+	using static ZenriNex.QuerySource;
 
 
 	[CeliumGenerated]

@@ -6,7 +6,7 @@ namespace BribeNia.DbFramework.Schema
     using System.Collections.Generic;
     using Radeo.Utilities;
     using ZenriNex;
-    using ZenriNex.QuerySource;
+    using static ZenriNex.QuerySource;
     
 	
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="FieldDefinitionCustomViewSupportFiles")]

@@ -3,7 +3,7 @@ using System;
 using System.Collections;
 using Radeo.Utilities;
 using ZenriNex;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 #endregion "VS .NET generated using statements"
 namespace BribeNia.DbFramework.Schema
 {

@@ -1,7 +1,7 @@
 #region "VS .NET generated using statements"
 using System;
 using ZenriNex;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 #endregion "VS .NET generated using statements"
 namespace BribeNia.DbFramework.Schema
 {

@@ -1,10 +1,9 @@
 namespace BribeNia.DbFramework.Schema {
     using ZenriNex;
-    using ZenriNex.QuerySource;
+    using static ZenriNex.QuerySource;
     using Radeo.Utilities;
     using XmlDbAdapter;
 
-    using BribeNia;
 
     [CeliumGenerated]
     public class FieldDefinitionEventFieldConditionsTypeServices {

@@ -2,11 +2,11 @@
 using System;
 using Radeo.Utilities;
 using ZenriNex;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using ZenriNex.Query;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 #endregion "VS .NET generated using statements"
 namespace BribeNia.DbFramework.Schema
 {

@@ -8,7 +8,7 @@ namespace BribeNia.DbFramework.Schema
     using System.Linq;
 
     using ZenriNex;
-    using Interfaces;
+    using static BribeNia.DbFramework.Schema.Interfaces;
 
     /// <summary>
     /// Holds one record's settings in an XmlInfoSet bound to the schema element of the same name;

@@ -3,11 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Radeo.Inheritable;
-using Radeo.Saxda.Func;
-using Radeo.Saxda.Schema;
 using Radeo.Utilities;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using ZenriNex;
 namespace BribeNia.DbFramework.Schema
 {

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Radeo.Inheritable;
-using Radeo.Saxda.Func;
-using Radeo.Saxda.Schema;
 using Radeo.Utilities;
 using ZenriNex;
 namespace BribeNia.DbFramework.Schema

@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Radeo.Inheritable;
-using Radeo.Saxda.Func;
-using Radeo.Saxda.Schema;
 using Radeo.Utilities;
 using ZenriNex;
 namespace BribeNia.DbFramework.Schema

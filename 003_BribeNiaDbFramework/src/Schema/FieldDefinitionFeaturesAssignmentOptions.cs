@@ -3,8 +3,6 @@ using Radeo.Utilities;
 using System.Xml;
 using System.Collections;
 using System.Xml.Serialization;
-using Celareo;
-using Celareo.Utilities;
 using ZenriNex;
 namespace BribeNia.DbFramework.Schema
 {

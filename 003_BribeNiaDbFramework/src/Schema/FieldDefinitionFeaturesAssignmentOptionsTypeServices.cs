@@ -1,6 +1,5 @@
 using Radeo.Utilities;
 using BribeNia.DbFramework.Schema;
-using BribeNia.DbFramework.Schema.Objects;
 using ZenriNex;
 
 namespace BribeNia.DbFramework.Schema

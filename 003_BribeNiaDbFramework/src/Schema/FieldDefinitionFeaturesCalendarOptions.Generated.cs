@@ -12,7 +12,7 @@ namespace BribeNia.DbFramework.Schema
 
     using System.Collections.Generic;
 
-    using ZenriNex.QuerySource;
+    using static ZenriNex.QuerySource;
 
     /// <summary>
     /// Calendar display settings for a form field, kept in an XmlInfoSet. Each setter also records

@@ -7,7 +7,7 @@ namespace BribeNia.DbFramework.Schema
 
 
 
-    using ZenriNex.QuerySource;
+    using static ZenriNex.QuerySource;
 
 
     /// <summary>

@@ -8,7 +8,7 @@ namespace BribeNia.DbFramework.Schema
 
 	using ZenriNex;
 
-	using Interfaces;
+	using static BribeNia.DbFramework.Schema.Interfaces;
 
 	using Radeo.Utilities;
 

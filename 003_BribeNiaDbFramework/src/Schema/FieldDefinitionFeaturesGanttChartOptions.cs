@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using ZenriNex;
 using Radeo.Utilities;
-using BribeNia.DbFramework.Schema.Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using System.Xml.Serialization;
 namespace BribeNia.DbFramework.Schema {
 	/// <summary>

@@ -6,10 +6,10 @@ using System.Collections.Generic;
 using System.Linq;
 
 using ZenriNex;
-using ZenriNex.Schema;
-using ZenriNex.QuerySource;
+using static ZenriNex.Schema;
+using static ZenriNex.QuerySource;
 using System.Xml.Serialization;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using Radeo.Utilities;
 namespace BribeNia.DbFramework.Schema
 {

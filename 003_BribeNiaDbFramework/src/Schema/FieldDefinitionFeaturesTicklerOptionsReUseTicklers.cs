@@ -1,12 +1,10 @@
 namespace BribeNia.DbFramework.Schema
 {
-  using BribeNia.BusinessRules;
   using ZenriNex;
   using System;
   using System.Collections;
   using System.Collections.Generic;
   using System.Xml.Serialization;
-  using DbFramework.Const;
 
   [ZenriNex.CeliumGeneratedAttribute()]
   public class FieldDefinitionFeaturesTicklerOptionsReUseTicklersTypeServices

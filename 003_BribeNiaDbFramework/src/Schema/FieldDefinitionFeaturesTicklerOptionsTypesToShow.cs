@@ -1,13 +1,11 @@
 namespace BribeNia.DbFramework.Schema
 {
-  using BribeNia.BusinessRules;
   using ZenriNex;
   using System;
   using System.Collections;
   using System.Collections.Generic;
   using System.Xml.Serialization;
-  using DbFramework.Const;
-  using Interfaces;
+  using static BribeNia.DbFramework.Schema.Interfaces;
   
   /// <summary>
   /// Typed view over one schema element stored in an XmlInfoSet. Field values, the change status

@@ -1,11 +1,11 @@
 using System;
 using ZenriNex;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.Collections;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema
 {

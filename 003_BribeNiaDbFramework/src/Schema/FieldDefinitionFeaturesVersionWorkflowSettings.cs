@@ -2,8 +2,6 @@ using System;
 using Radeo.Utilities;
 using System.Xml;
 using System.Xml.Serialization;
-using Celareo;
-using Celareo.Utilities;
 using ZenriNex;
 namespace BribeNia.DbFramework.Schema
 {

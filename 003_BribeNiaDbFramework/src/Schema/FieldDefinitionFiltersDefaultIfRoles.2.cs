@@ -5,7 +5,6 @@ using System.Xml;
 using System.Xml.Serialization;
 namespace BribeNia.DbFramework.Schema {
     using Radeo.Utilities;
-    using Radeo.Security;
     using Radeo.Data;
     using Fx = XmlFx.Fx;
     using XmlNode = ZenriNex.XmlNode;

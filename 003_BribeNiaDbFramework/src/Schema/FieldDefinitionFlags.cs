@@ -5,7 +5,7 @@ namespace BribeNia.DbFramework.Schema
 	using System.Collections;
 	using System.Xml.Serialization;
 	using ZenriNex;
-	using ZenriNex.QuerySource;
+	using static ZenriNex.QuerySource;
 	using Radeo.Utilities;
 
 	[CeliumGenerated, XmlType( Namespace = "0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName = "FieldDefinitionFlags")]

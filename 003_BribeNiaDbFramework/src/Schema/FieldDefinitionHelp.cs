@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Xml.Serialization;
 using ZenriNex;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using Radeo.Utilities;
 
 namespace BribeNia.DbFramework.Schema {

@@ -1,7 +1,7 @@
 namespace BribeNia.DbFramework.Schema
 {
 	using ZenriNex;
-	using ZenriNex.QuerySource;
+	using static ZenriNex.QuerySource;
 	using System;
 
 	#region Documentation

@@ -5,10 +5,8 @@ namespace BribeNia.DbFramework.Schema
     using System.Collections;
     using ZenriNex;
     using ZenriNex.Utilities;
-    using Interfaces;
-    using ZenriNex.XmlToQuery;
+    using static BribeNia.DbFramework.Schema.Interfaces;
     using Radeo.Utilities;
-    using ZenriNex.QueryEngine;
     
     
     [CeliumGenerated()]

@@ -7,7 +7,7 @@ namespace BribeNia.DbFramework.Schema {
 	using System.Xml.Serialization;
 	using Radeo.Utilities;
 	using ZenriNex;
-	using Interfaces;
+	using static BribeNia.DbFramework.Schema.Interfaces;
 	using System.Linq;
 	
 	

@@ -4,7 +4,7 @@ using ZenriNex;
 using System.Collections;
 using Radeo.Utilities;
 using System.Collections.Generic;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using BribeNia.DbFramework;
 
 

@@ -3,28 +3,13 @@ namespace BribeNia.DbFramework.Schema
 	using System;
 	using System.Collections.Generic;
 	using System.Web;
-	using Celium;
-	using Celium.Criteria;
-	using Celium.Utilities;
-	using Celium.Hosting;
-	using Celium.Hosting.Session;
-	using Celium.Hosting.Extensions;
-	using Interfaces;
-	using Radeo.Functions;
+	using static BribeNia.DbFramework.Schema.Interfaces;
 	using Radeo.Utilities;
 	using ZenriNex;
-	using ZenriNex.QuerySource;
-	using Celium.Hosting.Extensions.Files;
-	using Interfaces.Modifiers;
-	using Celium.Server.TDA;
-	using Celium.Server.FileCache;
-	using OracleADODB;
+	using static ZenriNex.QuerySource;
 	using System.Xml.Schema;
 	using System.Xml.Serialization;
 	using ZenriNex.Hosting;
-	using ZenriNex.Hosting.Storage;
-	using ZenriNex.Hosting.Storage.FileSystem;
-	using ZenriNex.Persistence.Adapters;
 
 	[XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="FieldDefinitionWorkflows")]
 	[CeliumGenerated()]

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using ZenriNex;
 using System.Xml.Serialization;
-using Interfaces;
-using UDOs;
+using static BribeNia.DbFramework.Schema.Interfaces;
 namespace BribeNia.DbFramework.Schema
 {
     /// <summary>

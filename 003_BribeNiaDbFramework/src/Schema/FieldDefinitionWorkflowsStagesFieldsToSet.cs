@@ -8,7 +8,6 @@ using System.ComponentModel;
 using Radeo.Utilities;
 using BribeNia.DbFramework.Schema;
 using BribeNia.DbFramework;
-using GuiComponents;
 
 namespace BribeNia.DbFramework.Schema {
   /// <summary>

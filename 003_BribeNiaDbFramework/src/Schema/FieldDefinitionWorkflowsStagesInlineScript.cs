@@ -5,7 +5,7 @@ namespace BribeNia.DbFramework.Schema
 	using System.Collections;
 	using Radeo.Utilities;
 	using ZenriNex;
-	using Interfaces;
+	using static BribeNia.DbFramework.Schema.Interfaces;
 	///<summary>
 	///
 	///        FieldDefinitionWorkflowsStagesInlineScript attribute in schema

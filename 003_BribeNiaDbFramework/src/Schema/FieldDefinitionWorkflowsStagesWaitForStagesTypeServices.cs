@@ -4,7 +4,6 @@ using Radeo.Utilities;
 using ZenriNex;
 using BribeNia.DbFramework.Schema;
 using BribeNia.DbFramework;
-using GuiComponents;
 
 namespace BribeNia.DbFramework.Schema {
 	[CeliumGenerated]

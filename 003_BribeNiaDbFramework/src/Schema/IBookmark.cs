@@ -8,7 +8,6 @@ namespace BribeNia.DbFramework.Schema
         	using System.Xml.Serialization;
         	using ZenriNex;
         	using Radeo.Utilities;
-        	using Schema;
 
 #region Bookmark
 	/// <summary>

@@ -8,7 +8,7 @@ namespace BribeNia.DbFramework.Schema
 	/// Container for the record contracts. Each nested interface pairs with an XmlType that shares
 	/// one namespace, so all of them serialize under a single XML namespace.
 	/// </summary>
-	public class Interfaces
+	public partial class Interfaces
 	{
 		/// <summary>
 		/// The TypeName in each XmlType is the element type name written to XML. Renaming the

@@ -9,7 +9,7 @@ namespace BribeNia.DbFramework.Schema {
     /// _ModifiedDate, ID), so code that handles any entry generically can rely on them being
     /// present on all of them.
     /// </summary>
-    public class Interfaces {
+    public partial class Interfaces {
         
         /// <summary>
         /// All contracts share one XML namespace, and each TypeName drops the leading "I" of the

@@ -1,9 +1,9 @@
 using System;
 using BribeNia.DbFramework;
 using ZenriNex;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using Radeo.Utilities;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using BribeNia.DbFramework.Schema;
 using System.Xml.Serialization;
 using System.CodeDom.Compiler;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using ZenriNex;
 using Radeo.Utilities;
-using DbFrameworkUtility;
 
 namespace BribeNia.DbFramework.Schema
 {

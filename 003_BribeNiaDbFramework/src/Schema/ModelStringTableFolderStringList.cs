@@ -1,7 +1,7 @@
 namespace BribeNia.DbFramework.Schema {
     using System;
     using Radeo.Utilities;
-    using Interfaces;
+    using static BribeNia.DbFramework.Schema.Interfaces;
     using ZenriNex;
 
     /// <summary>

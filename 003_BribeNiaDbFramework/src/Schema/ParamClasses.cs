@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using ZenriNex;
 using BribeNia.DbFramework.Schema;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 //Schema type FieldDefinitionWorkflowsStagesWaitForStages
 namespace BribeNia.DbFramework.Schema {

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using ZenriNex;
-using ZenriNex.DXProtocol;
 using Radeo.Utilities;
 namespace BribeNia.DbFramework.Schema
 {

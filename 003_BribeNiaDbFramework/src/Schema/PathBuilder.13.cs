@@ -2,15 +2,15 @@ using System;
 using System.Xml;
 using ZenriNex;
 using Radeo.Utilities;
-using BribeNia.DbFramework.Schema.ApplicationAdvanced;
-using BribeNia.DbFramework.Schema.ApplicationToDoList;
-using BribeNia.DbFramework.Schema.ApplicationNotificationsFilterForChangeLog;
-using BribeNia.DbFramework.Schema.ApplicationNotifications;
-using BribeNia.DbFramework.Schema.ApplicationHelp;
-using BribeNia.DbFramework.Schema.ApplicationReportSubscriptionsArchive;
-using BribeNia.DbFramework.Schema.ApplicationReportSubscriptions;
-using BribeNia.DbFramework.Schema.ApplicationNotificationTemplates;
-using BribeNia.DbFramework.Schema.Application;
+using static BribeNia.DbFramework.Schema.ApplicationAdvanced;
+using static BribeNia.DbFramework.Schema.ApplicationToDoList;
+using static BribeNia.DbFramework.Schema.ApplicationNotificationsFilterForChangeLog;
+using static BribeNia.DbFramework.Schema.ApplicationNotifications;
+using static BribeNia.DbFramework.Schema.ApplicationHelp;
+using static BribeNia.DbFramework.Schema.ApplicationReportSubscriptionsArchive;
+using static BribeNia.DbFramework.Schema.ApplicationReportSubscriptions;
+using static BribeNia.DbFramework.Schema.ApplicationNotificationTemplates;
+using static BribeNia.DbFramework.Schema.Application;
 
 namespace BribeNia.DbFramework.Schema
 {

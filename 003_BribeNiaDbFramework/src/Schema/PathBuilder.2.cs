@@ -1,6 +1,6 @@
 using System;
 using ZenriNex;
-using Welvilor.Utilities;
+using Radeo.Utilities;
 using System.Xml.Serialization;
 using BribeNia.DbFramework.Schema;
 
@@ -84,12 +84,12 @@ namespace BribeNia.DbFramework.Schema
             {
                 // The three lookups all read the ambient transaction context, so this only gives a
                 // meaningful result while a transaction is executing.
-                CPathExpression exp = CPathExpression.Compile(Welvilor.Utilities.Utility.TransactionContext.InvocationXPath);
-                ZenriNex.Schema s = app.Host.FindSchema(Welvilor.Utilities.Utility.TransactionContext.SchemaURI);
+                CPathExpression exp = CPathExpression.Compile(Radeo.Utilities.Utility.TransactionContext.InvocationXPath);
+                ZenriNex.Schema s = app.Host.FindSchema(Radeo.Utilities.Utility.TransactionContext.SchemaURI);
 
                 // The compiled invocation expression is resolved against the schema root, with the
                 // element named by the context's complex type as the target.
-                return ExtractPath<FieldDefinitionWorkflowsStagesFieldsToSetPath>(exp, s, s.Root, s.FindElement(Welvilor.Utilities.Utility.TransactionContext.ComplexTypeName));
+                return ExtractPath<FieldDefinitionWorkflowsStagesFieldsToSetPath>(exp, s, s.Root, s.FindElement(Radeo.Utilities.Utility.TransactionContext.ComplexTypeName));
             }
             #endregion ========= from transaction context ========
             #region ======= parent =======
@@ -236,12 +236,12 @@ namespace BribeNia.DbFramework.Schema
             /// <returns>path that identifies the node for which the current transaction is being executed</returns>
             public static FieldDefinitionWorkflowsStagesWaitForStagesPath FromTransactionContext(IApplicationRepository app)
             {
-                CPathExpression exp = CPathExpression.Compile(Welvilor.Utilities.Utility.TransactionContext.InvocationXPath);
-                ZenriNex.Schema s = app.Host.FindSchema(Welvilor.Utilities.Utility.TransactionContext.SchemaURI);
+                CPathExpression exp = CPathExpression.Compile(Radeo.Utilities.Utility.TransactionContext.InvocationXPath);
+                ZenriNex.Schema s = app.Host.FindSchema(Radeo.Utilities.Utility.TransactionContext.SchemaURI);
 
                 // The result depends on the schema URI, complex type name and invocation path in
                 // the current transaction context.
-                return ExtractPath<FieldDefinitionWorkflowsStagesWaitForStagesPath>(exp, s, s.Root, s.FindElement(Welvilor.Utilities.Utility.TransactionContext.ComplexTypeName));
+                return ExtractPath<FieldDefinitionWorkflowsStagesWaitForStagesPath>(exp, s, s.Root, s.FindElement(Radeo.Utilities.Utility.TransactionContext.ComplexTypeName));
             }
             #endregion ========= from transaction context ========
             #region ======= parent =======
@@ -380,12 +380,12 @@ namespace BribeNia.DbFramework.Schema
             /// <returns>path that identifies the node for which the current transaction is being executed</returns>
             public static FieldDefinitionWorkflowsStagesScriptPath FromTransactionContext(IApplicationRepository app)
             {
-                CPathExpression exp = CPathExpression.Compile(Welvilor.Utilities.Utility.TransactionContext.InvocationXPath);
-                ZenriNex.Schema s = app.Host.FindSchema(Welvilor.Utilities.Utility.TransactionContext.SchemaURI);
+                CPathExpression exp = CPathExpression.Compile(Radeo.Utilities.Utility.TransactionContext.InvocationXPath);
+                ZenriNex.Schema s = app.Host.FindSchema(Radeo.Utilities.Utility.TransactionContext.SchemaURI);
 
                 // Resolves the node targeted by the running transaction, so it should be called
                 // inside one.
-                return ExtractPath<FieldDefinitionWorkflowsStagesScriptPath>(exp, s, s.Root, s.FindElement(Welvilor.Utilities.Utility.TransactionContext.ComplexTypeName));
+                return ExtractPath<FieldDefinitionWorkflowsStagesScriptPath>(exp, s, s.Root, s.FindElement(Radeo.Utilities.Utility.TransactionContext.ComplexTypeName));
             }
             #endregion ========= from transaction context ========
             #region ======= parent =======
@@ -599,11 +599,11 @@ namespace BribeNia.DbFramework.Schema
             /// <returns>path that identifies the node for which the current transaction is being executed</returns>
             public static FieldDefinitionTypeServicesActionsInlineScriptPath FromTransactionContext(IApplicationRepository app)
             {
-                CPathExpression exp = CPathExpression.Compile(Welvilor.Utilities.Utility.TransactionContext.InvocationXPath);
-                ZenriNex.Schema s = app.Host.FindSchema(Welvilor.Utilities.Utility.TransactionContext.SchemaURI);
+                CPathExpression exp = CPathExpression.Compile(Radeo.Utilities.Utility.TransactionContext.InvocationXPath);
+                ZenriNex.Schema s = app.Host.FindSchema(Radeo.Utilities.Utility.TransactionContext.SchemaURI);
 
                 // Uses the schema, type and invocation path from the current transaction context.
-                return ExtractPath<FieldDefinitionTypeServicesActionsInlineScriptPath>(exp, s, s.Root, s.FindElement(Welvilor.Utilities.Utility.TransactionContext.ComplexTypeName));
+                return ExtractPath<FieldDefinitionTypeServicesActionsInlineScriptPath>(exp, s, s.Root, s.FindElement(Radeo.Utilities.Utility.TransactionContext.ComplexTypeName));
             }
             #endregion ========= from transaction context ========
             #region ======= parent =======
@@ -740,12 +740,12 @@ namespace BribeNia.DbFramework.Schema
             /// <returns>path that identifies the node for which the current transaction is being executed</returns>
             public static FieldDefinitionTypeServicesActionsRequiredRolesPath FromTransactionContext(IApplicationRepository app)
             {
-                CPathExpression exp = CPathExpression.Compile(Welvilor.Utilities.Utility.TransactionContext.InvocationXPath);
-                ZenriNex.Schema s = app.Host.FindSchema(Welvilor.Utilities.Utility.TransactionContext.SchemaURI);
+                CPathExpression exp = CPathExpression.Compile(Radeo.Utilities.Utility.TransactionContext.InvocationXPath);
+                ZenriNex.Schema s = app.Host.FindSchema(Radeo.Utilities.Utility.TransactionContext.SchemaURI);
 
                 // Meaningful only while a transaction is executing, because every input comes from
                 // the transaction context.
-                return ExtractPath<FieldDefinitionTypeServicesActionsRequiredRolesPath>(exp, s, s.Root, s.FindElement(Welvilor.Utilities.Utility.TransactionContext.ComplexTypeName));
+                return ExtractPath<FieldDefinitionTypeServicesActionsRequiredRolesPath>(exp, s, s.Root, s.FindElement(Radeo.Utilities.Utility.TransactionContext.ComplexTypeName));
             }
             #endregion ========= from transaction context ========
             #region ======= parent =======
@@ -878,10 +878,10 @@ namespace BribeNia.DbFramework.Schema
             /// <returns>path that identifies the node for which the current transaction is being executed</returns>
             public static FieldDefinitionTypeServicesActionsPath FromTransactionContext(IApplicationRepository app)
             {
-                CPathExpression exp = CPathExpression.Compile(Welvilor.Utilities.Utility.TransactionContext.InvocationXPath);
-                ZenriNex.Schema s = app.Host.FindSchema(Welvilor.Utilities.Utility.TransactionContext.SchemaURI);
+                CPathExpression exp = CPathExpression.Compile(Radeo.Utilities.Utility.TransactionContext.InvocationXPath);
+                ZenriNex.Schema s = app.Host.FindSchema(Radeo.Utilities.Utility.TransactionContext.SchemaURI);
 
-                return ExtractPath<FieldDefinitionTypeServicesActionsPath>(exp, s, s.Root, s.FindElement(Welvilor.Utilities.Utility.TransactionContext.ComplexTypeName));
+                return ExtractPath<FieldDefinitionTypeServicesActionsPath>(exp, s, s.Root, s.FindElement(Radeo.Utilities.Utility.TransactionContext.ComplexTypeName));
             }
             #endregion ========= from transaction context ========
             #region ======= parent =======

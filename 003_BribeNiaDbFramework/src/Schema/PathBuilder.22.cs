@@ -1,12 +1,7 @@
 using System;
 using Radeo.Utilities;
-using Radeo.Utilities.Extensions;
 using ZenriNex;
-using ZenriNex.BusinessProcess;
-using ZenriNex.DataAccess;
-using ZenriNex.DataAccess.OleDb;
 using System.Xml.Serialization;
-using QualifiedInclude;
 using System.IO;
 using System.Net.Mail;
 

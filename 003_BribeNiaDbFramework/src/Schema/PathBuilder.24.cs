@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using Radeo.Utilities;
 using ObleRen;
 using ZenriNex;
-using BribeNia.Common;
 using BribeNia.DbFramework;
 
 namespace BribeNia.DbFramework.Schema

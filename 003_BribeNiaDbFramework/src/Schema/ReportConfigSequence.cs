@@ -1,12 +1,10 @@
 using System;
 using ZenriNex;
-using ZenriNex.Schema.Extensions;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using Radeo.Utilities;
-using Radeo.Windows;
 
 namespace BribeNia.DbFramework.Schema {
     // Reference to Element: ReportConfig

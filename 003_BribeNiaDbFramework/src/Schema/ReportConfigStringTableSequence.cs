@@ -4,7 +4,6 @@ namespace BribeNia.DbFramework.Schema
     using System.Collections;
     using System.Collections.Generic;
     using System.Xml;
-    using ZenriNex.SystemBaseTypes;
     using ZenriNex;
     using Interfaces = Celium.Interfaces;
     using System.Security.Cryptography;

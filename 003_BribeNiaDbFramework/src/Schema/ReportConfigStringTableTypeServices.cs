@@ -1,7 +1,6 @@
 namespace BribeNia.DbFramework.Schema
 {
     using System;
-    using ZenriNex.SystemBaseTypes;
     using ZenriNex;
     using Interfaces = Celium.Interfaces;
     using System.Security.Cryptography;

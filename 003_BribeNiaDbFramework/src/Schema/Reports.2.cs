@@ -6,7 +6,6 @@ namespace BribeNia.DbFramework.Schema
     using System.Collections;
     using Radeo.Utilities; 
     using ZenriNex; 
-    using ZenriNex.MetaData;
     
     [CeliumGenerated]
     [XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="Reports")]

@@ -2,7 +2,7 @@ namespace BribeNia.DbFramework.Schema {
 	using System;
 	using System.Collections;
 	using ZenriNex;
-	using Interfaces;
+	using static BribeNia.DbFramework.Schema.Interfaces;
 	
 	/// <summary>
 	/// One dictionary entry kept in an XmlInfoSet. Besides the schema fields, storage holds two

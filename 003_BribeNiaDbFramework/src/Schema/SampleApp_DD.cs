@@ -4,7 +4,7 @@ namespace BribeNia.DbFramework.Schema
 	using System.Windows;
 	using ZenriNex;
 
-	using BribeNia.DbFramework.Schema.Interfaces;
+	using static BribeNia.DbFramework.Schema.Interfaces;
 
 	//##### Enumeration ####
 	[XmlType(TypeName="SampleApp_DD", Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27")]

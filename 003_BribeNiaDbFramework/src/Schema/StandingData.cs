@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Xml.Serialization;
 using ZenriNex;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using System.Collections.Generic;
 using System.Linq;
 using Radeo.Utilities;

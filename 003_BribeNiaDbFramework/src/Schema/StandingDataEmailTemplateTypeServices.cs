@@ -1,7 +1,7 @@
 using ZenriNex;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
 using Radeo.Utilities;

@@ -1,7 +1,7 @@
 namespace BribeNia.DbFramework.Schema {
     using ZenriNex;
     using ZenriNex.Query;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
     
 /// <summary>
 /// Holds only the query host. Instance builds a new object on every call.

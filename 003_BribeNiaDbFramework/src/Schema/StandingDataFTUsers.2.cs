@@ -1,9 +1,9 @@
 namespace BribeNia.DbFramework.Schema {
     using ZenriNex;
     using ZenriNex.Query;
-    using ZenriNex.QuerySource;
+    using static ZenriNex.QuerySource;
     using Radeo.Utilities;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
     using System;
     using System.Collections;
     using System.Collections.Generic;

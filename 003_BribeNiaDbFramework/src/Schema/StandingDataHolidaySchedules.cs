@@ -4,7 +4,7 @@ using System.Collections;
 using ZenriNex;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using BribeNia.DbFramework.Schema;
 using Radeo.Utilities;
 

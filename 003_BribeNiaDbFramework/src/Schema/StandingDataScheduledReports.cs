@@ -3,19 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using Radeo.Utilities;
-using Radeo.Enums;
 using Radeo.Collections;
 using ZenriNex;
 using ZenriNex.Support;
-using Callisto.Interface;
-using Callisto.Event;
-using Callisto.Enums;
-using Callisto.Collections;
-using Callisto.Statement;
-using Callisto.Statement.Quality;
-using Callisto.Statement.Delta;
-using Callisto.Statement.Composition;
-using Callisto.Collections;
 using ObleRen;
 
 namespace BribeNia.DbFramework.Schema

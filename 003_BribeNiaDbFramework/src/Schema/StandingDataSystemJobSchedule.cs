@@ -3,7 +3,7 @@ using System;
 using Radeo.Utilities;
 using ZenriNex;
 using System.Collections;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema {
     /// <summary>

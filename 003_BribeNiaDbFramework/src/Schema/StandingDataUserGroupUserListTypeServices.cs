@@ -1,7 +1,7 @@
 #pragma warning disable 1591
 using Radeo.Utilities;
 using ZenriNex;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema {
     /// <summary>

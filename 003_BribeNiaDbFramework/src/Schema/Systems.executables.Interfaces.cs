@@ -11,7 +11,7 @@ namespace BribeNia.DbFramework.Schema
 	/// interface carries its own XmlType name, so moving an interface between containers does not
 	/// change its XML name. Renaming its TypeName does.
 	/// </summary>
-	public class Interfaces
+	public partial class Interfaces
 	{
 
 		/// <summary>

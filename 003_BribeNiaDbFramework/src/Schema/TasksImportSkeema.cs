@@ -6,7 +6,6 @@ namespace BribeNia.DbFramework.Schema
     using System.Collections;
     using Radeo.Utilities; 
     using ZenriNex; 
-    using ZenriNex.MetaData; 
 
     [CeliumGenerated]
     public class TasksImportSkeemaTypeServices

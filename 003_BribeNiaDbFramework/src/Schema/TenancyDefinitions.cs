@@ -8,7 +8,7 @@ namespace BribeNia.DbFramework.Schema
     using System.Collections;
     using System.Collections.Generic;
 
-    using BribeNia.DbFramework.Schema.Interfaces;
+    using static BribeNia.DbFramework.Schema.Interfaces;
 
 
     [CeliumGenerated]

@@ -11,12 +11,8 @@ namespace BribeNia.DbFramework.Schema {
 	using System.Collections.Generic;
 	using System.Linq;
 
-  using Celum;
-  using DbFramework;
 	using XmlDbAdapter;
-	using Interfaces;
-	using Interfaces.XmlSchema;
-	using BribeNia.DbFramework.Providers;
+	using static BribeNia.DbFramework.Schema.Interfaces;
 
 
   [CeliumGenerated]

@@ -8,7 +8,6 @@ using ZenriNex;
 using QueryRequestDetails = ZenriNex.QuerySource.QueryRequestDetails;
 using SchemaCType = ZenriNex.Schema.ComplexType;
 using SchemaElementField = ZenriNex.Schema.ElementField;
-using DataType = ZenriNex.SaxType;
 
 namespace BribeNia.DbFramework.Schema
 {

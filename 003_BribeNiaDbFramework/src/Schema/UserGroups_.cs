@@ -3,9 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 using Radeo.Utilities;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using Radeo.Data;
-using Radeo.OleDb;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
 namespace BribeNia.DbFramework.Schema {

@@ -1,6 +1,6 @@
 using System;
 using ZenriNex;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using ZenriNex;
-using Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using Radeo.Utilities;
 
 

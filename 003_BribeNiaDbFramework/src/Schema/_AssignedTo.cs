@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using ZenriNex;
-using BribeNia.DbFramework.Schema.Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 // _AssignedTo
 

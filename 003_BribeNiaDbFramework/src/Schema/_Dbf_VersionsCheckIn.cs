@@ -4,7 +4,7 @@ namespace BribeNia.DbFramework.Schema
 	using System.Collections;
 	using ZenriNex;
 	using System.Xml.Serialization;
-	using ZenriNex.QuerySource;
+	using static ZenriNex.QuerySource;
 	using System.Collections.Generic;
 	
 	using System.Drawing.Design;

@@ -3,7 +3,7 @@ using System.Collections;
 using ZenriNex;
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using BribeNia.DbFramework.Schema.Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 using Radeo.Utilities;
 using BribeNia.DbFramework.Schema;
 

@@ -1,6 +1,6 @@
 using System;
 using ZenriNex;
-using BribeNia.DbFramework.Schema.Interfaces;
+using static BribeNia.DbFramework.Schema.Interfaces;
 
 // _ViewBy sequence
 

@@ -7,7 +7,7 @@ namespace BribeNia.DbFramework.Schema {
 	using System.Collections.Generic;
 
 	using ZenriNex; 
-	using Interfaces;
+	using static BribeNia.DbFramework.Schema.Interfaces;
 	/// 
 	///  Typed 
 	///  _WorkflowHistorySequence class implementation

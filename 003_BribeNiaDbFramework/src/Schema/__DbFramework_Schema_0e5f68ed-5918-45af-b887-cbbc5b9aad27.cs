@@ -2,15 +2,13 @@ namespace BribeNia.DbFramework.Schema {
    using System;
    using System.Collections;
    using Radeo.Utilities;
-   using Radeo.DesktopControls.Util;
    using System.Xml;
    using System.Xml.XPath;
    using System.Xml.Serialization;
    using System.Xml.Schema;
    using System.Collections.Generic;
-   using Interfaces;
+   using static BribeNia.DbFramework.Schema.Interfaces;
    using ZenriNex;
-   using Macros;
    using System.Windows.Forms;
    using System.Drawing.Printing;
     

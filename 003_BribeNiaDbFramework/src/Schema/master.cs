@@ -4,10 +4,8 @@ namespace BribeNia.DbFramework.Schema
     using System.Collections;
     using System.Collections.Generic;
     using ZenriNex;
-    using ZenriNex.XmlSchemeOriented;
-    using ZenriNex.QuerySource;
+    using static ZenriNex.QuerySource;
     using Radeo.Utilities;
-    using Celium.ApplicationServices;
     using System.Xml.Schema;
 
     #region "Annotation Definitions"

@@ -3,7 +3,7 @@ namespace BribeNia.DbFramework.Schema
     using ZenriNex;
     using System;
     using System.Xml.Serialization;
-    using Interfaces;
+    using static BribeNia.DbFramework.Schema.Interfaces;
     
     
     [CeliumGeneratedAttribute()]

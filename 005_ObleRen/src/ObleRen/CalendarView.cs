@@ -12,20 +12,19 @@ namespace ObleRen
 	using calrora;
 	using calrora.Grid.Cells;
 	using ZenriNex;
-	using calrora.calendar;
 	using System.Security.Cryptography.X509Certificates;
 	using System.Drawing.Printing;
 	using System.Data.OleDb;
 	using Radeo.Utilities;
-	using ZenriNex.Schema;
-	using calrora.Colors;
+	using static ZenriNex.Schema;
+	using static calrora.Colors;
 	using Radeo;
 
 	/// <summary>
 	/// Summary description for Calendar.
 	/// </summary>
 	[Serializable]
-	public class CalendarView : System.Windows.Forms.UserControl, ZenriNex.ICyvovexClient, ZenriNex.IRestartable, IDataViewerComponent, ZenriNex.ISupportsUserSettings, calrora.ICommandHandler, ZenriNex.IPrintingSource
+	public class CalendarView : System.Windows.Forms.UserControl, ZenriNex.ICeliumClient, ZenriNex.IRestartable, IDataViewerComponent, ZenriNex.ISupportsUserSettings, calrora.ICommandHandler, ZenriNex.IPrintingSource
 	{
 		public bool AllowPrinting = false;
         [RestartOnChange] public DataSourceConfig[] DataSources = new DataSourceConfig[0];
@@ -1040,7 +1039,7 @@ namespace ObleRen
 			ActiveView view = this.GetViewForRow(row);
 
 
-			CyvovexClipboardData data = view.View.ConstructDragData();
+			CeliumClipboardData data = view.View.ConstructDragData();
 			// Holding Ctrl alone at drag start makes it a copy.
 			if (Control.ModifierKeys == Keys.Control) data.IsCopy = true;
 

@@ -10,7 +10,6 @@ using ZenriNex;
 using System.IO;
 using Radeo.Utilities;
 using System.Diagnostics;
-using Radeo.SaxdaCommon;
 using System.Runtime.InteropServices;
 using System.Threading;
 using HttpPost;

@@ -13,15 +13,13 @@ using AppSharp.XAML;
 using ZenriNex;
 
 using Radeo.Utilities;
-using Radeo.BILayer;
 using GenParser.ExpressionEngine;
 using calrora;
-using calrora.Styles;
 
 namespace ObleRen
 {
 	[Serializable()]
-	public class EntryPanel : UserControl, ICyvovexClient, IEditControlHost, IRestartable, IXAMLItem, ICommandHandler, ISizeConstraint, ISupportsUserSettings, IHelpTopicContainer
+	public class EntryPanel : UserControl, ICeliumClient, IEditControlHost, IRestartable, IXAMLItem, ICommandHandler, ISizeConstraint, ISupportsUserSettings, IHelpTopicContainer
 	{
 
 		public EntryPanel()

@@ -5,10 +5,9 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using calrora;
 using calrora.Splitter;
-using Radeo.Designer;
 using Radeo.Utilities;
 using XmlDbAdapter;
 using DesignerLib;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using DesignerLib;
 
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 
 using Radeo.Utilities;
 

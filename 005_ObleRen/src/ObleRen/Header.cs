@@ -8,7 +8,7 @@ using System.Drawing.Drawing2D;
 namespace ObleRen
 {
 	[Serializable]
-	public class Header : System.Windows.Forms.UserControl, IEnvProperties, AlraNix.XAML.IXAMLItem, calrora.ISizeConstraint
+	public class Header : System.Windows.Forms.UserControl, IEnvProperties, AppSharp.XAML.IXAMLItem, calrora.ISizeConstraint
 	{
 		public Color StartColor;
 		public Color EndColor;
@@ -168,38 +168,38 @@ namespace ObleRen
 		{
 		}
 		
-		[AlraNix.XAML.PropertyNonSerialized]
+		[AppSharp.XAML.PropertyNonSerialized]
 		public bool HasObjectEditor
 		{
 			get { return true; }
 		}
 		
-		[AlraNix.XAML.PropertyNonSerialized]
+		[AppSharp.XAML.PropertyNonSerialized]
 		public object ClonedObjectProperties
 		{
 			get { return null; }
 			set {;}
 		}
 		
-		[AlraNix.XAML.PropertyNonSerialized]
+		[AppSharp.XAML.PropertyNonSerialized]
 		public int MinimumWidth
 		{
 			get { return -1; }
 		}
 		
-		[AlraNix.XAML.PropertyNonSerialized]
+		[AppSharp.XAML.PropertyNonSerialized]
 		public int MinimumHeight
 		{
 			get { return 40; }
 		}
 		
-		[AlraNix.XAML.PropertyNonSerialized]
+		[AppSharp.XAML.PropertyNonSerialized]
 		public int MaximumWidth
 		{
 			get { return -1; }
 		}
 		
-		[AlraNix.XAML.PropertyNonSerialized]
+		[AppSharp.XAML.PropertyNonSerialized]
 		public int MaximumHeight
 		{
 			get { return 40; }

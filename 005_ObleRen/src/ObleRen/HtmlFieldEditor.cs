@@ -1,10 +1,10 @@
 using System;
 using ControlLib;
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using AlraNix.TextProcessing;
+using AppSharp.TextProcessing;
 
 namespace ObleRen
 {

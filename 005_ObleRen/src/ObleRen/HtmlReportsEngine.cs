@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using AppSharp.XAML;
 using GenParser.ExpressionEngine;
 using Radeo.Utilities;
-using Radeo.Utilities.Math;
 using ZenriNex;
 using System.Reflection;
 using System.Xml;

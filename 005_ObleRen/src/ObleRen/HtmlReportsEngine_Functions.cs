@@ -6,7 +6,6 @@ using System.Web;
 using AppSharp.XAML;
 using GenParser.ExpressionEngine;
 using Radeo.Utilities;
-using Radeo.Utilities.Math;
 using ZenriNex;
 
 using ObleRen.BizScript;

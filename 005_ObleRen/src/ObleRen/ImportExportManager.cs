@@ -10,10 +10,10 @@ namespace ObleRen
     using calrora;
     using Radeo.Utilities;
     using ZenriNex;
-    using ZenriNex.Schema;
-    using ZenriNex.Synchronizer;
-    using Workspace;
-    using Workspace.UserOptionsConfig;
+    using static ZenriNex.Schema;
+    using static ZenriNex.Synchronizer;
+    using static ObleRen.Workspace;
+    using static ObleRen.Workspace.UserOptionsConfig;
     using XmlDbAdapter;
 
     public class ImportExportManager

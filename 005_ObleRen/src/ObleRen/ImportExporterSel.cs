@@ -4,7 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ZenriNex;
-using Workspace;
+using static ObleRen.Workspace;
 
 
 namespace ObleRen

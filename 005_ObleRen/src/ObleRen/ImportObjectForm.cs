@@ -1,15 +1,14 @@
 using ZenriNex;
-using ServiceTemplateTree;
-using ServiceTemplateTree.Templates.Group;
+using static ObleRen.ServiceTemplateTree;
+using static ObleRen.ServiceTemplateTree.Templates.Group;
 using ControlLib;
 using calrora.Splitter;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SaxdaProviders;
 using Radeo.Utilities;
-using ObleRen.BizScript.QueryExpressions;
+using static ObleRen.BizScript.QueryExpressions;
 
 namespace ObleRen
 {

@@ -4,9 +4,8 @@ using System.Text;
 using System.Collections;
 using System.Collections.Generic;
 using ZenriNex;
-using ZenriNex.Portability;
-using ZenriNex.Schema;
-using ObleRen.BizScript.QueryExpressions;
+using static ZenriNex.Schema;
+using static ObleRen.BizScript.QueryExpressions;
 
 namespace ObleRen
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Text;
-using calrora.Splitter.SplitterCtl;
+using static calrora.Splitter.SplitterCtl;
 using AppSharp.XAML;
 using System.Xml;
 

@@ -1,5 +1,5 @@
 using AppSharp.XAML;
-using calrora.Splitter.SplitterCtl;
+using static calrora.Splitter.SplitterCtl;
 using calrora.Splitter;
 using System;
 using System.Collections;

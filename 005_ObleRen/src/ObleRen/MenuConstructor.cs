@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.IO;
 using calrora;
-using DesignerLib.Masters;
 
 namespace ObleRen
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms.Design;
 using System.Reflection;
 using calrora;
 
-using Cyvovex;
 using AppSharp.XAML;
 
 namespace ObleRen

@@ -13,8 +13,7 @@ using calrora;
 
 using ObleRen.Zip;
 
-using Workspace;
-using ApplicationLib;
+using static ObleRen.Workspace;
 
 namespace ObleRen
 {

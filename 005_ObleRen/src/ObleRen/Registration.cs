@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Diagnostics;
 
-using Workspace;
+using static ObleRen.Workspace;
 using ZenriNex;
 
 using Radeo.Utilities;

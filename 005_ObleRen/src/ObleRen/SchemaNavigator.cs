@@ -11,7 +11,7 @@ using XmlDbAdapter;
 namespace ObleRen
 {
     [Serializable()]
-    public class SchemaNavigator : UserControl, ICyvovexClient, IProvidesSchema, ISchemaSource, ISupportsUserSettings
+    public class SchemaNavigator : UserControl, ICeliumClient, IProvidesSchema, ISchemaSource, ISupportsUserSettings
     {
         private IQueryEngineHost host;
         private ObjectSchemaNavigator schemaSel;
@@ -124,7 +124,7 @@ namespace ObleRen
         {
         }
 
-        #region ICyvovexClient Members
+        #region ICeliumClient Members
 
         /// <summary>
         /// Called by the host once loading is done. The tree is filled one timer interval (1000 ms)
@@ -201,7 +201,7 @@ namespace ObleRen
             source.SchemaUri = SelectedItem.DatabaseSchema.Root.OwnerSchema.Uri;
             source.DataSource = host.GetObjectPath(SelectedItem);
 
-            CyvovexClipboardData data = new CyvovexClipboardData();
+            CeliumClipboardData data = new CeliumClipboardData();
             data.Add(source);
 
             schemaSel.DoDragDrop(data, DragDropEffects.All);
@@ -243,7 +243,7 @@ namespace ObleRen
 
         #region IProvidesSchema Members
       
-        [AlraNix.XAML.PropertyNonSerialized()]
+        [AppSharp.XAML.PropertyNonSerialized()]
         public Schema Schema
         {
             get
@@ -261,7 +261,7 @@ namespace ObleRen
             }
         }
 
-        [AlraNix.XAML.PropertyNonSerialized()]
+        [AppSharp.XAML.PropertyNonSerialized()]
         public string SchemaElementName
         {
             get
@@ -356,7 +356,7 @@ namespace ObleRen
 
         #region ISupportsUserSettings Members
 
-        [AlraNix.XAML.PropertyNonSerialized()]
+        [AppSharp.XAML.PropertyNonSerialized()]
         public Type UserSettingsType
         {
             get
@@ -365,7 +365,7 @@ namespace ObleRen
             }
         }
 
-        [AlraNix.XAML.PropertyNonSerialized()]
+        [AppSharp.XAML.PropertyNonSerialized()]
         public object UserSettings
         {
             get
@@ -401,7 +401,7 @@ namespace ObleRen
     [Serializable()]
     public class SchemaNavigatorUserSettings
     {
-        [AlraNix.XAML.ContainsType(typeof(HideRequest), "ID")]
+        [AppSharp.XAML.ContainsType(typeof(HideRequest), "ID")]
         public HideRequest[] HideRequests = new HideRequest[] { };
 
         [Serializable()]

@@ -174,7 +174,7 @@ namespace ObleRen
                 result["Preview"] = doc.Preview;
                 result["DisplayPath"] = doc.DisplayPath;
                 result["RecID"] = doc.RecID;
-                result["SimilarLink"] = "runsearch.aspx?query=" + AlraNix.TextProcessing.TextMerger.URISafe(doc.Title);
+                result["SimilarLink"] = "runsearch.aspx?query=" + AppSharp.TextProcessing.TextMerger.URISafe(doc.Title);
                 resultsSeq.Add(result);
             }
             results["Count"] = docs.Count.ToString();
@@ -184,7 +184,7 @@ namespace ObleRen
             results["HasNextPage"] = docs.Count >= 10;
             if (docs.Count >= 10)
             {
-                results["NextPage"] = "runsearch.aspx?query=" + AlraNix.TextProcessing.TextMerger.URISafe(query) + "&page=" + (page + 1).ToString();
+                results["NextPage"] = "runsearch.aspx?query=" + AppSharp.TextProcessing.TextMerger.URISafe(query) + "&page=" + (page + 1).ToString();
             }
             return results;
         }

@@ -9,12 +9,11 @@ using System.Net;
 
 using ZenriNex;
 using Radeo.Utilities;
-using Radeo.Utilities.Utility;
+using static Radeo.Utilities.Utility;
 using AppSharp.XAML;
 using System.Xml.Serialization;
 using ObleRen;
 using ObleRen.BizScript;
-using ObleRen.WorkflowItems;
 using AppSharp.TextProcessing;
 
 namespace ObleRen

@@ -3,10 +3,10 @@ using System.Net;
 using System.Text;
 using ControlLib;
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using AlraNix.TextProcessing;
+using AppSharp.TextProcessing;
 
 namespace ObleRen
 {

@@ -7,7 +7,7 @@ using System.Reflection;
 using System.IO;
 using calrora;
 
-using Celium.AddIns;
+using Cyvovex.AddIns;
 using ZenriNex;
 
 using XObjectRoot = TextMerger.XObjectRoot;

@@ -10,14 +10,14 @@ using XmlDbAdapter;
 using ControlLib;
 
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using System.Collections.Generic;
 using Radeo.Utilities;
 
 namespace ObleRen
 {
 	[Serializable]
-	public class TextFileImportExporter : System.Windows.Forms.UserControl, ICyvovexClient, IRestartable, IExternalDataAdapter
+	public class TextFileImportExporter : System.Windows.Forms.UserControl, ICeliumClient, IRestartable, IExternalDataAdapter
 	{
 		[RestartOnChange]
 		[ObjectSource(typeof(ComplexType))]
@@ -773,7 +773,7 @@ namespace ObleRen
 	}
 
 	[Serializable]
-	public class XmlFileImportExporter : System.Windows.Forms.UserControl, ICyvovexClient, IExternalDataAdapter
+	public class XmlFileImportExporter : System.Windows.Forms.UserControl, ICeliumClient, IExternalDataAdapter
 	{
 		[ObjectSource(typeof(ComplexType))]
 		public string Schema;

@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 using System.IO;
 
 using calrora;
-using Celium.AddIns;
+using Cyvovex.AddIns;
 
 using ZenriNex;
 using Radeo.Utilities;

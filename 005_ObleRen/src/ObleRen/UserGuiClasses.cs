@@ -3,7 +3,7 @@ using System.Text;
 using System.IO;
 using System.Web;
 using Microsoft.Win32;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using ZenriNex;
 
 namespace ObleRen

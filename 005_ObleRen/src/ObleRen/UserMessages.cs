@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using ZenriNex;
 using Radeo.Utilities;
 using calrora;
-using calrora.Colors;
+using static calrora.Colors;
 using System.Data;
 
 namespace ObleRen

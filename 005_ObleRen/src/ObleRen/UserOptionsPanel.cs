@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using calrora;
 using ZenriNex;
-using Welvilor.Utilities;
+using Radeo.Utilities;
 
 
 namespace ObleRen
@@ -63,7 +63,7 @@ namespace ObleRen
 				mainPanel.Controls.Add(ctl);
 
 				// Get the width measured off text by the label
-				ctl.Width = Welvilor.Utilities.Utility.GetTextWidth("X",this) * (item.Width == 0 ? 6 : item.Width);
+				ctl.Width = Radeo.Utilities.Utility.GetTextWidth("X",this) * (item.Width == 0 ? 6 : item.Width);
 
 				// Get the default from the user options and use that to set the value
 				object val = null;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
-using calrora.OleDbUtils;
 using calrora.Splitter;
 using Microsoft.Win32;
 
@@ -19,7 +18,7 @@ namespace ObleRen
 		public bool Enabled = true;
 	}
 
-	[Serializable] public class WorkspacePlugin : System.Windows.Forms.UserControl, ICyvovexClient, ICyvovexPlugin, ISupportsUserSettings
+	[Serializable] public class WorkspacePlugin : System.Windows.Forms.UserControl, ICeliumClient, ICeliumPlugin, ISupportsUserSettings
 	{
 		private IQueryEngineHost host = null;
 		private System.ComponentModel.Container components = null;
@@ -74,7 +73,7 @@ namespace ObleRen
 
             ApplicationManager.SysExtensibilityConfig exts = new ApplicationManager.SysExtensibilityConfig();
 
-            ((ICyvovexExtensible)sys).UpdateExtensibilitySettings(WorkspaceAddIn.Cookie, WorkspaceAddIn.Extensibility);
+            ((ICeliumExtensible)sys).UpdateExtensibilitySettings(WorkspaceAddIn.Cookie, WorkspaceAddIn.Extensibility);
 		}
 
         [Serializable]
@@ -102,31 +101,31 @@ namespace ObleRen
 
             WorkspacePluginUserSettings.WorkspaceAddIn WorkspaceAddIn = (WorkspacePluginUserSettings.WorkspaceAddIn)cookie;
 
-            ((ICyvovexExtensible)sys).UnInstallExtensibilitySettings(WorkspaceAddIn.Cookie);
+            ((ICeliumExtensible)sys).UnInstallExtensibilitySettings(WorkspaceAddIn.Cookie);
 
 			return cookie;
 		}
 
-		#region ICyvovexPlugin Members
+		#region ICeliumPlugin Members
 
-		void ICyvovexPlugin.UndoChanges()
+		void ICeliumPlugin.UndoChanges()
 		{
 			foreach (WorkspacePluginUserSettings.WorkspaceAddIn addIn in userSettings.AddIns)
 			{
 				if (addIn.Extensibility != null)
 				{
-					((ICyvovexExtensible)host.Extensibility).UnInstallExtensibilitySettings(addIn.Extensibility);
+					((ICeliumExtensible)host.Extensibility).UnInstallExtensibilitySettings(addIn.Extensibility);
 				}
 			}
 		}
 
-		void ICyvovexPlugin.RedoChanges()
+		void ICeliumPlugin.RedoChanges()
 		{
 			foreach (WorkspacePluginUserSettings.WorkspaceAddIn addIn in userSettings.AddIns)
 			{
 				if (addIn.Extensibility != null)
 				{
-					((ICyvovexExtensible)host.Extensibility).InstallExtensibilitySettings(addIn.Extensibility);
+					((ICeliumExtensible)host.Extensibility).InstallExtensibilitySettings(addIn.Extensibility);
 				}
 			}
 		}
@@ -146,7 +145,7 @@ namespace ObleRen
 
 			WorkspacePlugin.PluginXml pluginXml = (WorkspacePlugin.PluginXml)host.ReadObjectXml(false, WorkspaceAddIn.XmlPath, holder);
 			WorkspaceAddIn.Extensibility = pluginXml.Extensions;
-			WorkspaceAddIn.Cookie = ((ICyvovexExtensible)sys).InstallExtensibilitySettings(WorkspaceAddIn.Extensibility);
+			WorkspaceAddIn.Cookie = ((ICeliumExtensible)sys).InstallExtensibilitySettings(WorkspaceAddIn.Extensibility);
 		}
 
 		public object[] GetInstalledAddIns()

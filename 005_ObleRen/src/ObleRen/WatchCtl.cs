@@ -9,7 +9,7 @@ using System.ComponentModel;
 using System.Security.Cryptography.X509Certificates;
 using ZenriNex;
 
-using Welvilor.Utilities;
+using Radeo.Utilities;
 using calrora;
 using System.Diagnostics;
 

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using calrora;
 using ZenriNex;
 using System.Windows.Forms;
-using Welvilor.Utilities;
+using Radeo.Utilities;
 
 namespace ObleRen
 {

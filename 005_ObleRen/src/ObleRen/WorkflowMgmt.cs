@@ -5,7 +5,7 @@ using System.Drawing.Printing;
 using System.Text;
 using System.Windows.Forms;
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using System.Text.RegularExpressions;
 using XmlDbAdapter;
 using Radeo.Utilities;

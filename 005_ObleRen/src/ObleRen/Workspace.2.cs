@@ -9,13 +9,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using calrora.Splitter;
 using calrora;
-using ServiceTemplateTree;
+using static ObleRen.ServiceTemplateTree;
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using Radeo.Utilities;
 using System.Reflection;
 using AppSharp.XAML;
-using MethodAnalysis;
 
 namespace ObleRen
 {

@@ -17,12 +17,12 @@ using calrora.Splitter;
 using ZenriNex;
 using Radeo.Utilities;
 using Lucene.Net.Search;
-using Cyvovex;
+using Celium;
 
 namespace ObleRen
 {
 	public partial class Workspace: SplitterCtl, IServiceProvider, IExtendedProperties, IRestartable,
-			IObjectContainer, IQueryEngineHost, IQueuedItemHost, ICyvovexTempFileServer
+			IObjectContainer, IQueryEngineHost, IQueuedItemHost, ICeliumTempFileServer
 	{
 	    /// <summary>
 	    /// Loads a worksheet from a file or from in-memory data and rebuilds the workspace from it.
@@ -124,8 +124,8 @@ namespace ObleRen
 					    {
 					        c.CreateControl();
 					    }
-					    if (c is ICyvovexClient)
-							((ICyvovexClient)c).OnLoadComplete(this);
+					    if (c is ICeliumClient)
+							((ICeliumClient)c).OnLoadComplete(this);
 					}
 					catch(Exception e)
 					{
@@ -337,20 +337,20 @@ namespace ObleRen
 		public void SuspendOperations(string reason)
 		{
 			// A path that no longer resolves to the interface gives null here and throws.
-			Hashtable objs= ObjectFinder.GetObjectsList(TopLevelControls, typeof(ICyvovexCloseNotification));
+			Hashtable objs= ObjectFinder.GetObjectsList(TopLevelControls, typeof(ICeliumCloseNotification));
 			foreach(string path in objs.Values)
 			{
-				ICyvovexCloseNotification note= Resolve(path) as ICyvovexCloseNotification;
+				ICeliumCloseNotification note= Resolve(path) as ICeliumCloseNotification;
 				note.SuspendOperations(reason);
 			}
 		}
 
 		public void ResumeOperations()
 		{
-			Hashtable objs= ObjectFinder.GetObjectsList(TopLevelControls, typeof(ICyvovexCloseNotification));
+			Hashtable objs= ObjectFinder.GetObjectsList(TopLevelControls, typeof(ICeliumCloseNotification));
 			foreach(string path in objs.Values)
 			{
-				ICyvovexCloseNotification note= Resolve(path) as ICyvovexCloseNotification;
+				ICeliumCloseNotification note= Resolve(path) as ICeliumCloseNotification;
 				note.ResumeOperations();
 			}
 		}
@@ -370,10 +370,10 @@ namespace ObleRen
 					return false;
 			}
 
-			objs= ObjectFinder.GetObjectsList(TopLevelControls, typeof(ICyvovexCloseNotification));
+			objs= ObjectFinder.GetObjectsList(TopLevelControls, typeof(ICeliumCloseNotification));
 			foreach(string path in objs.Values)
 			{
-				ICyvovexCloseNotification obj= Resolve(path) as ICyvovexCloseNotification;
+				ICeliumCloseNotification obj= Resolve(path) as ICeliumCloseNotification;
 				obj.Close(true);
 			}
 
@@ -411,10 +411,10 @@ namespace ObleRen
 		void RedoPluginChanges()
 		{
 			Hashtable objs;
-			objs= ObjectFinder.GetObjectsList(TopLevelControls, typeof(ICyvovexPlugin));
+			objs= ObjectFinder.GetObjectsList(TopLevelControls, typeof(ICeliumPlugin));
 			foreach(string path in objs.Values)
 			{
-				ICyvovexPlugin plugin= Resolve(path) as ICyvovexPlugin;
+				ICeliumPlugin plugin= Resolve(path) as ICeliumPlugin;
 				if(plugin != null)
 					plugin.RedoChanges();
 			}
@@ -423,10 +423,10 @@ namespace ObleRen
 		void UndoPluginChanges()
 		{
 			Hashtable objs;
-			objs= ObjectFinder.GetObjectsList(TopLevelControls, typeof(ICyvovexPlugin));
+			objs= ObjectFinder.GetObjectsList(TopLevelControls, typeof(ICeliumPlugin));
 			foreach(string path in objs.Values)
 			{
-				ICyvovexPlugin plugin= Resolve(path) as ICyvovexPlugin;
+				ICeliumPlugin plugin= Resolve(path) as ICeliumPlugin;
 				if(plugin != null)
 					plugin.UndoChanges();
 			}
@@ -839,8 +839,8 @@ namespace ObleRen
 				{
 					if(obj is IXAMLItem)
 						((IXAMLItem)obj).FinishedSetup(host as IServiceProvider);
-					if(obj is ICyvovexClient)
-						((ICyvovexClient)obj).OnLoadComplete(host);
+					if(obj is ICeliumClient)
+						((ICeliumClient)obj).OnLoadComplete(host);
 					if(obj is ISupportsUserSettings)
 						((ISupportsUserSettings)obj).UserSettings= null;
 				}
@@ -1045,7 +1045,7 @@ namespace ObleRen
 		/// Uses the cached path when there is one. Otherwise it searches the control tree on the
 		/// GUI thread and caches the result for query sessions.
 		/// </summary>
-		public string GetObjectPath(ICyvovexClient obj)
+		public string GetObjectPath(ICeliumClient obj)
 		{
 			string path= SubMgr.LookupObject(obj);
 			if(path == null)
@@ -1053,7 +1053,7 @@ namespace ObleRen
 				if(InvokeRequired)
 					throw new ApplicationException("GetObjectPath can only be invoked from the GUI thread");
 
-				Hashtable list= ObjectFinder.GetObjectsList(Controls, typeof(ICyvovexClient), obj);
+				Hashtable list= ObjectFinder.GetObjectsList(Controls, typeof(ICeliumClient), obj);
 				if(list.Count == 0)
 					throw new ApplicationException("Object not found in workspace");
 

@@ -7,25 +7,15 @@ using System.IO;
 using System.ComponentModel;
 using System.Data;
 using ControlLib;
-using Survey;
 using System.Diagnostics;
-using Radeo.Html;
 using Radeo.Utilities;
 using System.Threading;
 using System.Web;
 using System.Security.Cryptography;
 using ZenriNex;
-using ZenriNex.Controls;
-using ZenriNex.Queue;
-using ZenriNex.Actions;
-using XPathQuery;
-using UserMessages;
+using static ObleRen.UserMessages;
 using calrora.Splitter;
-using ZenriNex.Script;
-using ZenriNex.Derive;
 using System.Runtime.InteropServices;
-using ZenriNex.Controls.Parameters;
-using Radeo.Security;
 using Utility = Radeo.Utilities.Utility;
 
 namespace ObleRen

@@ -7,12 +7,12 @@ using System.Threading;
 namespace ObleRen
 {
     using ZenriNex;
-    using ZenriNex.QuerySource;
+    using static ZenriNex.QuerySource;
     using Radeo.Utilities;
     using calrora;
     using calrora.Splitter;
-    using BizScript.QueryExpressions;
-    using BizScript.LoadStatement;
+    using static ObleRen.BizScript.QueryExpressions;
+    using static ObleRen.BizScript.LoadStatement;
 
     public partial class Workspace : SplitterCtl, IServiceProvider, IExtendedProperties, IRestartable,
         IObjectContainer, IQueryEngineHost, IQueuedItemHost, ICeliumTempFileServer

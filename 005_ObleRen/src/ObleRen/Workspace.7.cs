@@ -9,32 +9,18 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Schema;
 
-using grendel.tools;
 using calrora;
 using Radeo.Utilities;
 using ZenriNex;
-using ZenriNex.Menus;
-using ZenriNex.Security;
 using XmlDbAdapter;
-using Radeo.Base.Error;
 using ControlLib;
 using GenParser;
-using XamlEngine;
-using ObleRen.BizScript.QueryExpressions;
-using ObleRen.BizScript.QueryExpressions.Expressions;
+using static ObleRen.BizScript.QueryExpressions;
 using DesignerLib;
-using Radeo.Base.Splitter;
-using Radeo.Security.AccessControl;
-using Radeo.TextMerger;
 using DataSourceClass=XmlDbAdapter.DataSourceClass;
 using XmlSchemaComplexType=ZenriNex.Schema.ComplexType;
-using XmlSchemaElement=ZenriNex.Schema.Element;
 using PropTable = ControlLib.PropTable;
-using ObleRen.Grid;
-using ZenriNex.Exports;
-using ZenriNex.Temp_Renamed_to_Avoid_Ambiguity;
 using AppSharp.XAML;
-using XamlEditor;
 
 namespace ObleRen
 {

@@ -15,8 +15,6 @@ using System.Drawing.Imaging;
 using AppSharp.XAML;
 using Radeo.Utilities;
 using ITxnEnlist = Radeo.Utilities.Utility.ITxnEnlist;
-using Radeo.Utilities.Controls;
-using Radeo.Radar;
 using ZenriNex;
 using calrora;
 using calrora.Splitter;
@@ -24,7 +22,7 @@ using MemberRowCtl=ControlLib.MemberRowCtl;
 
 namespace ObleRen
 {
-	public partial class Workspace : SplitterCtl, IServiceProvider, IExtendedProperties, ICyvovexTempFileServer, IRestartable, IObjectContainer, IQueryEngineHost, IQueuedItemHost
+	public partial class Workspace : SplitterCtl, IServiceProvider, IExtendedProperties, ICeliumTempFileServer, IRestartable, IObjectContainer, IQueryEngineHost, IQueuedItemHost
 	{
 		public partial class ProjectConfig : IRestartable, ISerializePrepare, IVersionInformation, IAppDescription
 		{

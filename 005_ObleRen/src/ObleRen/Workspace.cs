@@ -8,47 +8,29 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Saxda.Database.BaseAdapter;
-using Saxda.Database.OleDBAdapter;
-using Saxda.Database.SqlAdapter;
-using Saxda.Database.OracleAdapter;
 using ZenriNex;
 
 using AppSharp.XAML;
-using CanvasRenderer.CanvasCommands;
 using Radeo.Utilities;
-using Radeo.Utilities.CanvasRenderer;
 
 using GenParser.ExpressionEngine;
 using ControlLib;
-using TreeBuilders;
 
-using CSharp;
-using CmpTextEdit;
 
 using XmlDbAdapter;
-using ObleRen.XmlTree;
 using ObleRen.BizScript;
-using BaseXmlTree;
 
-using AiCs.GridTreeControl;
-using ObleRen.DocViewers;
-using NGtk;
 
 using calrora;
 
-using ServiceTemplateTree;
+using static ObleRen.ServiceTemplateTree;
 
-using ObleRen.Docviewing;
-using ObleRen.Docviewing.Viewers;
-using Enterprise.Documents;
 
-using ObleRen.Docviewing.Imaging;
 
 
 namespace ObleRen
 {
-	public partial class Workspace : calrora.Splitter.SplitterCtl, IServiceProvider, IExtendedProperties, IRestartable, IObjectContainer, IQueryEngineHost, IQueuedItemHost, ICyvovexTempFileServer
+	public partial class Workspace : calrora.Splitter.SplitterCtl, IServiceProvider, IExtendedProperties, IRestartable, IObjectContainer, IQueryEngineHost, IQueuedItemHost, ICeliumTempFileServer
 	{
 		[NonSerialized]
 			public bool BringToFrontAtStartup = false;
@@ -68,7 +50,7 @@ namespace ObleRen
 		public List<string> WorkflowList;
 		[NonSerialized]
 			public string AppPathOverride;
-		private ServiceTemplateTree.Cyvovex TemplateRoot;
+		private ServiceTemplateTree.Celium TemplateRoot;
 		private ProgressDialog ProgDialog;
 		private System.ComponentModel.Container components;
 		private TypeServices globalTypeServicesCache;
@@ -805,7 +787,7 @@ namespace ObleRen
 		/// The workspace serves as its own temp file server; assigning another server always
 		/// throws.
 		/// </summary>
-		public ZenriNex.ICyvovexTempFileServer TempFileServer
+		public ZenriNex.ICeliumTempFileServer TempFileServer
 		{
 			get
 			{
@@ -816,7 +798,7 @@ namespace ObleRen
 				throw new ApplicationException("Not supported");
 			}
 		}
-		ICyvovexTempFileServer tempFileServer;
+		ICeliumTempFileServer tempFileServer;
 		bool tempFileServerSetup = false;
 
 

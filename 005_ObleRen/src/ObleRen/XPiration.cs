@@ -10,11 +10,7 @@ using System.Security.Cryptography;
 using ZenriNex;
 using calrora;
 using Radeo.Utilities;
-using Radeo.DP;
-using Radeo.PIM;
 
-using implcs;
-using gxthin;
 using System.Drawing.Imaging;
 
 //

@@ -16,7 +16,6 @@ using System.Windows.Forms;
 
 using Radeo.Utilities;
 using DesignerLib;
-using CeliumQuery;
 using ZenriNex;
 
 using System.Collections.Generic;

@@ -12,7 +12,6 @@ using System.Collections;
 
 using ZenriNex;
 using DesignerLib;
-using CeliumQuery;
 
 namespace WebViewServer{
 /// <summary>

@@ -13,16 +13,15 @@ using System.Xml;
 using System.Windows.Forms;
 using AppSharp.XAML;
 using AppSharp.Utilities;
-using Radeo.GenParser;
+using GenParser;
 using Radeo.Utilities;
 using AppSharp.TextProcessing;
 using ZenriNex;
 using ObleRen;
-using Radeo.ControlLib.Utilities;
 
 namespace WebViewServer
 {
-    public partial class WebViewServer : System.Windows.Forms.UserControl, IXAMLItem, ICyvovexClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICyvovexCloseNotification
+    public partial class WebViewServer : System.Windows.Forms.UserControl, IXAMLItem, ICeliumClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICeliumCloseNotification
     {
         /// <summary>
         /// Creates the output for the home page

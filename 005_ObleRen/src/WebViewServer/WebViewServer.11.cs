@@ -11,11 +11,8 @@ using AppSharp.XAML;
 using AppSharp.TextProcessing;
 using Radeo.Utilities;
 using ObleRen;
-using ObleRen.Windows;
 
-using xc = ControlLib.XmlConverter;
 using ZenriNex;
-using AppSharp.Workflows;
 
 namespace WebViewServer
 {

@@ -1,9 +1,7 @@
 using AppSharp;
-using AppSharp.Credentials;
-using AppSharp.Types.Auth;
 using AppSharp.XAML;
 using Radeo.Utilities;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using ObleRen;
 using ObleRen.BizScript;
 using System;
@@ -25,7 +23,7 @@ using AppSharp.TextProcessing;
 
 namespace WebViewServer
 {
-    public partial class WebViewServer : System.Windows.Forms.UserControl, IXAMLItem, ICyvovexClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICyvovexCloseNotification
+    public partial class WebViewServer : System.Windows.Forms.UserControl, IXAMLItem, ICeliumClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICeliumCloseNotification
     {
         string QueryAsICal(WebPageInstance ins, DbfRequestParams parameters, ref string dataType, bool icalXml, Hashtable additionalHeaders)
         {

@@ -12,12 +12,11 @@ using System.Windows.Forms;
 using System.Globalization;
 
 using ZenriNex;
-using ZenriNex.Synchronizer;
+using static ZenriNex.Synchronizer;
 using AppSharp.XAML;
 using ObleRen;
 using Radeo.Utilities;
 using Radeo.Utilities.UserManager;
-using Radeo.Utilities.FormUtilities;
 using System.Xml.Serialization;
 using Utility = Radeo.Utilities.Utility;
 namespace WebViewServer

@@ -12,14 +12,13 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using Microsoft.Win32;
 using ZenriNex;
-using ZenriNex.Schema;
-using ZenriNex.QuerySource;
+using static ZenriNex.Schema;
+using static ZenriNex.QuerySource;
 using ObleRen;
 using AppSharp.TextProcessing;
-using calrora.Colors;
+using static calrora.Colors;
 using Radeo.Utilities;
-using Radeo.Utilities.Utility;
-using AppSharp.Security;
+using static Radeo.Utilities.Utility;
 
 namespace WebViewServer {
 	public partial  class WebViewServer : UserControl, AppSharp.XAML.IXAMLItem, ZenriNex.ICeliumClient, ZenriNex.IWebServerHost, ZenriNex.IHasDependentModules, ZenriNex.ISupportsUserSettings, ZenriNex.IHasPathInterest, ZenriNex.ISupportsInitDone, ZenriNex.ICeliumCloseNotification {

@@ -13,12 +13,9 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 
 using ZenriNex;
-using ZenriNex.CodeAnalysis;
-using ZenriNex.CodeAnalysis.Calculus;
-using ZenriNex.Configuration;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using static ZenriNex.Schema;
-using ZenriNex.TypeServices;
+using static ZenriNex.TypeServices;
 using Radeo.Utilities;
 using Lucene.Net.QueryParsers;
 

@@ -11,13 +11,9 @@ using System.IO.Compression;
 using ZenriNex;
 using Radeo.Utilities;
 using Utility = Radeo.Utilities.Utility;
-using calrora.Colors;
-using calrora.Core;
+using static calrora.Colors;
 using AppSharp.XAML;
 using AppSharp.TextProcessing;
-using AppSharp.DataAccess;
-using calrora.Drawing;
-using ZenriNex.Exceptions;
 using ObleRen;
 
 namespace WebViewServer

@@ -8,14 +8,11 @@ using System.Text;
 using System.Security.Cryptography;
 using ObleRen.BizScript;
 using Radeo.Utilities;
-using Radeo.Reporting;
 using Radeo.Utilities.UserManager;
-using Radeo.Dbf;
-using Radeo.XmlDbAdapter;
+using XmlDbAdapter;
 using System.Web;
 using System.Threading;
 using System.Net.Sockets;
-using Radeo.Integration;
 using System.Data;
 using ObleRen;
 

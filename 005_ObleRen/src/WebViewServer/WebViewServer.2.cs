@@ -13,10 +13,8 @@ namespace WebViewServer
     using System.Windows.Forms;
 
     using ZenriNex;
-    using AppSharp.DataControl;
     using AppSharp.XAML;
     using AppSharp;
-    using AppSharp.Win;
     using AppSharp.TextProcessing;
     using ObleRen;
     using Radeo.Utilities;

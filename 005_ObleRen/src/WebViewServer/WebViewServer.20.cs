@@ -7,14 +7,8 @@ using System.Text;
 using System.DirectoryServices;
 using System.Windows.Forms;
 using ZenriNex;
-using ObleRen.W3C.Dom;
-using ObleRen.SaxDom;
-using ObleRen.Interop;
 using System.Data.Odbc;
 using Radeo.Utilities;
-using AppSharp.XAMLUI;
-using Radeo.CoreObjects;
-using SaxParser;
 using AppSharp.TextProcessing;
 using ObleRen.BizScript;
 using ZedGraph;
@@ -24,7 +18,7 @@ namespace WebViewServer
     /// <summary>
     /// Summary description for WebViewServer.
     /// </summary>
-    public partial class WebViewServer : System.Windows.Forms.UserControl, AppSharp.XAML.IXAMLItem, ICyvovexClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICyvovexCloseNotification
+    public partial class WebViewServer : System.Windows.Forms.UserControl, AppSharp.XAML.IXAMLItem, ICeliumClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICeliumCloseNotification
     {
 
         public class ConstantList

@@ -8,14 +8,11 @@ using System.Security.Cryptography;
 using System.Resources;
 using ZedGraph;
 using ZenriNex;
-using ZenriNex.Trace;
-using ZenriNex.Schema;
-using ZenriNex.Validation;
-using ZenriNex.IO;
-using Radeo.Utilities.Utility;
+using static ZenriNex.Schema;
+using static Radeo.Utilities.Utility;
 using AppSharp.XAML;
 using AppSharp.TextProcessing;
-using Radeo.GenParser;
+using GenParser;
 using System.Data.OleDb;
 using System.DirectoryServices;
 using System.DirectoryServices.AccountManagement;
@@ -91,7 +88,7 @@ namespace WebViewServer
 		}
 	}
 	
-	public partial class WebViewServer : UserControl, IXAMLItem, ICyvovexClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICyvovexCloseNotification
+	public partial class WebViewServer : UserControl, IXAMLItem, ICeliumClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICeliumCloseNotification
 	{
 		enum AdminToolTypes { DownloadAll, Download, Upload, RunScript, SetInstallationPath };
 

@@ -9,16 +9,11 @@ using System.Xml.Schema;
 
 using AppSharp.XAML;
 
-using Radeo.Database;
-using ZenriNex = Radeo.Database.ZenriNex;
 using Radeo.Utilities;
 
 using AppSharp.Utilities;
-using Radeo.Integration;
-using Radeo.Integration.Outlook;
 using AppSharp.TextProcessing;
 
-using AppSharp.TextUtilities;
 using ObleRen;
 
 namespace WebViewServer

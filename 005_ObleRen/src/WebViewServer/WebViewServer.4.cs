@@ -8,7 +8,6 @@ using System.Web;
 using System.Windows.Forms;
 using AppSharp.TextProcessing;
 using ObleRen;
-using ObleRen.Manipulation;
 using Radeo.Utilities;
 using ZenriNex;
 using TimeZoneInformation = ZenriNex.TimeZoneInformation;
@@ -16,7 +15,7 @@ using Utility = Radeo.Utilities.Utility;
 
 namespace WebViewServer
 {
-    public partial class WebViewServer : UserControl, ICyvovexClient, IWebServerHost, AppSharp.XAML.IXAMLItem, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICyvovexCloseNotification
+    public partial class WebViewServer : UserControl, ICeliumClient, IWebServerHost, AppSharp.XAML.IXAMLItem, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICeliumCloseNotification
     {
         private IDataSourceNode ExpandKeepTogethers(QuerySource src, ExpandedQueryResult.QueryResult mainResult, IDataSourceNode node)
         {

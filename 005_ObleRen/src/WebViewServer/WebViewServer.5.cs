@@ -13,8 +13,8 @@ using ObleRen.BizScript;
 using ObleRen.DbfSupport;
 using Radeo.Utilities;
 using ZenriNex;
-using ZenriNex.QuerySource;
-using ZenriNex.Schema;
+using static ZenriNex.QuerySource;
+using static ZenriNex.Schema;
 using ZedGraph;
 
 namespace WebViewServer

@@ -4,28 +4,22 @@ using System.Windows.Forms;
 using System.IO;
 using System.Reflection;
 using System.Drawing.Design;
-using X12;
 using Radeo.Utilities;
 using AppSharp.XAML;
 using AppSharp.TextProcessing;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using XmlDbAdapter;
 using ZenriNex;
-using AVDesigner;
-using PTech;
 using GenParser;
 using GenParser.ExpressionEngine;
-using Radeo.Database;
 using System.Threading;
 
 using ObleRen;
 using ObleRen.BizScript;
-using GenParser.VisualTree;
-using GenParser.Semantics;
 
 namespace WebViewServer
 {
-	public partial class WebViewServer : UserControl, IXAMLItem, ICyvovexClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICyvovexCloseNotification
+	public partial class WebViewServer : UserControl, IXAMLItem, ICeliumClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICeliumCloseNotification
 	{
 		XmlInfoSet OutputRowHeader(XmlInfoSet tags, WebPageInstance ins, string view, string focus, WebPageInstance.ViewConfig config, string listWebPath, string pathPrefix, 
 			string listTitle, IDataSourceNode rowForTitle, IDataSourceNode row, ExpandedQueryResult.QueryResult level, bool includeListCommand, int fieldsPerRow, int rowIndex, int count, 

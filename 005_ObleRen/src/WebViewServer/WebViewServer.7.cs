@@ -20,7 +20,7 @@ using System.Net.Mail;
 namespace WebViewServer
 {
   [Serializable]
-  public class WebViewServer : UserControl, IXAMLItem, ICeliumClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICeliumCloseNotification
+  public partial class WebViewServer : UserControl, IXAMLItem, ICeliumClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICeliumCloseNotification
   {
     ICeliumSessionPersistenceManager sessionManagerObj = null;
 

@@ -10,13 +10,12 @@ using System.Xml.Serialization;
 using AppSharp.XAML;
 using ZenriNex;
 using ObleRen;
-using ObleRen.Printing;
 using Radeo.Utilities;
 
 namespace WebViewServer
 {
 	[Serializable]
-	public partial class WebViewServer : UserControl, IXAMLItem, ICyvovexClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICyvovexCloseNotification
+	public partial class WebViewServer : UserControl, IXAMLItem, ICeliumClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICeliumCloseNotification
 	{
         private const string STR_UnrecognizedRequest = "Unrecognized request";
         private const string STR_PageNotFound = "Page not found";
@@ -47,13 +46,13 @@ namespace WebViewServer
 		/// <summary>
 		/// The default session manager for this web server
 		/// </summary>
-		[ObjectSource(typeof(ICyvovexSessionPersistenceManager))]
+		[ObjectSource(typeof(ICeliumSessionPersistenceManager))]
 		public string SessionManager;
 		
 		/// <summary>
 		/// Session manager object created from the above path
 		/// </summary>
-		private ICyvovexSessionPersistenceManager sessionManagerObj;
+		private ICeliumSessionPersistenceManager sessionManagerObj;
 
         /// <summary>
         /// True to discard sessions and use a single KEY ALL session for everything

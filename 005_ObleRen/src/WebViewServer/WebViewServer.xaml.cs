@@ -9,24 +9,20 @@ using ZenriNex;
 using System.Text;
 using System.Collections.Generic;
 using AppSharp.TextProcessing;
-using Radeo.Utilities.Utility;
+using static Radeo.Utilities.Utility;
 using Lucene.Net.Search.Function;
 using Lucene.Net.Analysis.Standard;
 using System.Web.UI;
 using ZedGraph;
-using Radeo.CircuitDesign.Netlist;
-using Radeo.CircuitDesign.Netlist.SPICE.Primitives;
-using Radeo.CircuitDesign.Netlist.SPICE.Analysis;
-using Radeo.Utilities.Doc;
 using Lucene.Net.Documents;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using System.Web;
 using ObleRen;
 
 namespace WebViewServer
 {
 	[Serializable()]
-	public partial class WebViewServer: System.Windows.Forms.UserControl, AppSharp.XAML.IXAMLItem, ICyvovexClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICyvovexCloseNotification
+	public partial class WebViewServer: System.Windows.Forms.UserControl, AppSharp.XAML.IXAMLItem, ICeliumClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICeliumCloseNotification
 	{
 		/// <summary>
 		/// Converts post variables into a data node for any type

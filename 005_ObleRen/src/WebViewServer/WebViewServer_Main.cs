@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using AppSharp.TextProcessing;
 using AppSharp.XAML;
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using ObleRen;
 using ObleRen.BizScript;
 

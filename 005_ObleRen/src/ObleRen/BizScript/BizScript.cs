@@ -8,22 +8,10 @@ using System.Threading;
 using Radeo.Utilities;
 using ZedGraph;
 
-using Saxda.WizardModel;
 
 using ZenriNex;
-using ZenriNex.Schema;
-using ZenriNex.BizScript;
-using ZenriNex.BizScript.Statements;
+using static ZenriNex.Schema;
 
-using ObleRen.BgGen;
-using ObleRen.WebViewServer;
-using ObleRen.TreeCollections;
-using ObleRen.GmailConnector;
-using ObleRen.ModelAccessor;
-using ObleRen.ModelManipulator;
-using ObleRen.EntityWizard;
-using ObleRen.ImportLib;
-using ObleRen.ModalDisplays;
 
 namespace ObleRen.BizScript {
 	public class HtmlTableBuilder {

@@ -7,10 +7,9 @@ using System.Linq;
 using System.Text;
 using GenParser;
 using GenParser.ExpressionEngine;
-using LoadStatement;
-using Saxda;
+using static ObleRen.BizScript.LoadStatement;
 using ZenriNex;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using XmlDbAdapter;
 
 using GenParser.Parser;

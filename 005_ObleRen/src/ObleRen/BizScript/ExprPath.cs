@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using ZenriNex;
-using ZenriNex.DBConnection;
 using GenParser;
 using GenParser.ExpressionEngine;
 

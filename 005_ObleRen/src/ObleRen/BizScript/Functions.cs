@@ -12,9 +12,8 @@ using System.Web;
 
 using Radeo.Utilities;
 using ZenriNex;
-using ZenriNex.Schema;
-using ZenriNex.Protocol;
-using ZenriNex.QuerySource;
+using static ZenriNex.Schema;
+using static ZenriNex.QuerySource;
 using GenParser;
 using GenParser.ExpressionEngine;
 using ControlLib;

@@ -4,16 +4,12 @@ using System.Collections;
 using System.Threading;
 using System.Windows.Forms;
 using ZenriNex;
-using ZenriNex.XmlSchema;
-using ZenriNex.XmlDataSources;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using GenParser;
-using GenParser.Lexparser;
 using GenParser.ExpressionEngine;
 using System.Collections.Generic;
 using Radeo.Utilities;
 using System.Linq;
-using ZenriNex.Text;
 
 namespace ObleRen.BizScript
 {

@@ -3,7 +3,6 @@ using System.Web;
 using System.Collections;
 using System.Windows.Forms;
 using ZenriNex;
-using ZenriNex.XmlSchema;
 using GenParser;
 using GenParser.ExpressionEngine;
 using Radeo.Utilities;

@@ -5,8 +5,6 @@ namespace ObleRen.BizScript
 
 	using GenParser;
 	using GenParser.ExpressionEngine;
-	using Queries;
-	using Schema.Queries;
     using ZenriNex;
 	using Radeo.Utilities;
 	using AppSharp.XAML;

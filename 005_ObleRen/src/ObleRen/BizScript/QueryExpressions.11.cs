@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 
 using GenParser.ExpressionEngine;
 using ZenriNex;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using XmlDbAdapter;
 using System.Collections.Generic;
 using System.Text;

@@ -8,12 +8,11 @@ using System.IO;
 using System.Xml;
 
 using ZenriNex;
-using ZenriNex.Schema;
-using ZenriNex.QuerySource;
+using static ZenriNex.Schema;
+using static ZenriNex.QuerySource;
 
 using GenParser;
 using GenParser.ExpressionEngine;
-using GenParser.IdentifierFinder;
 using Radeo.Utilities;
 
 using System.DirectoryServices;

@@ -5,7 +5,7 @@ using System.Text;
 using System.Security;
 using Radeo.Utilities;
 using ZenriNex;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using GenParser;
 using System.Runtime.InteropServices;
 using GenParser.ExpressionEngine;

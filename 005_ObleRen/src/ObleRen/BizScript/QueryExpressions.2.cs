@@ -17,24 +17,21 @@ using System.Drawing.Imaging;
 
 using Bitmap = System.Drawing.Bitmap;
 using System.Xml.Serialization;
-using GenParser.Xml;
 
-using ZenriNex.BaseStructures;
 
 using System.DirectoryServices.AccountManagement;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Xml;
-using ZenriNex.QuerySource;
+using static ZenriNex.QuerySource;
 using System.Text.RegularExpressions;
 using Lucene.Net.Search;
 using Lucene.Net.Index;
 using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Analysis;
-using ZenriNex.Synchronizer;
+using static ZenriNex.Synchronizer;
 using AppSharp;
 using System.Security.Cryptography;
 using System.Security.Cryptography.Pkcs;
-using Radeo.Utilities.HttpUtil;
 
 namespace ObleRen.BizScript
 {

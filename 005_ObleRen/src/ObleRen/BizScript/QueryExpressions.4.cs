@@ -4,9 +4,7 @@ using System.Text;
 using ZenriNex;
 using Radeo.Utilities;
 using GenParser.ExpressionEngine;
-using Radeo.TDC.Parser;
 using System.Web;
-using GenParser.ExpressionEngine.Attributes;
 using System.Security.Cryptography;
 using Utility = Radeo.Utilities.Utility;
 

@@ -5,9 +5,8 @@ using System.IO;
 using System.Windows.Forms;
 using GenParser;
 using ZenriNex;
-using GenParser.ScannerParser;
 using GenParser.ExpressionEngine;
-using Radeo.Utilities.Utility;
+using static Radeo.Utilities.Utility;
 using Radeo.Utilities;
 
 namespace ObleRen.BizScript

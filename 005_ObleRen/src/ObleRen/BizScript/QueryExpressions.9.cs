@@ -13,22 +13,16 @@ namespace ObleRen.BizScript
     using System.Threading;
     using System.Web;
     using System.Xml.Schema;
-    using DbfSupport;
     using GenParser;
     using GenParser.ExpressionEngine;
     using GenParser.Parser;
     using Radeo.Utilities;
     using ZenriNex;
     using static ZenriNex.Schema;
-    using ZenriNex.Terrasoft;
-    using Workflow;
-    using GenParser.Actions;
-    using Workflow.WorkflowV8;
     using static ZenriNex.Schema.ComplexType;
     using static ZenriNex.Schema.ElementField;
     using XmlDbAdapter;
     using static ZenriNex.GenericReport;
-    using ZenriNex.Cloud;
     using Utility = Radeo.Utilities.Utility;
 
     public partial class QueryExpressions : ISupportsSaxda, IPathRegistration

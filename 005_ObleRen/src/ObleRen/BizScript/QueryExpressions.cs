@@ -325,7 +325,7 @@ namespace ObleRen.BizScript
 
                             // These exception types are rethrown as they are, so callers can still
                             // tell them apart by type; prefix and line number are not added.
-                            if (ex is CyvovexRequiresAssociateVerification)
+                            if (ex is CeliumRequiresAssociateVerification)
                             {
                                 throw ex;
                             }

@@ -9,14 +9,9 @@ using System.Web.Mail;
 using System.Text;
 using Radeo.Utilities;
 using GenParser.ExpressionEngine;
-using LoadStatement;
-using ImportStatement;
-using BuildStatement;
-using BuildCommands;
+using static ObleRen.BizScript.LoadStatement;
 using ZenriNex;
 using GenParser;
-using IDataAdapter;
-using SecurityStatement;
 
 namespace ObleRen.BizScript
 {

@@ -4,7 +4,7 @@ using System.Security;
 using System.Text;
 
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 
 namespace ObleRen.DbfSupport
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using System.Collections;
 using ObleRen.BizScript;
 

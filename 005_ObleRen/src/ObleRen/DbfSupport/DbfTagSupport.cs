@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ZenriNex;
-using ZenriNex.Schema;
+using static ZenriNex.Schema;
 using ObleRen.BizScript;
 
 namespace ObleRen.DbfSupport

@@ -1,10 +1,7 @@
 using System.Web;
 
-using Radeo.Excel;
 
 using ZenriNex;
-using ZenriNex.AspSupport;
-using Radeo.WordFiles;
 
 namespace ObleRen.DbfSupport
 {

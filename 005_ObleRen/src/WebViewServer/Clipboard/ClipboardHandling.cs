@@ -4,11 +4,9 @@ using System.Windows.Forms;
 using System.IO;
 
 using ZenriNex;
-using ZenriNex.QuerySource;
-using Radeo.Utilities.Platform;
+using static ZenriNex.QuerySource;
 using ObleRen;
 using XmlDbAdapter;
-using ZenriNex.Patterns;
 
 namespace WebViewServer.Clipboard
 {
