@@ -7,7 +7,6 @@ using System.Data;
 using calrora;
 using ZenriNex;
 using static ZenriNex.Schema;
-using ZenriNex.Interfaces;
 using Radeo.Utilities;
 using AppSharp.XAML;
 

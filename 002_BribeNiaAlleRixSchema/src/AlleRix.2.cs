@@ -4,6 +4,7 @@ using System.Xml.Serialization;
  
 using Radeo;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
  
 using ZenriNex;
 using static BribeNia.AlleRix.Schema.Interfaces;

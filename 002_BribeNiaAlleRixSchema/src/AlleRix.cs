@@ -115,12 +115,12 @@ namespace BribeNia.AlleRix.Schema
             return initializedFields.Contains(fieldName); 
 		}
 
-		static public ZenriNex.Schema.ComplexType GetCType(BribeNia.AlleRix.Schema.AppObjects app)
+		static public ZenriNex.Schema.ComplexType GetCType(BribeNia.AlleRix.AppObjects app)
 		{
 			return app.Host.FindSchema("d34362a5-33d0-40ba-8bc8-9cae20de76e1").FindElement("_TestTags");
 		}
 
-		static public ZenriNex.Schema.ElementField GetFieldDef(BribeNia.AlleRix.Schema.AppObjects app, string fieldName)
+		static public ZenriNex.Schema.ElementField GetFieldDef(BribeNia.AlleRix.AppObjects app, string fieldName)
 		{
 			return app.Host.FindSchema("d34362a5-33d0-40ba-8bc8-9cae20de76e1").FindElement("_TestTags").FindField(fieldName);
 		}
@@ -820,12 +820,12 @@ namespace BribeNia.AlleRix.Schema
             return initializedFields.Contains(fieldName); 
 		}
 
-		static public ZenriNex.Schema.ComplexType GetCType(BribeNia.AlleRix.Schema.AppObjects app)
+		static public ZenriNex.Schema.ComplexType GetCType(BribeNia.AlleRix.AppObjects app)
 		{
 			return app.Host.FindSchema("d34362a5-33d0-40ba-8bc8-9cae20de76e1").FindElement("_TestReportSubscriptionsArchive");
 		}
 
-		static public ZenriNex.Schema.ElementField GetFieldDef(BribeNia.AlleRix.Schema.AppObjects app, string fieldName)
+		static public ZenriNex.Schema.ElementField GetFieldDef(BribeNia.AlleRix.AppObjects app, string fieldName)
 		{
 			return app.Host.FindSchema("d34362a5-33d0-40ba-8bc8-9cae20de76e1").FindElement("_TestReportSubscriptionsArchive").FindField(fieldName);
 		}

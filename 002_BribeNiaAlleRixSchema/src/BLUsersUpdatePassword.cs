@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Custom;
 using System.Xml.Serialization;
 
 using static BribeNia.AlleRix.Schema.Interfaces;
@@ -10,6 +9,7 @@ using System.Security.Principal;
 
 namespace BribeNia.AlleRix.Schema
 {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// Password-change record. Field values, change status and the changed-field set all live in
 	/// storage, so copying storage copies the tracking too.

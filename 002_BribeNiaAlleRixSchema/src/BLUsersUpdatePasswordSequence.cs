@@ -1,5 +1,4 @@
 using System;
-using Custom;
 using System.Xml.Serialization;
 
 using static BribeNia.AlleRix.Schema.Interfaces;

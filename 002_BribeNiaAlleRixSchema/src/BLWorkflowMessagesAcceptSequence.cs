@@ -4,7 +4,6 @@ using System;
 using ZenriNex;
 
 
-using Custom;
 
 namespace BribeNia.AlleRix.Schema
 {

@@ -1,4 +1,3 @@
-using Custom;
 using System.Xml.Serialization;
 using ZenriNex;
 

@@ -8,7 +8,7 @@ namespace BribeNia.AlleRix.Schema
     /// </summary>
     [System.Xml.Serialization.XmlType(TypeName = "BL__WorkflowMessagesAccept", Namespace = "d34362a5-33d0-40ba-8bc8-9cae20de76e1")]
     [CeliumGenerated]
-    public class BL__WorkflowMessagesAccept : BaseNode, IProvidesSchema, ISupportsSaxda, Interfaces.IBL__WorkflowMessagesAccept
+    public class BL__WorkflowMessagesAccept : BaseNode, IProvidesSchema, ISupportsSaxda, Interfaces.IBLWorkflowMessagesAccept
     {
         /// <summary>
         /// Storage key of the table of names of changed fields. It is passed to

@@ -4,7 +4,7 @@ namespace BribeNia.AlleRix.Schema
 {
     [System.Xml.Serialization.XmlType(TypeName = "BL__WorkflowMessagesReject", Namespace = "d34362a5-33d0-40ba-8bc8-9cae20de76e1")]
     [CeliumGenerated]
-    public class BL__WorkflowMessagesReject : BaseNode, IProvidesSchema, ISupportsSaxda, Interfaces.IBL__WorkflowMessagesReject
+    public class BL__WorkflowMessagesReject : BaseNode, IProvidesSchema, ISupportsSaxda, Interfaces.IBLWorkflowMessagesReject
     {
         private const string ChangedFieldsID = "___ChangedFields";
 

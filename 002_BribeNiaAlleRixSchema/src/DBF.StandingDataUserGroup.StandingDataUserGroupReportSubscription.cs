@@ -166,14 +166,14 @@ namespace BribeNia.AlleRix.Schema {
 			}
 		}
 		
-		public BribeNia.AlleRix._DBF_StandingDataUserGroup_Reports ReportType {
+		public BribeNia.AlleRix.Schema._DBF_StandingDataUserGroup_Reports ReportType {
 			get {
 				object data = storage["ReportType"];
 				if (((data == null) 
 							|| (data == System.DBNull.Value))) {
-					return BribeNia.AlleRix._DBF_StandingDataUserGroup_Reports.StandingDataUserGroup_ApprovalWorkflow;
+					return BribeNia.AlleRix.Schema._DBF_StandingDataUserGroup_Reports.StandingDataUserGroup_ApprovalWorkflow;
 				}
-				return ((BribeNia.AlleRix._DBF_StandingDataUserGroup_Reports)(Enum.Parse(typeof(BribeNia.AlleRix._DBF_StandingDataUserGroup_Reports), data.ToString())));
+				return ((BribeNia.AlleRix.Schema._DBF_StandingDataUserGroup_Reports)(Enum.Parse(typeof(BribeNia.AlleRix.Schema._DBF_StandingDataUserGroup_Reports), data.ToString())));
 			}
 			set {
 				storage["ReportType"] = value.ToString();
@@ -196,14 +196,14 @@ namespace BribeNia.AlleRix.Schema {
 			}
 		}
 		
-		public BribeNia.AlleRix._DBF_ReportSubFreq Frequency {
+		public BribeNia.AlleRix.Schema._DBF_ReportSubFreq Frequency {
 			get {
 				object data = storage["Frequency"];
 				if (((data == null) 
 							|| (data == System.DBNull.Value))) {
-					return BribeNia.AlleRix._DBF_ReportSubFreq.Daily;
+					return BribeNia.AlleRix.Schema._DBF_ReportSubFreq.Daily;
 				}
-				return ((BribeNia.AlleRix._DBF_ReportSubFreq)(Enum.Parse(typeof(BribeNia.AlleRix._DBF_ReportSubFreq), data.ToString())));
+				return ((BribeNia.AlleRix.Schema._DBF_ReportSubFreq)(Enum.Parse(typeof(BribeNia.AlleRix.Schema._DBF_ReportSubFreq), data.ToString())));
 			}
 			set {
 				storage["Frequency"] = value.ToString();

@@ -12,6 +12,7 @@ using BribeNia.AlleRix;
 //////////////////////////////////////
 
 namespace  BribeNia.AlleRix.Schema {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// One review record held in an XmlInfoSet; each setter records the field name so GetChanges
 	/// can copy only edited fields.
@@ -140,8 +141,8 @@ namespace  BribeNia.AlleRix.Schema {
 			Hashtable fieldChanged  =(Hashtable)storage[ChangedFieldsID];
 			fieldChanged[fieldName] = true;
 		}
-		public Dbf_ReviewHistoryTypeServices Services(IApplicationRepository app) {
-			return new Dbf_ReviewHistoryTypeServices(app.Host);
+		public Sylanix_ReviewHistoryTypeServices Services(IApplicationRepository app) {
+			return new Sylanix_ReviewHistoryTypeServices(app.Host);
 		}
 		#region Class Properties
 		[CeliumGenerated]

@@ -100,6 +100,21 @@ namespace BribeNia.AlleRix.Schema
 			string ID { get; set; }
 		}
 		[CeliumGenerated]
+		[XmlType(Namespace = "d34362a5-33d0-40ba-8bc8-9cae20de76e1", TypeName = "BL__7dafcdc17543417992599950b4449870")]
+		public interface IBL__7dafcdc17543417992599950b4449870
+		{
+			string Name { get; set; }
+			string ID { get; set; }
+		}
+		[CeliumGenerated]
+		[XmlType(Namespace = "d34362a5-33d0-40ba-8bc8-9cae20de76e1", TypeName = "BL__c9ac23e00a904c0aada0adb95da65196")]
+		public interface IBL__c9ac23e00a904c0aada0adb95da65196
+		{
+			FileData SelectFile { get; set; }
+			string Text { get; set; }
+			string ID { get; set; }
+		}
+		[CeliumGenerated]
 		[XmlType(Namespace = "d34362a5-33d0-40ba-8bc8-9cae20de76e1", TypeName = "Bookmark")]
 		public interface IBookmark
 		{
@@ -535,7 +550,7 @@ namespace BribeNia.AlleRix.Schema
 			string Name { get; set; }
 			_TestTest2 Test2 { get; set; }
 			_TestTagsSequence Tags { get; set; }
-			Dbf_ReviewHistorySequence Dbf_ReviewHistory { get; set; }
+			Sylanix_ReviewHistorySequence Dbf_ReviewHistory { get; set; }
 			Dbf_ReviewState Verdict { get; set; }
 			DateTime DateOfVerdict { get; set; }
 			/// <summary>

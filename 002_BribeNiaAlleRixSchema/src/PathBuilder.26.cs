@@ -2,6 +2,7 @@ using System;
 using System.Xml.Serialization;
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 namespace BribeNia.AlleRix.Schema
 {

@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using ZenriNex;
 using BribeNia.AlleRix.Interfaces;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 namespace BribeNia.AlleRix.Schema
 {
@@ -13,7 +14,7 @@ namespace BribeNia.AlleRix.Schema
 	/// </summary>
 	[CeliumGenerated]
 	[XmlType(Namespace="d34362a5-33d0-40ba-8bc8-9cae20de76e1",TypeName="PendingReminders")]
-	public class PendingReminders : BaseNode,IProvidesSchema,ISupportsSaxda,IPendingReminders
+	public class PendingReminders : BaseNode,IProvidesSchema,ISupportsSaxda,Interfaces.IPendingReminders
 	{
 		/// <summary>
 		/// Reserved storage key under which ChangedField keeps a Hashtable of modified field names.

@@ -6,6 +6,7 @@ using ZenriNex;
 using ObleRen;
 namespace BribeNia.AlleRix.Schema
 {
+	using Schema = ZenriNex.Schema;
 	[CeliumGenerated]
 	public class PendingRemindersTypeServices {
 		public static PendingRemindersTypeServices Instance( AppObjects app ) { return new PendingRemindersTypeServices( app.Host ); }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using BribeNia.AlleRix.Interfaces;
 
 namespace BribeNia.AlleRix.Schema {

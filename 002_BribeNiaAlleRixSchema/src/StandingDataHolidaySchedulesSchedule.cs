@@ -5,7 +5,7 @@ namespace BribeNia.AlleRix.Schema
 	using BribeNia.AlleRix.Interfaces;
 	[CeliumGeneratedAttribute()]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="d34362a5-33d0-40ba-8bc8-9cae20de76e1", TypeName="StandingDataHolidaySchedulesSchedule")]
-	public class StandingDataHolidaySchedulesSchedule : ZenriNex.BaseNode, ZenriNex.IProvidesSchema, ZenriNex.ISupportsSaxda, BribeNia.AlleRix.Interfaces.IStandingDataHolidaySchedulesSchedule
+	public class StandingDataHolidaySchedulesSchedule : ZenriNex.BaseNode, ZenriNex.IProvidesSchema, ZenriNex.ISupportsSaxda, Interfaces.IStandingDataHolidaySchedulesSchedule
 	{
 		/// <summary>
 		/// Key inside storage for the Hashtable of changed field names. The leading underscores

@@ -4,11 +4,13 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 
 
 namespace BribeNia.AlleRix.Schema
 {
+	using Schema = ZenriNex.Schema;
 	// CSharp-Classes
 	
 	

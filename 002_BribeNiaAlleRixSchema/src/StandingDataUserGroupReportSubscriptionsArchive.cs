@@ -4,10 +4,12 @@ using System.Collections;
 using System.Collections.Generic;
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using System.Xml.Serialization;
 
 namespace BribeNia.AlleRix.Schema 
 {
+	using Schema = ZenriNex.Schema;
 #region Sequence StandingDataUserGroupReportSubscriptionsArchive
 [CeliumGenerated()]
 [XmlType(TypeName = "StandingDataUserGroupReportSubscriptionsArchive", Namespace="d34362a5-33d0-40ba-8bc8-9cae20de76e1")]
@@ -216,7 +218,7 @@ public class StandingDataUserGroupReportSubscriptionsArchiveSequence : BaseSeque
 #region Type StandingDataUserGroupReportSubscriptionsArchive
 [CeliumGenerated()]
 [XmlType(TypeName = "StandingDataUserGroupReportSubscriptionsArchive", Namespace="d34362a5-33d0-40ba-8bc8-9cae20de76e1")]
-public class StandingDataUserGroupReportSubscriptionsArchive : BaseNode , IProvidesSchema, ISupportsSaxda, BribeNia.AlleRix.Interfaces.IStandingDataUserGroupReportSubscriptionsArchive
+public class StandingDataUserGroupReportSubscriptionsArchive : BaseNode , IProvidesSchema, ISupportsSaxda, Interfaces.IStandingDataUserGroupReportSubscriptionsArchive
 {
 	private const string ChangedFieldsID = "___ChangedFields";
 	public bool ChangesOnly = false;

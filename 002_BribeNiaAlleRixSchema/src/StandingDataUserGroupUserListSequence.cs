@@ -2,6 +2,7 @@ using System;
 using ZenriNex;
 
 namespace BribeNia.AlleRix.Schema {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// Class Storage.
 	/// Sequence container for 

@@ -1,6 +1,7 @@
 namespace BribeNia.AlleRix.Schema
 {
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
     using ZenriNex;
     using System;
     using System.Collections;

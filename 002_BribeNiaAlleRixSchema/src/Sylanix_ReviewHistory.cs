@@ -19,7 +19,7 @@ namespace BribeNia.AlleRix.Schema {
     /// Sylanix_ReviewHistory Seq
     /// </summary>
 	[CeliumGenerated()]
-	[XmlType(Namespace="d34362a5-33d0-40ba-8bc8-9cae20de76e1", TypeName="Sylanix_ReviewHistory")]
+	[XmlType(Namespace="d34362a5-33d0-40ba-8bc8-9cae20de76e1", TypeName="Dbf_ReviewHistory")]
     public class Sylanix_ReviewHistorySequence : BaseSequence, IProvidesSchema, ISupportsSaxda {
 		private XmlSequence sequence;
 		/// <summary>
@@ -33,13 +33,13 @@ namespace BribeNia.AlleRix.Schema {
 			return s;
 			}
 		public override ZenriNex.XmlSequence GetSequence() { return sequence; }
-		public override Type GetNodeType()  { return typeof(Sylanix_ReviewHistory); }
+		public override Type GetNodeType()  { return typeof(Dbf_ReviewHistory); }
 		public bool ChangesOnly = false;
 		public Sylanix_ReviewHistorySequence(ZenriNex.IApplicationRepository app) {
 			sequence = new ZenriNex.XmlSequence();
 			ZenriNex.IQueryEngineHost host = app.Host;
 			this.Schema = host.FindSchema("d34362a5-33d0-40ba-8bc8-9cae20de76e1");
-            SchemaElementName = "Sylanix_ReviewHistory";
+            SchemaElementName = "Dbf_ReviewHistory";
 			}
 		
 		/// <summary>
@@ -73,7 +73,7 @@ namespace BribeNia.AlleRix.Schema {
 		/// <summary>
 		/// Sorts the collection on a specific member.
 		/// </summary>
-		public void Sort(bool ascDesc, Sylanix_ReviewHistory.BaseField field) {
+		public void Sort(bool ascDesc, Dbf_ReviewHistory.BaseField field) {
 			base.Sort(ascDesc, (string)field);
 			}
 
@@ -139,9 +139,9 @@ namespace BribeNia.AlleRix.Schema {
 /// <summary>
 /// The indexer is one-based: index 1 reads the first element, and index 0 lands on position -1.
 /// </summary>
-public Sylanix_ReviewHistory this[int index] {
+public Dbf_ReviewHistory this[int index] {
 get { 
-Sylanix_ReviewHistory n = new Sylanix_ReviewHistory(sequence[index-1] as ZenriNex.IDataSource, false);
+Dbf_ReviewHistory n = new Dbf_ReviewHistory(sequence[index-1] as ZenriNex.IDataSource, false);
 return n;
 }
 set {
@@ -150,35 +150,35 @@ value.ChangeStatus = ZenriNex.ChangeStatus.Changed;
 sequence[index-1] = value.ExportData();
 }
 }
-		public void Add(Sylanix_ReviewHistory item) {
+		public void Add(Dbf_ReviewHistory item) {
 			// Items are marked New before being stored, which GetChanges later uses to include
 			// them.
 			item.ChangeStatus = ZenriNex.ChangeStatus.New;
 			sequence.Add(item.ExportData());
 			}
-		public Sylanix_ReviewHistory Find(Sylanix_ReviewHistory.BaseField field, object val) {
+		public Dbf_ReviewHistory Find(Dbf_ReviewHistory.BaseField field, object val) {
 			IDataSourceNode d = sequence.Find(field, val) as IDataSourceNode;
 			if (d == null)
 				return null;
 			else
-				return new Sylanix_ReviewHistory(d, false);
+				return new Dbf_ReviewHistory(d, false);
 			}
 		/// <summary>
 		/// Unlike the indexer, position is passed straight through with no one-based adjustment.
 		/// </summary>
-		public void Insert(int position, Sylanix_ReviewHistory item) {
+		public void Insert(int position, Dbf_ReviewHistory item) {
 			item.ChangeStatus = ZenriNex.ChangeStatus.New;
 			sequence.Insert(position, item.ExportData());
 			}
 
-		public void Remove(Sylanix_ReviewHistory item) {
+		public void Remove(Dbf_ReviewHistory item) {
 			// The Deleted status is set on the item, but the node is then removed, so GetChanges
 			// cannot report it.
 			item.ChangeStatus = ZenriNex.ChangeStatus.Deleted;
 			sequence.Remove(item.ExportData());
 			}
 			
-		public int IndexOf(Sylanix_ReviewHistory item) {
+		public int IndexOf(Dbf_ReviewHistory item) {
 			return sequence.IndexOf(item.ExportData());
 			}
 			
@@ -191,7 +191,7 @@ sequence[index-1] = value.ExportData();
 			foreach(IDataSourceNode node in sequence) {
 				// Unchanged items are skipped; each changed one adds only its changed fields, and
 				// Add then resets its status to New.
-				Sylanix_ReviewHistory i = new Sylanix_ReviewHistory(node);
+				Dbf_ReviewHistory i = new Dbf_ReviewHistory(node);
 				if (i.ChangeStatus != ZenriNex.ChangeStatus.Unchanged)
 					s.Add(i.GetChanges());
 				}

@@ -14,7 +14,7 @@ namespace BribeNia.AlleRix.Schema {
 	/// </summary>
 	[CeliumGenerated]
 	[XmlType(Namespace="d34362a5-33d0-40ba-8bc8-9cae20de76e1", TypeName="TagNavigator")]
-	public class TagNavigator: BaseNode, IProvidesSchema, ISupportsSaxda, ITagNavigator {
+	public class TagNavigator: BaseNode, IProvidesSchema, ISupportsSaxda, Interfaces.ITagNavigator {
 		
 		/// <summary>
 		/// When true, this node holds only the fields that changed, as built by GetChanges.

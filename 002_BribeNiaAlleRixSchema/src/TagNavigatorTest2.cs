@@ -7,6 +7,7 @@ using ZenriNex;
 using System.Collections;
 using System.Collections.Generic;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ISupportsSaxda = ZenriNex.ISupportsSaxda;
 
 namespace BribeNia.AlleRix.Schema{

@@ -1,6 +1,7 @@
 namespace BribeNia.AlleRix.Schema
 {
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
     using ZenriNex;
     using System;
     using System.Collections;
@@ -310,7 +311,7 @@ namespace BribeNia.AlleRix.Schema
             }
         }
 
-        public Dbf_ReviewHistorySequence Dbf_ReviewHistory
+        public Sylanix_ReviewHistorySequence Dbf_ReviewHistory
         {
             get
             {
@@ -320,7 +321,7 @@ namespace BribeNia.AlleRix.Schema
                 {
                     return null;
                 }
-                return new Dbf_ReviewHistorySequence(obj2 as IDataSource, false);
+                return new Sylanix_ReviewHistorySequence(obj2 as IDataSource, false);
             }
             set
             {

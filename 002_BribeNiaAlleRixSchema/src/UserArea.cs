@@ -3,6 +3,7 @@ namespace BribeNia.AlleRix.Schema {
     using System.Collections;
     using System.Xml.Serialization;
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
     using ZenriNex;
     using static ZenriNex.QuerySource;
     using static ZenriNex.Schema;

@@ -1,5 +1,6 @@
 using System;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using System.Collections;
 using System.Xml.Serialization;
 using System.ComponentModel;
@@ -7,6 +8,7 @@ using ZenriNex;
 using ObleRen;
 namespace BribeNia.AlleRix.Schema
 {
+	using Schema = ZenriNex.Schema;
 	[XmlType( Namespace="d34362a5-33d0-40ba-8bc8-9cae20de76e1", TypeName="WorkflowGovernance"),CeliumGenerated]
 	public class WorkflowGovernance
 		: ZenriNex.BaseNode, ZenriNex.IProvidesSchema, ZenriNex.ISupportsSaxda, Interfaces.IWorkflowGovernance {

@@ -11,6 +11,7 @@ using BribeNia.AlleRix;
 //////////////////////////////////////
 
 namespace BribeNia.AlleRix.Schema {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// Ordered collection of WorkflowGovernance records over an XmlSequence; Add, Insert and Remove
 	/// stamp the item's change status.

@@ -241,7 +241,7 @@ namespace BribeNia.AlleRix.Schema
 
 	
 	[global::ZenriNex.CeliumGenerated, global::System.Xml.Serialization.XmlType(TypeName = "BL__WorkflowMessagesCancel", Namespace = "d34362a5-33d0-40ba-8bc8-9cae20de76e1")]
-	public class BL__WorkflowMessagesCancel : global::ZenriNex.BaseNode, global::ZenriNex.IProvidesSchema, global::ZenriNex.ISupportsSaxda, Interfaces.IBL__WorkflowMessagesCancel
+	public class BL__WorkflowMessagesCancel : global::ZenriNex.BaseNode, global::ZenriNex.IProvidesSchema, global::ZenriNex.ISupportsSaxda, Interfaces.IBLWorkflowMessagesCancel
 	{
 		#region constructors
 			/// <summary>
@@ -392,7 +392,7 @@ namespace BribeNia.AlleRix.Schema
 				// A field counts as present when the source had data for it at import time;
 				// setting a property later does not add it, so IsPresent reflects only imported
 				// fields.
-				foreach(var field in (data as global::ZenriNex.IProvidesSchema).Schema.FindElement((data as global::ZenriNex.IProvidesSchema).SchemaElementName).Fields.Values)
+				foreach(ZenriNex.Schema.ElementField field in (data as global::ZenriNex.IProvidesSchema).Schema.FindElement((data as global::ZenriNex.IProvidesSchema).SchemaElementName).Fields.Values)
 					if (data.GetChildData(field.Name) != null)
 						initializedFields[field.Name] = true;
 			}

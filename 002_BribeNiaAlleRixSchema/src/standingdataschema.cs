@@ -421,13 +421,13 @@ namespace BribeNia.AlleRix.Schema {
             }
         }
         
-        public _SYLANIX__Reports ReportType {
+        public _DBF__Reports ReportType {
             get {
                 object val = storage["ReportType"];
-                if (((val == null) || (val == System.DBNull.Value))) return _SYLANIX__Reports._testrep;
+                if (((val == null) || (val == System.DBNull.Value))) return _DBF__Reports._testrep;
                 // Enums are stored as their names and parsed back on read; a stored name not in
                 // the enum makes Enum.Parse throw.
-                return ((_SYLANIX__Reports)(System.Enum.Parse(typeof(_SYLANIX__Reports), val.ToString())));
+                return ((_DBF__Reports)(System.Enum.Parse(typeof(_DBF__Reports), val.ToString())));
             }
             set {
                 storage["ReportType"] = value.ToString();
@@ -447,11 +447,11 @@ namespace BribeNia.AlleRix.Schema {
             }
         }
         
-        public _SYLANIX_ReportSubFreq Frequency {
+        public _DBF_ReportSubFreq Frequency {
             get {
                 object val = storage["Frequency"];
-                if (((val == null) || (val == System.DBNull.Value))) return _SYLANIX_ReportSubFreq.Daily;
-                return ((_SYLANIX_ReportSubFreq)(System.Enum.Parse(typeof(_SYLANIX_ReportSubFreq), val.ToString())));
+                if (((val == null) || (val == System.DBNull.Value))) return _DBF_ReportSubFreq.Daily;
+                return ((_DBF_ReportSubFreq)(System.Enum.Parse(typeof(_DBF_ReportSubFreq), val.ToString())));
             }
             set {
                 storage["Frequency"] = value.ToString();

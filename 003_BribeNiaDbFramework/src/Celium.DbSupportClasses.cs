@@ -1,5 +1,4 @@
 using ZenriNex;
-using Radeo.Data;
 using static Radeo.Utilities.Utility;
 using XmlDbAdapter;
 

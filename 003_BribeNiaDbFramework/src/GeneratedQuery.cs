@@ -2,7 +2,6 @@ using Radeo.Utilities;
 using static Radeo.Utilities.Utility;
 
 using ZenriNex;
-using ZenriNex.Interfaces;
 
 using static BribeNia.DbFramework.Schema.PathBuilder;
 

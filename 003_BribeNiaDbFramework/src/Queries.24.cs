@@ -4,7 +4,7 @@ using Radeo.Utilities;
 using ZenriNex;
 using BribeNia.DbFramework.Schema;
 using static BribeNia.DbFramework.Schema.PathBuilder;
-using ActionSender = Radeo.Utilities.Utility.ActionSender;
+using static Radeo.Utilities.Utility;
 
 namespace BribeNia.DbFramework
 {

@@ -6,6 +6,7 @@ namespace BribeNia.DbFramework {
     using System.ComponentModel.Design;
 	using System.Runtime.Versioning;
 	using ZenriNex;
+	using BribeNia.DbFramework.Schema;
 	
 	
 	public partial class Queries {

@@ -206,7 +206,7 @@ namespace calrora
 				// The hover fill uses a 2 px inset, and content uses a 4 px inset.
 				rc.Inflate(-Gap, 0);
 
-				bool Selected = ((state & Cell.eState.sHover) > 0);
+				bool Selected = (state == Cell.eState.Hover);
 				if(Selected)
 				{
 					System.Drawing.SolidBrush br = new SolidBrush(ColorUtil.VSNetSelectionColor);

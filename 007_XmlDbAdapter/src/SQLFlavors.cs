@@ -2,7 +2,6 @@ using System.Data.SqlClient;
 using System.Data.SqlServerCe;
 using Radeo.Utilities;
 using ZenriNex;
-using Message = Radeo.XamlRuntimeLibrary.Message;
 
 namespace XmlDbAdapter
 {

@@ -228,6 +228,7 @@ namespace ZenriNex
             {
                 XmlTranslator translator = new XmlTranslator();
                 input = translator.Translate(host, iset, Xml, action.Input);
+                RemoveNulls((XmlInfoSet)input);
             }
 
             ActionReturn ret = host.ExecuteAction(sender, action, contextSource, contextPath, input,

@@ -23,7 +23,7 @@ namespace ZenriNex
         public object UnTypedData = null;
 
         public bool NoResult = false;
-        public enum MergeResultTypes { NoMerge, Updated, Inserted, Locked }
+        public enum MergeResultTypes { NoMerge, Updated, Inserted, Locked, NotMerged = NoMerge, UpdatedMerge = Updated, NOT_MERGED_MOVED = Updated, InsertedNew = Inserted, NOT_MERGED_NEW = Inserted, NOT_MERGED_LOCKED_RECORD = Locked }
 
         public MergeResultTypes MergeResult = MergeResultTypes.NoMerge;
 

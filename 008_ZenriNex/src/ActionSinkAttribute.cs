@@ -18,6 +18,10 @@ namespace ZenriNex
         /// </summary>
         public object Tag;
 
+        public ActionSinkAttribute(string schemaProviderMethod) : this(schemaProviderMethod, null)
+        {
+        }
+
         /// <summary>
         /// Both values are stored as given.
         /// </summary>

@@ -12,6 +12,24 @@ namespace ZenriNex
 		Minimum = 4,
 		Maximum = 5,        
         First = 6,
-        Last = 7
+        Last = 7,
+		MinScalar = 8,
+		MaxScalar = 9,
+		ReturnAll = 10,
+		Compact = 11,
+		NumberOfReferences = 12,
+
+		// The names the query sessions and scripts use for the same aggregates.
+		NONE = None,
+		Sum = Total,
+		SUM = Total,
+		COUNT = Count,
+		AVG = Average,
+		Min = Minimum,
+		MIN = Minimum,
+		Max = Maximum,
+		MAX = Maximum,
+		LAST = Last,
+		MAX2 = MaxScalar
 	}
 }

@@ -77,7 +77,7 @@ namespace ZenriNex
 
             {
                 string mb = null;
-                Schema.Schema sch = null;
+                Schema sch = null;
 
                 if (queryObj != null)
                     queryObj.GetQueryResultSchema(out sch, out mb);
@@ -336,7 +336,7 @@ namespace ZenriNex
         /// item. The filters are written into this expression's items, so calling it twice adds
         /// them twice. The expanded string is returned in path.
         /// </summary>
-        public void Expand(Schema.Schema schema, ContextPathItem[] pidl, ref string path, ref System.Collections.ArrayList fieldsInPath, FilterDef[] filter)
+        public void Expand(Schema schema, ContextPathItem[] pidl, ref string path, ref System.Collections.ArrayList fieldsInPath, FilterDef[] filter)
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
@@ -685,13 +685,13 @@ namespace ZenriNex
             return CPathExpression.Compile(path);
         }
 
-        public Schema.ComplexType GetCType(Schema.Schema schema)
+        public Schema.ComplexType GetCType(Schema schema)
         {
             Schema.ElementField ef = null;
             return GetCType(schema, out ef);
         }
 
-        public Schema.ComplexType GetCType(Schema.Schema schema, out Schema.ElementField efield)
+        public Schema.ComplexType GetCType(Schema schema, out Schema.ElementField efield)
         {
             if (schema == null) throw new System.ApplicationException("There is no schema set on this record");
             List<Schema.ElementField> dummy = new List<ElementField>();
@@ -701,12 +701,12 @@ namespace ZenriNex
             return ret;
         }
 
-        public Schema.ComplexType GetCType(Schema.Schema schema, out Schema.ElementField efield, List<Schema.ElementField> allFields)
+        public Schema.ComplexType GetCType(Schema schema, out Schema.ElementField efield, List<Schema.ElementField> allFields)
         {
             return GetCType(schema, out efield, allFields, schema.Root);
         }
 
-        public Schema.ComplexType GetCType(Schema.Schema schema, out Schema.ElementField efield, List<Schema.ElementField> allFields, Schema.ComplexType root)
+        public Schema.ComplexType GetCType(Schema schema, out Schema.ElementField efield, List<Schema.ElementField> allFields, Schema.ComplexType root)
         {
             bool passedFLink = false;
             return GetCType(schema, out efield, allFields, root, out passedFLink, null);
@@ -717,7 +717,7 @@ namespace ZenriNex
         /// splat path starts at the element named by the first item. Without parameters, it stops
         /// at the first foreign link and reports that through passedFLink.
         /// </summary>
-        public Schema.ComplexType GetCType(Schema.Schema schema, out Schema.ElementField efield, List<Schema.ElementField> allFields, Schema.ComplexType root, out bool passedFLink, Hashtable parameters)
+        public Schema.ComplexType GetCType(Schema schema, out Schema.ElementField efield, List<Schema.ElementField> allFields, Schema.ComplexType root, out bool passedFLink, Hashtable parameters)
         {
             efield = null;
             passedFLink = false;
@@ -797,7 +797,7 @@ namespace ZenriNex
             return cpi.GetPredicate().GetValue(predField) == null;
         }
 
-        public Schema.ComplexType GetParentCType(Schema.Schema schema)
+        public Schema.ComplexType GetParentCType(Schema schema)
         {
             return GetCType(schema).ParentType;
         }

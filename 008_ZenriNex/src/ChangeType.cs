@@ -10,6 +10,32 @@ namespace ZenriNex
 		Delete = 2,
 		Clear = 3,
 		Refresh = 4,
-		ImagesComplete = 5
+		ImagesComplete = 5,
+		NonSpecific = 6,
+		CollectionBegin = 7,
+		Done = 8,
+		Invalidate = 9,
+		Expand = 10,
+
+		// The names the stores, the subscription manager and the views use for the same kinds.
+		DataInsert = Insert,
+		Create = Insert,
+		Created = Insert,
+		New = Insert,
+		AddRecord = Insert,
+		DataUpdate = Update,
+		Modify = Update,
+		Updated = Update,
+		ChangeValue = Update,
+		UpdateRecord = Update,
+		DataDelete = Delete,
+		DeleteRecord = Delete,
+		ClearData = Clear,
+		Reset = Clear,
+		QueryStageChange = Refresh,
+		Restart = Refresh,
+		Images = ImagesComplete,
+		CollectionEnd = ImagesComplete,
+		SequenceChange = NonSpecific
 	}
 }

@@ -3,9 +3,9 @@ using System;
 namespace ZenriNex
 {
     /// <summary>
-    /// Marker attribute with no data, used on classes, interfaces and enums.
+    /// Marker attribute with no data, used on types and members, once per piece of a partial class.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Class|AttributeTargets.Interface|AttributeTargets.Enum)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public class CeliumGeneratedAttribute:Attribute
     {
         public CeliumGeneratedAttribute()

@@ -9,6 +9,10 @@ namespace ZenriNex
 	{
 		public DbfMethodTypes Type = DbfMethodTypes.Action;
 
+		public DbfMethodAttribute()
+		{
+		}
+
 		public DbfMethodAttribute(DbfMethodTypes type)
 		{
 			this.Type = type;

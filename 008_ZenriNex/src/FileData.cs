@@ -30,7 +30,7 @@ using System.Windows.Forms;
                     stream.Seek(0, SeekOrigin.Begin);
                     BinaryReader reader = new BinaryReader(stream);
                     MemoryStream ms = new MemoryStream();
-                    Utility.CopyStream(stream, ms, null, stream.Length);
+                    Radeo.Utilities.Utility.CopyStream(stream, ms, null, stream.Length);
                     buffer = ms.ToArray();
                     stream.Close();
                     stream.Dispose();

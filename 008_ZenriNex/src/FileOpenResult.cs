@@ -6,6 +6,10 @@ namespace ZenriNex
 	public enum FileOpenResult
 	{
 		OpenSucceeded,
-		OpenFailed
+		OpenFailed,
+		Success = OpenSucceeded,
+		Failed = OpenFailed,
+		Fail = OpenFailed,
+		couldNotOpenFile = OpenFailed
 	}
 }

@@ -30,7 +30,7 @@ namespace ZenriNex
 		/// <summary>
 		/// Returns a schema that is already open in the application, looked up by its URI.
 		/// </summary>
-		Schema.Schema FindSchema(string uri); // given a URI find an ID that identifies an open schema within this application
+		Schema FindSchema(string uri); // given a URI find an ID that identifies an open schema within this application
 		string UserFilename { get; }
 		IVersionInformation VersionInfo { get; }
 		object GetUserSetting(string settingName);
@@ -166,11 +166,11 @@ namespace ZenriNex
 		/// Sets abort to tell the caller to stop the operation that raised the event;
 		/// warningsToIgnore drops the listed warnings.
 		/// </summary>
-		ActionReturn FireEvent(Schema.IBusinessEvent eventInstance, CPathExpression path, IDataSource data, out bool abort, string[] warningsToIgnore);
+		ActionReturn FireEvent(IBusinessEvent eventInstance, CPathExpression path, IDataSource data, out bool abort, string[] warningsToIgnore);
 		/// <summary>
 		/// Lets a caller skip building event data when nothing, remote or local, handles the event.
 		/// </summary>
-		bool IsEventHandled(Schema.IBusinessEvent eventInstance); // does anything exist to handle this event, remote or local
+		bool IsEventHandled(IBusinessEvent eventInstance); // does anything exist to handle this event, remote or local
 		
 		TypeServices GetTypeServices(ComplexType type);
 		string ConvertFile(string filename, string[] preferredOutputTypes);
@@ -198,6 +198,7 @@ namespace ZenriNex
 		/// </summary>
 		ActionReturn RunDbfTransaction(string actionID, IDataSourceNode input, string[] ignoreWarnings, string pendingActionFocus, string pendingActionSource, string pendingActionOriginalPath, bool isGlobal);
 		ActionReturn RunDbfTransaction(string actionID, IDataSourceNode input, string[] ignoreWarnings, string pendingActionFocus, string pendingActionSource, string pendingActionOriginalPath, bool isGlobal, Hashtable additionalVars);
+		ActionReturn RunDbfTransaction(string actionID, IDataSourceNode input, string[] ignoreWarnings, string pendingActionFocus, string pendingActionSource, string pendingActionOriginalPath, bool isGlobal, Hashtable additionalVars, bool interactive);
 		/// <summary>
 		/// The returned cookie is the handle passed to CancelActionTrack to stop tracking.
 		/// </summary>

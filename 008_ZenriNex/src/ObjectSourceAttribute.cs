@@ -18,6 +18,10 @@ namespace ZenriNex
         /// </summary>
         public Type ContentHintAttribute;
 
+        public ObjectSourceAttribute(Type objType) : this(objType, null)
+        {
+        }
+
         /// <summary>
         /// A null contentHintAttribute means the placeholder object is used directly.
         /// </summary>

@@ -117,7 +117,23 @@ namespace ZenriNex
                 RowLock,
                 Serializable,
                 UpdateLock,
-                ExclusiveLock
+                ExclusiveLock,
+                // The names the query sessions and callers use for the same hints.
+                FASTFIRSTROW = FastFirstRow,
+                NOLOCK = NoLock,
+                Manual = NoLock,
+                PAGELOCK = PageLock,
+                READCOMMITTED = ReadCommitted,
+                READUNCOMMITTED = ReadUnCommitted,
+                ReadUncommitted = ReadUnCommitted,
+                ROWLOCK = RowLock,
+                SERIALIZABLE = Serializable,
+                SerializedAccess = Serializable,
+                UPDLOCK = UpdateLock,
+                Update = UpdateLock,
+                XLOCK = ExclusiveLock,
+                ReadUncommittedAndFirstRow = ExclusiveLock,
+                LOCK_LOCKS_AND_XLOCK = ExclusiveLock
             }
 
             /// <summary>
@@ -170,6 +186,21 @@ namespace ZenriNex
             public Dictionary<string, QueryParameter> Parameters = new Dictionary<string, QueryParameter>();
 
             public Schema.ComplexType ExpectedType;
+
+            /// <summary>
+            /// Lets the host answer from a cached result of the same path: UseCacheMins 0 is the
+            /// session's cache, a positive value the shared cache with that age limit.
+            /// </summary>
+            public bool UseCache = false;
+            public int UseCacheMins = 0;
+            /// <summary>
+            /// Asks the store for the internal ID of each posted file instead of its content.
+            /// </summary>
+            public bool GetInternalFileID = false;
+            /// <summary>
+            /// The caller takes the result later instead of waiting for it.
+            /// </summary>
+            public bool Async = false;
 
             public bool IsDeepQuery = false;
             public Synchronizer.TransferConfig DeepQueryConfig;

@@ -36,7 +36,7 @@ namespace ZenriNex
 
 		public string GetTitle()
 		{
-			string title = Utility.ToString(Title);
+			string title = Radeo.Utilities.Utility.ToString(Title);
 			// Falls back to the complex type's title when no title is configured. This needs CType
 			// to resolve.
 			if (title == null)
@@ -264,7 +264,7 @@ namespace ZenriNex
 					args.Schema = ctype.OwnerSchema;
 					args.SchemaElementName = ctype.Name;
 					args.Path = path;
-					ActionReturn ret = qhost.FireEvent(ctype.FieldLayoutEvent, spath, args, out bHandled);
+					ActionReturn ret = qhost.FireEvent(ctype.FieldLayoutEvent, spath, args, out bHandled, new string[0]);
 					// The event result is taken only when the event reports it as not handled and
 					// returns data. Otherwise the configured SelectedColumns are used.
 					if (!bHandled && ret.UnTypedData != null)
@@ -398,7 +398,7 @@ namespace ZenriNex
 						foreach (Schema.EnumeratorDef def in ef.Restrictions.Enumeration)
 						{
 							EnumerationFormatter.Entry entr = new EnumerationFormatter.Entry();
-							entr.Caption = Utility.ToString(def.Title);
+							entr.Caption = Radeo.Utilities.Utility.ToString(def.Title);
 							entr.Icon = def.Image;
 							// Hashtable.Add throws if two enumerators share an ID.
 							lookup.Add(def.ID, entr);
@@ -736,6 +736,12 @@ namespace ZenriNex
 
         private void AddFields(Hashtable fields, ColumnDef cdef)
         {
+            // Each field the column reads is requested; a column that is not found adds nothing.
+            if (cdef == null)
+                return;
+            foreach (string field in cdef.GetFieldDependencies())
+                if (field != null)
+                    fields[field] = true;
         }
         /// <summary>
         /// Gets the fields that should be requested to completely populate the query source

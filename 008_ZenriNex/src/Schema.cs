@@ -70,7 +70,7 @@ namespace ZenriNex
 			EnumeratorDef enumDef = restriction.FindEnum(enumVal.ToString());
 			if (enumDef == null)
 				throw new ApplicationException("Enumerator value " + enumVal.ToString() + " not defined");
-			return Utility.ToString(enumDef.Title);
+			return Radeo.Utilities.Utility.ToString(enumDef.Title);
 		}
 
 		/// <summary>
@@ -528,8 +528,8 @@ namespace ZenriNex
 						unchanged = false;
 					if (field.Restrictions != null && restriction != null)
 						unchanged &= field.Restrictions.ID == restriction.ID;
-					unchanged &= Utility.ToString(field.Title) == Utility.ToString(title);
-					unchanged &= Utility.ToString(field.Description) == Utility.ToString(description);
+					unchanged &= Radeo.Utilities.Utility.ToString(field.Title) == Radeo.Utilities.Utility.ToString(title);
+					unchanged &= Radeo.Utilities.Utility.ToString(field.Description) == Radeo.Utilities.Utility.ToString(description);
 					unchanged &= field.Position == position;
 				}
 
@@ -643,7 +643,7 @@ namespace ZenriNex
 		public bool WasSchemaInferred = false;
 
 		[NonSerialized]
-		public DateTime WorkflowGroupsCacheDate = Utility.NullDate;
+		public DateTime WorkflowGroupsCacheDate = Radeo.Utilities.Utility.NullDate;
 
 		[NonSerialized]
 		public object WorkflowGroupsCacheLock = new object();
@@ -700,7 +700,7 @@ namespace ZenriNex
 			public EnumeratorDef[] GetSortedEnumeration()
 			{
 				ArrayList sorted = new ArrayList(Enumeration);
-				sorted.Sort(new GenericComparer(typeof(EnumeratorDef), "SortValue", true));
+				sorted.Sort(new Radeo.Utilities.GenericComparer(typeof(EnumeratorDef), "SortValue", true));
 				return (EnumeratorDef[])sorted.ToArray(typeof(EnumeratorDef));
 			}
 
@@ -885,7 +885,7 @@ namespace ZenriNex
 
 			public string GetTitle()
 			{
-				string title = Utility.ToString(Title);
+				string title = Radeo.Utilities.Utility.ToString(Title);
 				if (!string.IsNullOrEmpty(title))
 					return title;
 				return Name;
@@ -956,7 +956,7 @@ namespace ZenriNex
 				if (def == "=DateTime.Now.Date")
 					return DateTime.Now.Date;
 				if (def == "=DateTime.Empty")
-					return Utility.NullDate;
+					return Radeo.Utilities.Utility.NullDate;
 				// "Max" means ten years from now, not DateTime.MaxValue.
 				if (def == "=DateTime.Max")
 					return DateTime.Now + TimeSpan.FromDays(3650d);
@@ -964,7 +964,7 @@ namespace ZenriNex
 				{
 					// The acting user's name is preferred, and the process user is used when none
 					// is set.
-					string userName = Utility.ActionSender.UserName;
+					string userName = Radeo.Utilities.Utility.ActionSender.UserName;
 					if (userName == null)
 						return Environment.UserName;
 					return userName;
@@ -1438,6 +1438,63 @@ namespace ZenriNex
 				FileAttachment = 10,
 				ReferenceNum = 11,
 				TagReference = 12,
+				RecordID = 13,
+				Hyperlink = 14,
+				EmailAddress = 15,
+				CellularPhone = 16,
+				CellularPhonePresenceProvider = 17,
+				ReadOnly = 18,
+				Calculated = 19,
+				Visibility = 20,
+				Security = 21,
+				User = 22,
+				ForeignKeySecurity = 23,
+				ApplicationData = 24,
+				CS = 25,
+				DateBitfield = 26,
+				// The names the stores and views use for the same options.
+				NONE = None,
+				Text = FreeText,
+				PlainText = FreeText,
+				Comments = FreeText,
+				MultiLineTextEntry = FreeText,
+				Description = FreeText,
+				Keywords = FreeText,
+				TrackedText = FreeText,
+				TextFile = FreeText,
+				RichText = RtfEncodedText,
+				Rtf = RtfEncodedText,
+				CustomXml = HtmlEncodedText,
+				Date = CreateDate,
+				StorageOnly = InternalField,
+				LONGLIST = PotentialLongList,
+				MaskedString = PotentialLongList,
+				File = FileAttachment,
+				FileData = FileAttachment,
+				CelFileData = FileAttachment,
+				FileField = FileAttachment,
+				IsFileData = FileAttachment,
+				Attachment = FileAttachment,
+				BinaryFile = FileAttachment,
+				CustomBlob = FileAttachment,
+				Lob = FileAttachment,
+				PostedFileID = FileAttachment,
+				UrlOrFileOrSql = FileAttachment,
+				Count = ReferenceNum,
+				Counter = ReferenceNum,
+				AutoIncrement = ReferenceNum,
+				Automatic = ReferenceNum,
+				AutoCreateCode = ReferenceNum,
+				Sequence = ReferenceNum,
+				Tags = TagReference,
+				TaggingList = TagReference,
+				TaggingIndex = TagReference,
+				TaggingPrimaryKeyReference = TagReference,
+				ID = RecordID,
+				RecID = RecordID,
+				EntityID = RecordID,
+				ObjectKey = RecordID,
+				Identity = RecordID,
 			}
 
 			public enum TicklerType
@@ -1582,9 +1639,9 @@ namespace ZenriNex
 
 			public string GetTitle()
 			{
-				if (Title == null || Utility.ToString(Title) == "")
+				if (Title == null || Radeo.Utilities.Utility.ToString(Title) == "")
 					return Name;
-				return Utility.ToString(Title);
+				return Radeo.Utilities.Utility.ToString(Title);
 			}
 
 			public ElementField[] GetSortedFields()
@@ -1593,7 +1650,7 @@ namespace ZenriNex
 				if (!hasSortedFieldsCache)
 				{
 					ArrayList sorted = new ArrayList(Fields.Values);
-					sorted.Sort(new GenericComparer(typeof(ElementField), "Position", true));
+					sorted.Sort(new Radeo.Utilities.GenericComparer(typeof(ElementField), "Position", true));
 					sortedFieldsCache = (ElementField[])sorted.ToArray(typeof(ElementField));
 					hasSortedFieldsCache = true;
 				}

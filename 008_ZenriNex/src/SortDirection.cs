@@ -3,5 +3,5 @@ namespace ZenriNex
 	/// <summary>
 	/// Direction applied to a sortable column.
 	/// </summary>
-	public enum SortDirection { Ascending, Descending };
+	public enum SortDirection { Ascending, Descending, NONE, ASCENDING = Ascending, Immediate = Ascending, Reverse = Descending };
 }

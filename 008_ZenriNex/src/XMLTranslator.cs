@@ -1,6 +1,9 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Xml;
 using GenParser;
+using GenParser.ExpressionEngine;
 using calrora.Rtf;
 
 namespace ZenriNex
@@ -9,15 +12,79 @@ namespace ZenriNex
 	{
 		IQueryEngineHost host;
 
+		/// <summary>
+		/// The first fault of a translation, or null when it is sound: text that is not XML, an
+		/// element that names no field of schemaType, or an expression that does not compile.
+		/// </summary>
 		public Exception Validate(string translationText, Schema.ComplexType schemaType)
 		{
+			try
+			{
+				foreach (XmlElement el in GetEntries(translationText))
+				{
+					if (schemaType.FindField(el.LocalName) == null)
+						return new ApplicationException("The field " + el.LocalName + " is not part of " + schemaType.Name);
+					GetCompiled(new ExpressionEngine(), el.InnerText);
+				}
+			}
+			catch (Exception ex)
+			{
+				return ex;
+			}
 			return null;
 		}
-		
 
+		/// <summary>
+		/// Builds a record of schemaType from input. The translation is XML whose root holds one
+		/// element per target field, each with an expression, e.g.
+		/// &lt;Input&gt;&lt;Title&gt;Name + " (copy)"&lt;/Title&gt;&lt;/Input&gt;. Names in an
+		/// expression are the functions and constants of ExecuteFunction, then input's fields.
+		/// </summary>
 		public IDataSourceNode Translate(IQueryEngineHost host, IDataSourceNode input, string translationText, Schema.ComplexType schemaType)
 		{
-			return null;
+			this.host = host;
+			XmlInfoSet output = new XmlInfoSet(schemaType.OwnerSchema, schemaType.Name);
+
+			ExpressionEngine engine = new ExpressionEngine();
+			engine.Tag = input;
+			engine.PluginProperties = delegate(ExpressionEngine e, string name) { return compiler_PropertyGetter(name); };
+			engine.DataSource = delegate(ExpressionEngine e, string name) { return input == null ? null : input.GetChildData(name); };
+
+			foreach (XmlElement el in GetEntries(translationText))
+			{
+				if (schemaType.FindField(el.LocalName) == null)
+					throw new ApplicationException("The field " + el.LocalName + " is not part of " + schemaType.Name);
+				output[el.LocalName] = engine.Execute(GetCompiled(engine, el.InnerText));
+			}
+			return output;
+		}
+
+		static List<XmlElement> GetEntries(string translationText)
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml(translationText);
+			List<XmlElement> entries = new List<XmlElement>();
+			foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+				if (node is XmlElement)
+					entries.Add((XmlElement)node);
+			return entries;
+		}
+
+		/// <summary>
+		/// Compiled expressions are kept in streamCache by their text.
+		/// </summary>
+		static CodeStream GetCompiled(ExpressionEngine engine, string expression)
+		{
+			lock (streamCache)
+			{
+				CodeStream code = streamCache[expression] as CodeStream;
+				if (code == null)
+				{
+					code = engine.Compile(expression, typeof(Expression), Languages.Expression);
+					streamCache[expression] = code;
+				}
+				return code;
+			}
 		}
         
         public static string Function_TextToRtf(string text)

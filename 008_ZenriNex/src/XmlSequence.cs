@@ -651,10 +651,10 @@ namespace ZenriNex
                         }
 
                         
-                        if (value is string) value = Utility.RemoveDoubleQuotes(value.ToString());
+                        if (value is string) value = Radeo.Utilities.Utility.RemoveDoubleQuotes(value.ToString());
                         more = tokens.NextIsAndEat(",");
 
-                        key = Utility.RemoveDoubleQuotes(key);
+                        key = Radeo.Utilities.Utility.RemoveDoubleQuotes(key);
                         double boo = -1;
                         // Any value whose text parses as a double becomes a double, quoted strings
                         // included, so "01234" is stored as 1234 and "42" as 42.0. Scalars inside

@@ -255,6 +255,7 @@ namespace ZenriNex
 			if (schemaToFill.FindElement(ctype.Name) != null)
 				return schemaToFill.FindElement(ctype.Name);
 			ctype.Description = this.GetAnnotations(root);
+			ctype.OwnerSchema = schemaToFill;
 			ProcessElementList(root, ctype);
 			// The type is registered only after its fields are parsed.
 			schemaToFill.ElementDefinitions.Add(ctype.Name, ctype);
@@ -362,8 +363,7 @@ namespace ZenriNex
 			nsmgr.AddNamespace("cel", "http://www.serviceframework.com/schema/celium_0_0_0_1.xsd");
 
 			XmlNode root = schemaDoc.SelectSingleNode(Prefix("schema"), nsmgr);
-			Schema s = new Schema();
-			s.Description = this.GetAnnotations(root);
+			schemaToFill.Description = this.GetAnnotations(root);
 			// The first top-level element is taken as the document root.
 			XmlNode ident = root.SelectSingleNode(Prefix("element"), nsmgr);
 			if (ident == null)

@@ -7,13 +7,13 @@ using static ObleRen.BizScript.QueryExpressions;
 using ZenriNex;
 using static ZenriNex.QuerySource;
 using static ZenriNex.Schema;
+using static BribeNia.AlleRix.Schema.PathBuilder;
 using System.Xml.Serialization;
 using System.Xml;
 using BribeNia.AlleRix.Schema;
 using WebViewServer;
 using Radeo;
 using Radeo.Utilities;
-using Radeo.Data;
 using System.Runtime.Remoting;
 using System.Runtime.InteropServices;
 using BribeNia.AlleRix;
@@ -31,29 +31,29 @@ namespace AlleRix
 
 		[DbfMethod]
 		public void CheckAllPendingReports() {
-			StandingData sd = App.Queries.SqlDatabase.SelectSingleStandingData(Schema.Root.Path.StandingData());
+			StandingData sd = App.Queries.SqlDatabase.SelectSingleStandingData(Root.Path.StandingData());
 
 			if (sd == null) return;
 
 			// Picks every scheduled entry whose DueDate is at or before now, so entries missed by
 			// an earlier run are caught up here.
 			StandingDataScheduledReportsSequence seq = App.Queries.SqlDatabase.SelectStandingDataScheduledReports(
-				Schema.Root.Path.StandingData().ScheduledReports(StandingDataScheduledReports.Fields.DueDate,"<=",DateTime.Now));
+				Root.Path.StandingData().ScheduledReports(StandingDataScheduledReports.Fields.DueDate,"<=",DateTime.Now));
 
 			if (seq != null) {
 				foreach(StandingDataScheduledReports sdsr in seq) {
-					string location = sdsr.Location.GetForeignLinkFieldPath();
+					string location = ZenriNex.Schema.GetForeignLinkFieldPath(sdsr.Location);
                     string reportId = sdsr.ReportID;
                     DateTime dueDate = sdsr.DueDate;
 
                     try
                     {
-                        string subscriptionPath = sdsr.Subscription.GetForeignLinkFieldPath();
+                        string subscriptionPath = ZenriNex.Schema.GetForeignLinkFieldPath(sdsr.Subscription);
                         CPathExpression expr = CPathExpression.Compile(subscriptionPath);
 
 
                         IDataSourceNode instance = App.Host.RunSnapshotQuery(App.Queries.SqlDatabase.GetQuerySession(),
-                            expr) as IDataSourceNode;
+                            expr, (FieldReference[])null) as IDataSourceNode;
 
 						IDataSourceSequence locationNode = null;
 						
@@ -142,7 +142,7 @@ namespace AlleRix
 									locationNode, 
 									new FilterDef[0],
 									false, 
-									ref fileExtension);
+									out fileExtension);
 							} catch (Exception x) {
 								// A failed run is retried on later passes, but once more than
 								// three hours have passed since the due date it is rescheduled
@@ -155,14 +155,14 @@ namespace AlleRix
 
 								// This throws if instance is null, and the outer catch then logs
 								// it as a general error.
-								App.Host.DebugTrace("ReportSubs", "Unable to run report " + reportId + " for " + Schema.GetForeignLinkFieldDisplay(instance.GetChildData("User").ToString()) + ": "+x.ToString());
+								App.Host.DebugTrace("ReportSubs", "Unable to run report " + reportId + " for " + ZenriNex.Schema.GetForeignLinkFieldDisplay(instance.GetChildData("User").ToString()) + ": "+x.ToString());
 							}
 						}
 
 						string locationDesc = string.IsNullOrEmpty(location) ? "" : WorkflowHelper.DescribePath(App.Host, locationExpr);
 
 						IDataSourceNode rt = string.IsNullOrEmpty(location) ? null : App.Host.RunSnapshotQuery(App.Queries.SqlDatabase.GetQuerySession(),
-							locationExpr) as IDataSourceNode;
+							locationExpr, (FieldReference[])null) as IDataSourceNode;
 
 						string subject = "";
 						string rtTitle = "";
@@ -189,7 +189,7 @@ namespace AlleRix
 							// fileExtension is only set when the report actually ran.
 							subject += "_" + reportTitle + "_" + DateTime.Now.ToString("ddMMMyyyy") + fileExtension;
 
-							UserAreaPath userPath = instance.GetChildData("User").ToString().GetForeignLinkFieldPath<UserAreaPath>();
+							UserAreaPath userPath = ZenriNex.Schema.GetForeignLinkFieldPath<UserAreaPath>(instance.GetChildData("User").ToString());
 							UserAreaSequence users = new UserAreaSequence(App);
 							users.Add(App.Queries.SqlDatabase.SelectSingleUserArea(userPath));
 
@@ -220,7 +220,7 @@ namespace AlleRix
 							    helper.App = App;
 							    helper.EmailUsers(App.Host.VersionInfo.AppName + ": " + reportTitle + " " + rtTitle, body.ToString(), users, reportBytes, subject, null);
 								} catch (Exception x) {
-									App.Host.DebugTrace("ReportSubs","Unable to email " + reportTitle + " at " + rtTitle + " for " + Schema.GetForeignLinkFieldDisplay(instance.GetChildData("User").ToString()) + ": "+x.ToString());
+									App.Host.DebugTrace("ReportSubs","Unable to email " + reportTitle + " at " + rtTitle + " for " + ZenriNex.Schema.GetForeignLinkFieldDisplay(instance.GetChildData("User").ToString()) + ": "+x.ToString());
 								}
 							}
 
@@ -255,7 +255,7 @@ namespace AlleRix
 										App.Host.RunDataSourceInsert(this, "Insert", App.Queries.SqlDatabase.GetQuerySession().InsertAction, expr.ToString() + "/Archive", xis);
 									}
 								} catch (Exception x) {
-									App.Host.DebugTrace("ReportSubs","Unable to archive " + reportTitle + " at " + rtTitle + " for " + Schema.GetForeignLinkFieldDisplay(instance.GetChildData("User").ToString()) + ": "+x.ToString());
+									App.Host.DebugTrace("ReportSubs","Unable to archive " + reportTitle + " at " + rtTitle + " for " + ZenriNex.Schema.GetForeignLinkFieldDisplay(instance.GetChildData("User").ToString()) + ": "+x.ToString());
 								}
 							}
 
@@ -264,9 +264,9 @@ namespace AlleRix
 							if (nextThen)
 							{
 								//Delete this record
-								App.Queries.SqlDatabase.DeleteStandingDataScheduledReports(Schema.Root.Path.StandingData().ScheduledReports(StandingDataScheduledReports.Fields.ID, sdsr.ID));
+								App.Queries.SqlDatabase.DeleteStandingDataScheduledReports(Root.Path.StandingData().ScheduledReports(StandingDataScheduledReports.Fields.ID, sdsr.ID));
 
-								ComplexType sdTable = expr.GetCType(Schema.StandingData.GetCType(App).OwnerSchema);
+								ComplexType sdTable = expr.GetCType(StandingData.GetCType(App).OwnerSchema);
 								XmlInfoSet xis = new XmlInfoSet(sdTable.OwnerSchema, sdTable.Name);
 								xis["ReportID"] = reportId;
 								App.Host.RunDataSourceUpdate(this, "Update", App.Queries.SqlDatabase.GetQuerySession().UpdateAction, subscriptionPath, xis);
@@ -295,6 +295,11 @@ namespace AlleRix
         private string EMailForUser(UserArea user)
         {
             return string.Format(EmailAddrFormat, user.FullName, user.EMail);
+        }
+
+        public void EmailUsers(string subject, string body, UserAreaSequence users)
+        {
+            EmailUsers(subject, body, users, null, null, null);
         }
 
         public void EmailUsers(string subject, string body, UserAreaSequence users, byte[] fileData, string fileName, string fromEmail)
@@ -327,7 +332,7 @@ namespace AlleRix
 
             ObleRen.ReportEmailSenderConfig config = new ObleRen.ReportEmailSenderConfig();
 
-            StandingData dbfSd = App.Queries.SqlDatabase.SelectSingleStandingData(Schema.Root.Path.StandingData());
+            StandingData dbfSd = App.Queries.SqlDatabase.SelectSingleStandingData(Root.Path.StandingData());
 
             // Standing data must exist even when the config file is used, because the default FROM
             // address can come from it.
@@ -424,11 +429,11 @@ namespace AlleRix
 			BookmarkSequence bmgSeq = new BookmarkSequence(App);
 
 			//Fetch global bookmarks
-			BookmarkSequence bm = App.Queries.SqlDatabase.SelectBookmark(Schema.Root.Path.StandingData().GlobalBookmarks());
+			BookmarkSequence bm = App.Queries.SqlDatabase.SelectBookmark(Root.Path.StandingData().GlobalBookmarks());
 			bmgSeq.AddRange(bm.ExportData());
 
 			//Fetch personal bookmarks
-			bm = App.Queries.SqlDatabase.SelectBookmark(Schema.Root.Path.Users(UserArea.Fields.UserID,Radeo.Utilities.Utility.ActionSender.UserName).Bookmarks());
+			bm = App.Queries.SqlDatabase.SelectBookmark(Root.Path.Users(UserArea.Fields.UserID,Radeo.Utilities.Utility.ActionSender.UserName).Bookmarks());
 			bmgSeq.AddRange(bm.ExportData());
 
 
@@ -463,7 +468,7 @@ namespace AlleRix
 						StandingDataUserGroup sdugroup = App.Queries.SqlDatabase.SelectSingleStandingDataUserGroup(sdug);
 
 
-						bm = (BookmarkSequence)App.Queries.SqlDatabase.SelectBookmark(Schema.Root.Path.StandingData().UserGroup(StandingDataUserGroup.Fields.ID, sdugroup.ID).Bookmarks());
+						bm = (BookmarkSequence)App.Queries.SqlDatabase.SelectBookmark(Root.Path.StandingData().UserGroup(StandingDataUserGroup.Fields.ID, sdugroup.ID).Bookmarks());
 						if (bm!=null)
 							bmgSeq.AddRange(bm.ExportData());
 					}

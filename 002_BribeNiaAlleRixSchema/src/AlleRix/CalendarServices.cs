@@ -40,14 +40,14 @@ namespace AlleRix
 			///<summary>
 			///Run query
 			///</summary>
-			IDataSourceSequence seq1 = App.Host.RunSnapshotQuerySequence(App.Queries.SqlDatabase.GetQuerySession(),cpath);
+			IDataSourceSequence seq1 = App.Host.RunSnapshotQuerySequence(App.Queries.SqlDatabase.GetQuerySession(),cpath, null);
 
 			cpath.GetLastPathItem().ClearPredicates();
 
 			cpath.AppendPredicate(toField,">=",startDate);
 			cpath.AppendPredicate(toField,"<=",endDate);
 
-			IDataSourceSequence seq2 = App.Host.RunSnapshotQuerySequence(App.Queries.SqlDatabase.GetQuerySession(), cpath);
+			IDataSourceSequence seq2 = App.Host.RunSnapshotQuerySequence(App.Queries.SqlDatabase.GetQuerySession(), cpath, null);
 
 			XmlSequence xmlSeq = new XmlSequence();
 

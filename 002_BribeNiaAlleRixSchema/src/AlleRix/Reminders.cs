@@ -6,6 +6,7 @@ using ZenriNex;
 using BribeNia.AlleRix.Schema;
 using ObleRen.BizScript;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 
 namespace AlleRix
@@ -55,7 +56,7 @@ namespace AlleRix
 					{
 						string path = pendingReminder.Path;
 
-						IDataSourceNode node = App.Host.RunSnapshotQuery(App.Queries.SqlDatabase.GetQuerySession(), CPathExpression.Compile(path)) as IDataSourceNode;
+						IDataSourceNode node = App.Host.RunSnapshotQuery(App.Queries.SqlDatabase.GetQuerySession(), CPathExpression.Compile(path), (FieldReference[])null) as IDataSourceNode;
 
 						if(node == null)
 						{
@@ -74,7 +75,7 @@ namespace AlleRix
 
 							string staticPath = path + "/" + pendingReminder.SubFieldName + "[_CreatedDate>=\"" + pendingReminder.DueDate.AddHours( -gracePeriod ) + "\"]";
 							CPathExpression cpathHolidays = CPathExpression.Compile(staticPath);
-							IDataSource holidayRecord = App.Host.RunSnapshotQuery(App.Queries.SqlDatabase.GetQuerySession(), cpathHolidays);
+							IDataSource holidayRecord = App.Host.RunSnapshotQuery(App.Queries.SqlDatabase.GetQuerySession(), cpathHolidays, (FieldReference[])null);
 
 							//Explode sequence and get the first record holiday record - if one exists
 							if(holidayRecord is IDataSourceSequence)
@@ -165,7 +166,7 @@ namespace AlleRix
 								node = new XmlInfoSet( node.Schema, node.SchemaElementName );
 								node.InternalSet(subFieldName + "NextCheckDate",dueDate);
 
-								App.Queries.SqlDatabase.GetQuerySession().UpdateAction.ExecuteUpdate(path, node);
+								App.Queries.SqlDatabase.GetQuerySession().UpdateAction.ExecuteUpdate(path, node, null, false, null);
 
 								App.Queries.SqlDatabase.Update(Root.Path.StandingData().PendingReminders(PendingReminders.Fields.ID,pendingReminder.ID), pendingReminder.GetChanges());
 							}
@@ -262,7 +263,7 @@ namespace AlleRix
 			BribeNia.AlleRix.Schema.PathBuilder.Dbf_ReviewHistoryPath reviewPath = new BribeNia.AlleRix.Schema.PathBuilder.Dbf_ReviewHistoryPath();
 			reviewPath.SetPath(pathExp.ToString());
 
-			Dbf_ReviewHistorySequence seq = App.Queries.SqlDatabase.SelectDbf_ReviewHistory(reviewPath);
+			Sylanix_ReviewHistorySequence seq = App.Queries.SqlDatabase.SelectSylanix_ReviewHistory(reviewPath);
 			int pending = 0,accepted = 0, rejected = 0;
 
 			foreach(Dbf_ReviewHistory record in seq)
@@ -289,7 +290,7 @@ namespace AlleRix
 				ZenriNex.Schema.ComplexType type = pathExp.GetCType(node.Schema, out elemField);
 
 				string subjectLink = QueryExpressions.Functions.DescribePath(qe, pathExp);
-				IDataSourceNode history1 = App.Host.RunSnapshotQuery(App.Queries.SqlDatabase.GetQuerySession(), pathExp) as IDataSourceNode;
+				IDataSourceNode history1 = App.Host.RunSnapshotQuery(App.Queries.SqlDatabase.GetQuerySession(), pathExp, (FieldReference[])null) as IDataSourceNode;
 
 				if(accepted == rejected)
 					rejected++;
@@ -298,7 +299,7 @@ namespace AlleRix
 				node.InternalSet("Verdict", accepted > rejected ? "Accepted" : "Rejected");
 				node.InternalSet("DateOfVerdict", DateTime.Now);
 
-				App.Queries.SqlDatabase.GetQuerySession().UpdateAction.ExecuteUpdate(pathExp.ToString(), node);
+				App.Queries.SqlDatabase.GetQuerySession().UpdateAction.ExecuteUpdate(pathExp.ToString(), node, null, false, null);
 
 				pathExp.AddPath(verdictSubject);
 				BribeNia.AlleRix.Schema.PathBuilder.Dbf_ReviewHistoryPath votersPath = new BribeNia.AlleRix.Schema.PathBuilder.Dbf_ReviewHistoryPath();

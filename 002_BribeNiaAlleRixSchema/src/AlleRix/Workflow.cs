@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using static Radeo.Utilities.Utility;
 using ZenriNex;
+using UpdateDetails = ZenriNex.UpdateDetails;
 using BribeNia.AlleRix;
 using BribeNia.AlleRix.Schema;
 using System.Collections;

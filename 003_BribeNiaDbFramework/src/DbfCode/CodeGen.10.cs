@@ -5,7 +5,9 @@ using System.IO;
 using BribeNia.DbFramework;
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using BribeNia.DbFramework.Schema;
+using FieldDefinition = BribeNia.DbFramework.Schema.FieldDefinition;
 using static BribeNia.DbFramework.Schema.PathBuilder;
 using static ObleRen.BizScript.QueryExpressions;
 using ObleRen.BizScript;
@@ -45,7 +47,7 @@ namespace DbfCode
 				foreach (AdhocReportConfig rc in fdef.AdhocReports)
 				{
 					if (rc.CustomView == AdhocReportConfigCustomView_DD.ScreenOption
-						|| rc.CustomView == AdhocReportConfigCustomView_DD.NotDefined
+						|| rc.CustomView == AdhocReportConfigCustomView_DD.DefaultScreen
 						|| rc.CustomView == AdhocReportConfigCustomView_DD.MainScreen)
 					{
 						if (fdef.CustomView == null)
@@ -110,7 +112,7 @@ namespace DbfCode
 								// Only uses whose parent is missing or is not a Record list get a
 								// subscription, so a list report gets one subscription per place
 								// its type is used.
-								if (fp.Parent == null || (fp.Parent != null && fp.Parent.ListType != BribeNia.DbFramework.Schema.ListTypes.Record))
+								if (fp.Parent == null || (fp.Parent != null && fp.Parent.ListType != BribeNia.DbFramework.Schema.SequenceTypes.SingleItem))
 								{
 									BribeNia.DbFramework.Schema.PathBuilder.FieldDefinitionPath ownerPath = new FieldDefinitionPath();
 									ownerPath.SetPath(fp.Field.ExportData().Path);
@@ -146,7 +148,7 @@ namespace DbfCode
 				{
 					// Recursion only follows grouping nodes (NotDefined or Folder); subtypes that
 					// hold data are not searched for reports.
-					if (subType.DataType == DataTypes.NotDefined || subType.DataType == DataTypes.Folder)
+					if (subType.DataType == DataTypes.NestedRecord || subType.DataType == DataTypes.Folder)
 					{
 						LookForReportSubscriptions(App, modelPath, app, path.SubType(FieldDefinition.Fields.ID, subType.ID),
 							subType, ref addedAny, lookup, reportLookup, cTypeNameByFieldPath, typeUseLookup);
@@ -312,7 +314,7 @@ namespace DbfCode
 					{
 						// Each real subfield is deep-copied through export/import and given a new
 						// ID, so the copies never share IDs with the original type's fields.
-						if (f.DataType != DataTypes.NotDefined)
+						if (f.DataType != DataTypes.NestedRecord)
 						{
 							FieldDefinition newSub = new FieldDefinition(App);
 							IDataSourceNode node = newSub.ExportData();

@@ -557,7 +557,7 @@ namespace DbfCode
         {
             // Reviews need the record to be assignable, so reviewing without assignment is
             // rejected up front, before any field is built.
-            if (fdef.Features.Assignable == AssignmentFieldTypes.NoAssignment)
+            if (fdef.Features.Assignable == FieldDefinitionFeaturesAssignable_DD.No)
                 throw new ApplicationException("If reviewing is enabled for a record, you must make it Assignable also");
 
             bool addedAny = true;

@@ -1,5 +1,6 @@
 using System;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using System.Data.SqlClient;
 using System.Collections;
 using System.Collections.Generic;

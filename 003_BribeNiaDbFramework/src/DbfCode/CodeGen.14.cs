@@ -5,12 +5,8 @@ using System.Collections.Generic;  // For Dictionary<>
 
 using ZenriNex;         // For Datasource
 using ObleRen.BizScript; //for database query functions
-using ObleRen.DataRenderer;  // For RenderUtil
-using ObleRen.DataStructures;  // For ITemplateLayoutUtil
 
-using Report = Radeo.Reporting.Report;
 
-using ReportType = BribeNia.DbFramework.Schema.ReportType;
 
 using AppObjects = BribeNia.DbFramework.AppObjects;
 #endregion  // Dependencies
@@ -21,7 +17,6 @@ namespace DbfCode
     public partial class CodeGen
     {
 
-        public AppObjects App;
 
         #region "AddSaveAsDraftToWorkflow"
         private void AddSaveAsDraftToWorkflow(BribeNia.DbFramework.Schema.PathBuilder.ModelPath modelPath, string stateField, BribeNia.DbFramework.Schema.FieldDefinition parentField, BribeNia.DbFramework.Schema.PathBuilder.FieldDefinitionPath path, BribeNia.DbFramework.Schema.FieldDefinitionWorkflows wf, BribeNia.DbFramework.Schema.PathBuilder.FieldDefinitionWorkflowsPath wfPath, Dictionary<string, BribeNia.DbFramework.Schema.FieldDefinition> lookup)

@@ -9,10 +9,12 @@ using ZenriNex;
 using ObleRen;
 using static BribeNia.DbFramework.Schema.PathBuilder;
 using BribeNia.DbFramework.Schema;
+using FieldDefinition = BribeNia.DbFramework.Schema.FieldDefinition;
 using System.IO;
 using System.Windows.Forms;
 using ObleRen.BizScript;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using Functions = ObleRen.BizScript.QueryExpressions.Functions;
 
 
@@ -913,7 +915,7 @@ namespace DbfCode
                     action.InlineScript.Script = inlineScript.ToString() + "\r\nreturn #input\r\n";
                 }
                 action.ScriptNestedType = new FieldDefinitionSequence(App);
-                action.FormLayoutStyle = stage.FormLayoutStyle == FieldDefinitionWorkflowsStagesFormLayoutStyle_DD.SideLabelsSingleCol ? FieldDefinitionTypeServicesActionsFormLayoutStyle_DD.SideLabelsSingleCol : FieldDefinitionTypeServicesActionsFormLayoutStyle_DD.NotSet;
+                action.FormLayoutStyle = stage.FormLayoutStyle == FieldDefinitionWorkflowsStagesFormLayoutStyle_DD.SideLabelsSingleCol ? FieldDefinitionTypeServicesActionsFormLayoutStyle_DD.SideLabelsSingleCol : FieldDefinitionTypeServicesActionsFormLayoutStyle_DD.Default;
                 // A stage with no fields to set submits straight away, without showing a form.
                 if (stage.FieldsToSet == null || stage.FieldsToSet.Count == 0) action.AutoSubmit = true;
                 if (stage.FieldsToSet != null)

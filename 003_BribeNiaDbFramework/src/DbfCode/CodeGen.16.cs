@@ -529,7 +529,6 @@ namespace DbfCode
 		private DupDictionary<string, ZenriNex.Schema.ComplexType.Notification> notifiesByFieldPath = new DupDictionary<string, ZenriNex.Schema.ComplexType.Notification>();
 		private DupDictionary<string, CodeGen.FieldParent> typeUseLookup = new DupDictionary<string, CodeGen.FieldParent>();
 		private DupDictionary<string, ZenriNex.Schema.ComplexType.ForeignLinkRef> foreignLinkPointers = new DupDictionary<string, ZenriNex.Schema.ComplexType.ForeignLinkRef>();
-		public const string RootName = "Database";
 		System.Collections.Hashtable installedModules = new System.Collections.Hashtable();
 
 		/// <summary>

@@ -5,12 +5,12 @@ using ObleRen;
 using ObleRen.BizScript;
 using Radeo.Utilities;
 using BribeNia.DbFramework.Schema;
+using FieldDefinition = BribeNia.DbFramework.Schema.FieldDefinition;
 using static BribeNia.DbFramework.Schema.PathBuilder;
 using System.Xml;
 using Xml = System.Xml;
 using System.IO;
 
-using Radeo.Collections;
 
 
 
@@ -108,7 +108,7 @@ namespace DbfCode
                 string ctype = "";
                 string specialFormat = null;
 
-                if (fdef.DisplayLevel == DisplayWhenType.Always)
+                if (fdef.DisplayLevel == DisplayWhenType.Summary)
                     field.SetEnumField("DisplayPriority", "Schema.ElementField.DisplayPriorities.Primary");
                 else if (fdef.DisplayLevel == DisplayWhenType.Detail)
                     field.SetEnumField("DisplayPriority", "Schema.ElementField.DisplayPriorities.Secondary");
@@ -246,7 +246,7 @@ namespace DbfCode
                 // AdminOnlySecure flag. It is added to the application only when the field also
                 // has sub-fields. Its "_AdminOnly" suffix keeps its name apart from the
                 // required-roles role of the same field.
-                if (makeRoleOnlyForAdmin && fdef.DataType == DataTypes.Nominal)
+                if (makeRoleOnlyForAdmin && fdef.DataType == DataTypes.NestedRecord)
                 {
                     if (appObj.Role == null)
                         appObj.Role = new ApplicationRoleSequence(App);
@@ -277,7 +277,7 @@ namespace DbfCode
                     field.SetField("OverrideListFontSize", fdef.Advanced.ListFontSize);
                 }
 
-                if (fdef.Features != null && fdef.Features.Assignable != FieldDefinitionFeaturesAssignable.None)
+                if (fdef.Features != null && fdef.Features.Assignable != FieldDefinitionFeaturesAssignable_DD.No)
                 {
                     if (fdef.Features.AssignmentOptions == null ||
                         fdef.Features.AssignmentOptions.Notify)
@@ -298,7 +298,7 @@ namespace DbfCode
                     ctype = ctype1.Name;
                     field.SetField("ComplexType", ctype);
                     field.SetEnumField("FieldType", "ZenriNex.Schema.ElementField.ElementFieldType.ComplexType");
-                    if (fdef.ListType != SequenceTypes.NotList)
+                    if (fdef.ListType != SequenceTypes.SingleItem)
                         field.SetField("MaxOccurs", -1);
                     if (fdef.IsMandatory)
                         field.SetField("MinOccurs", 1);
@@ -306,7 +306,7 @@ namespace DbfCode
                         field.SetField("VisibleCondition", "False");
                     isChildComplexType = true;
                 }
-                else if (fdef.DataType == DataTypes.Nominal && (!string.IsNullOrEmpty(fdef.ComplexType) || (fdef.Advanced != null && !string.IsNullOrEmpty(fdef.Advanced.OverrideTypeName))))
+                else if (fdef.DataType == DataTypes.NestedRecord && (!string.IsNullOrEmpty(fdef.ComplexType) || (fdef.Advanced != null && !string.IsNullOrEmpty(fdef.Advanced.OverrideTypeName))))
                 {
                     bool overridingCType = false;
                     string overrideCTName = null;
@@ -331,7 +331,7 @@ namespace DbfCode
                     field.SetEnumField("FieldType", "ZenriNex.Schema.ElementField.ElementFieldType.ComplexType");
                     if (fdef.IsMandatory)
                         field.SetField("MinOccurs", 1);
-                    if (fdef.ListType != SequenceTypes.NotList)
+                    if (fdef.ListType != SequenceTypes.SingleItem)
                         field.SetField("MaxOccurs", -1);
                     if (fdef.IsHidden)
                         field.SetField("VisibleCondition", "False");
@@ -445,7 +445,7 @@ namespace DbfCode
                             fdef.Span = 0;
                         field.SetField("Span", (fdef.Span == 0 ? 1 : fdef.Span));
                     }
-                    if (fdef.Alignment != FieldDefinitionAlignment.Left)
+                    if (fdef.Alignment != FieldDefinitionAlignment_DD.Left)
                         field.SetEnumField("FieldAlign",
                             "Schema.ElementField.FieldAlignment." + fdef.Alignment.ToString());
 

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Text;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
+using ReportConfig = BribeNia.DbFramework.Schema.ReportConfig;
 using ZenriNex;
 using XmlDbAdapter;
 using WebViewServer;
@@ -128,7 +129,7 @@ namespace DbfCode
 				// excluded fields.
 				foreach (FieldDefinition fd in fields)
 				{
-					if (fd.DataType != DataTypes.Object
+					if (fd.DataType != DataTypes.NestedRecord
 						&& fd.DataType != DataTypes.Folder
 					)
 						continue;
@@ -267,7 +268,7 @@ namespace DbfCode
 			{
 				switch (target.DataStore)
 				{
-					case DataStoreTypes.SqlServer:
+					case DataStoreTypes.SQLServer:
 						return SqlServerAdapter(appObj, codeConfig, app, target);
 
 					case DataStoreTypes.SQLCE:
@@ -330,7 +331,7 @@ namespace DbfCode
 					
 					if (order.HostList != null) {
 						string tmp = "";
-						foreach(var bhost in order.HostList) {
+						foreach(ApplicationServerMongoDBOptionsHostList bhost in order.HostList) {
 							if(tmp != "") {
 								tmp = tmp + ",";
 							}
@@ -749,7 +750,7 @@ namespace DbfCode
 
 				// Sessions are only stored in the adapter for the SQL-based stores; the other
 				// stores get no SessionManager.
-				if(targetServer.DataStore == DataStoreTypes.SqlServer || targetServer.DataStore == DataStoreTypes.SQLCE)
+				if(targetServer.DataStore == DataStoreTypes.SQLServer || targetServer.DataStore == DataStoreTypes.SQLCE)
 					viewServer.SetField("SessionManager", "SqlAdapter");
 
 				viewServer.SetEnumField("UseAppColors", "true");

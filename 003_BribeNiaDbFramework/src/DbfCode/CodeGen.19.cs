@@ -166,13 +166,13 @@ namespace DbfCode {
 							FieldDefinitionEventPath fdep = fieldPath.Where(FieldDefinition.Fields.ID, f.ID).Event(FieldDefinitionEvent.Fields.ID, evt.ID);
 							ActionSender.Tag = fdep.GetPath();
 
-							if (evt.HandlerType == HandlerTypes.Plugin || evt.HandlerType == HandlerTypes.DbfScript) {
+							if (evt.HandlerType == HandlerTypes.ExternalCode || evt.HandlerType == HandlerTypes.DbfScript) {
 
 								// An event type not listed here leaves this empty, which yields an
 								// event path ending in ".".
 								string eventType = "";
 
-								if (evt.EventType == EventTypes.Change) {
+								if (evt.EventType == EventTypes.Changed) {
 									eventType = "ChangeEvent";
 								} else if (evt.EventType == EventTypes.AfterDelete) {
 									eventType = "PostDeleteEvent";
@@ -239,7 +239,7 @@ namespace DbfCode {
 
 								brule.EventType = evt.EventType;
 
-								if (evt.HandlerType == HandlerTypes.Plugin) {
+								if (evt.HandlerType == HandlerTypes.ExternalCode) {
 
 									try {
 										// Both the plugin and the handler must be set. Any lookup

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 using BribeNia.DbFramework;
 using ObleRen;
@@ -646,7 +647,7 @@ namespace DbfCode {
                     CreateOutputFiles(pubConfig.Delay == 0?1:(int)pubConfig.Delay, appConfigPath, webConfigPath, listedFile, conStructionFile, configOutputPath, configOutput, delayedCopy);
                     Status("Done",99);
 
-                    App.Host.ReportError(this, "Publish", "Success", "The application '" + app.Title + "' was published. You can access it by clicking <a target=_blank href='" + displayURL + "'>" + displayURL + "</a>.", false);
+                    App.Host.ReportError(this, "Publish", "Success", "The application '" + app.Title + "' was published. You can access it by clicking <a target=_blank href='" + displayURL + "'>" + displayURL + "</a>.", false, null);
 
                     // These are set to null so the memory measurement below does not count them as
                     // still in use.

@@ -8,6 +8,7 @@ using System.IO;
 
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
+using Application = BribeNia.DbFramework.Schema.Application;
 using static BribeNia.DbFramework.Schema.PathBuilder;
 
 using ZenriNex;
@@ -71,7 +72,7 @@ namespace DbfCode
 				{
 					projConfigIns.SetField("CreatedFromPro", true);
 				}
-				if (server.DataStore == ApplicationsDataStore_DD.AccessAndWebServer)
+				if (server.DataStore == DataStoreTypes.AccessAndWebServer)
 				{
 					projConfigIns.SetField("CreatedFromPro", true);
 				}
@@ -138,7 +139,7 @@ namespace DbfCode
 				if (app.Advanced != null)
 				{
 					// Any banner setting other than Blank produces the date-and-time banner.
-					if (app.Advanced.BannerContent != ApplicationsAdvancedBannerContent_DD.Blank)
+					if (app.Advanced.BannerContent != ApplicationsAdvancedBannerContent_DD.None)
 					{
 						projConfigIns.SetEnumField("BannerContent", "ObleRen.Workspace.ProjectConfig.BannerContentType.DateAndTime");
 					}

@@ -8,6 +8,7 @@ using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
 using static BribeNia.DbFramework.Schema.PathBuilder;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using System.IO;
 using System.Xml.Serialization;
 using ZenriNex;

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using BribeNia.DbFramework.Schema;
+using FieldDefinition = BribeNia.DbFramework.Schema.FieldDefinition;
 using static BribeNia.DbFramework.Schema.PathBuilder;
 using ZenriNex;
 using static ObleRen.BizScript.QueryExpressions;

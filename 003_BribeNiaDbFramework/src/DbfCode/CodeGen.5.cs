@@ -57,7 +57,7 @@ namespace DbfCode
                 orgUnitsCalcField.Flags.Add(flag);
 
                 // Each entry links to one org unit and must have one.
-                var orgField = AddField(orgUnitsCalcField, NewLinkField("Org Unit", "/StandingData/OrgUnits"));
+                var orgField = AddField(orgUnitsCalcField, NewLinkField("Org Unit", "/StandingData/OrgUnits"), null);
                 orgField.Title = app.MultiTenancyOptions == null ? "Org Unit" : app.MultiTenancyOptions.LabelSingular;
                 SetFieldMandatory(orgField);
                 usersField.SubType.Add(orgUnitsCalcField);
@@ -84,11 +84,11 @@ namespace DbfCode
         private void MultiTenancyProcessFields(ModelPath modelPath, Application app, FieldDefinitionPath path, ApplicationRole role, FieldDefinitionSequence fields,
     bool subList)
         {
-            foreach (var fdef in fields)
+            foreach (FieldDefinition fdef in fields)
             {
                 switch (fdef.ListType)
                 {
-                    case SequenceTypes.NotASequence:
+                    case SequenceTypes.SingleItem:
                         // A single nested record is not filtered itself. Its children are searched
                         // with subList set, so any lists inside it get permissions without a
                         // top-level path restriction. Hidden records are skipped, along with all

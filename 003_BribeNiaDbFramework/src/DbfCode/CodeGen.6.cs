@@ -6,6 +6,7 @@ using System.Linq;
 
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using BribeNia.DbFramework;
 using AppObjects = BribeNia.DbFramework.AppObjects;
 using BribeNia.DbFramework.Schema;
@@ -348,7 +349,7 @@ namespace DbfCode
                         // Any intermediate level that is a list, other than the final target,
                         // makes a direct forward link impossible, so the walk stops and falls
                         // through to the other strategies.
-                        if (cp2.Path.Length != cp.Path.Length && f.ListType != SequenceTypes.NoList)
+                        if (cp2.Path.Length != cp.Path.Length && f.ListType != SequenceTypes.SingleItem)
                         {
                             // bad luck - the path is embedded in one of the arrays this level is nested in. We cannot establish a foreign link through it
                             forwardLinkFailed = true; 

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
+using Application = BribeNia.DbFramework.Schema.Application;
 using ObleRen;
 using ZenriNex;
 using static BribeNia.DbFramework.Schema.PathBuilder;
@@ -347,7 +348,7 @@ namespace DbfCode
                 {
                     foreach (FieldDefinition subField in fdef.SubType)
                     {
-                        if (subField.DefaultSortKey != SortType.NotSorted)
+                        if (subField.DefaultSortKey != SortType.None)
                         {
                             hasSorting = true;
                             break;

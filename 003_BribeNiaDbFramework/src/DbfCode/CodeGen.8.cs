@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Radeo.Utilities;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
+using FieldDefinition = BribeNia.DbFramework.Schema.FieldDefinition;
 using static BribeNia.DbFramework.Schema.PathBuilder;
 using ZenriNex;
 using ObleRen;
@@ -357,7 +358,7 @@ namespace DbfCode
 				{
 					// Recursion only follows folder and untyped children, since only those can
 					// hold further record types.
-					if (sub.DataType == DataTypes.Folder || sub.DataType == DataTypes.None)
+					if (sub.DataType == DataTypes.Folder || sub.DataType == DataTypes.NestedRecord)
 					{
 						LookForVersionControl(App, modelPath, app, path.SubType(FieldDefinition.Fields.ID, sub.ID), sub, ref addedAny, lookup, cTypeNameByFieldPath);
 					}
@@ -402,7 +403,7 @@ namespace DbfCode
 
 				foreach (FieldDefinition fieldDef in fdef.SubType)
 				{
-					if (fieldDef.DataType != DataTypes.None && !fieldDef.IsHidden)
+					if (fieldDef.DataType != DataTypes.NestedRecord && !fieldDef.IsHidden)
 					{
 						// Fields whose names start with '_' get no change indicator, but they are
 						// still copied into the change record below.
@@ -527,7 +528,7 @@ namespace DbfCode
 			{
 				foreach (FieldDefinition sub in fdef.SubType)
 				{
-					if (sub.DataType == DataTypes.Folder || sub.DataType == DataTypes.None)
+					if (sub.DataType == DataTypes.Folder || sub.DataType == DataTypes.NestedRecord)
 					{
 						LookForVersionWorkflow(App, modelPath, app, path.SubType(FieldDefinition.Fields.ID, sub.ID), sub, ref addedAny, lookup, cTypeNameByFieldPath);
 					}

@@ -14,7 +14,6 @@ using System.Text;
 namespace DbfCode  {
   public partial class CodeGen  {
 
-    public AppObjects App;
 
     BribeNia.DbFramework.Schema.DropdownList rolesListDropDown = null;
     public const string RootName = "Database";
@@ -28,7 +27,7 @@ namespace DbfCode  {
 
       request.DownloadFileData = true;
       BribeNia.DbFramework.Schema.ApplicationLanguages lang =
-        App.Queries.SqlDatabase.SelectSingleApplicationLanguages(appPath.Languages(Schema.ApplicationLanguages.Fields.ID, langID).GetPath(), request);
+        App.Queries.SqlDatabase.SelectSingleApplicationLanguages(appPath.Languages(BribeNia.DbFramework.Schema.ApplicationLanguages.Fields.ID, langID).GetPath(), request);
 
 
       string str = null;
@@ -83,7 +82,7 @@ namespace DbfCode  {
       var str = "";
       //run pre_pubish script if any
       ApplicationAdvancedSystemEvents evt =
-        App.Queries.SqlDatabase.SelectSingleApplicationAdvancedSystemEvents(path.Advanced().SystemEvents(Schema.ApplicationAdvancedSystemEvents.Fields.EventType,  ApplicationsAdvancedSystemEventsEventType_DD.PrePublish));
+        App.Queries.SqlDatabase.SelectSingleApplicationAdvancedSystemEvents(path.Advanced().SystemEvents(BribeNia.DbFramework.Schema.ApplicationAdvancedSystemEvents.Fields.EventType,  ApplicationsAdvancedSystemEventsEventType_DD.PrePublish));
       if (evt != null) {
         // The pre-publish script and the post-publish script share one ref output string, so text
         // the first leaves in it is passed into the second.
@@ -105,7 +104,7 @@ namespace DbfCode  {
       // The post-publish event is queried again rather than reused, and runs only after the
       // rebuild loop finishes without throwing.
       evt =
-      App.Queries.SqlDatabase.SelectSingleApplicationAdvancedSystemEvents(path.Advanced().SystemEvents(Schema.ApplicationAdvancedSystemEvents.Fields.EventType,  ApplicationsAdvancedSystemEventsEventType_DD.PostPublish));
+      App.Queries.SqlDatabase.SelectSingleApplicationAdvancedSystemEvents(path.Advanced().SystemEvents(BribeNia.DbFramework.Schema.ApplicationAdvancedSystemEvents.Fields.EventType,  ApplicationsAdvancedSystemEventsEventType_DD.PostPublish));
       if (evt != null) {
         App.Host.RunScript("", evt.Script, ses, path.ToString(), pubConfig.ExportData(), false, new string[0], ref str, "");
       }

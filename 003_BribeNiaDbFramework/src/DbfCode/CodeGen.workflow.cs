@@ -1,5 +1,6 @@
 using System.Runtime.ExceptionServices;
 using static ObleRen.BizScript.QueryExpressions;
+using QueryExpressions = ObleRen.BizScript.QueryExpressions;
 using BribeNia.DbFramework;
 using static BribeNia.DbFramework.Schema.PathBuilder;
 using ZenriNex;
@@ -17,7 +18,7 @@ namespace DbfCode
 			// The model path is worked out once here so the save-as-draft step and every stage
 			// call below share it.
 			ModelPath modelPath = path.ExtractPath<ModelPath>(App, path);
-			if (field.Features != null && field.Features.Assignable != FieldDefinitionFeaturesAssignable_DD.Never)
+			if (field.Features != null && field.Features.Assignable != FieldDefinitionFeaturesAssignable_DD.No)
 			{
 				if (field.Features.AssignmentOptions == null || field.Features.AssignmentOptions.AssignButton != FieldDefinitionFeaturesAssignmentOptionsAssignButton_DD.No)
 				{

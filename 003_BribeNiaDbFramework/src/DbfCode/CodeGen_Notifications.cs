@@ -129,7 +129,7 @@ namespace DbfCode
                         {
                             // Notifications with EventType None take part in collection and the
                             // dropdown, but get no event script.
-                            if (nx.EventType != Dx.NotificationEventTypes.None)
+                            if (nx.EventType != Dx.NotificationEventTypes.ScriptOnly)
                             {
                                 // Changed is the fallback, so any event type not handled below
                                 // raises a Changed event. Deleted maps to BeforeDelete so the
@@ -280,7 +280,7 @@ namespace DbfCode
                                     {
                                         // File and memo fields are left out of filters, and so are
                                         // fields with no data type.
-                                        if (f.DataType != BribeNia.DbFramework.Schema.DataTypes.None &&
+                                        if (f.DataType != BribeNia.DbFramework.Schema.DataTypes.NestedRecord &&
                                             f.DataType != BribeNia.DbFramework.Schema.DataTypes.File &&
                                             f.DataType != BribeNia.DbFramework.Schema.DataTypes.MemoString)
                                         {

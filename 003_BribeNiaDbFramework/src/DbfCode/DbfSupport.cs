@@ -1,18 +1,19 @@
 using System;
 using ZenriNex;
+using UpdateDetails = ZenriNex.UpdateDetails;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
 using static BribeNia.DbFramework.Schema.PathBuilder;
 using System.Collections;
 using System.Reflection;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using System.Net;
 using System.IO;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
 using ObleRen;
-using ServiceRepository=BribeNia.ServiceRepository;
 namespace DbfCode
 {
 	[Serializable]
@@ -997,7 +998,7 @@ namespace DbfCode
 				return;
 			}
 
-			if (def.DataType != DataTypes.Undefined && def.DataType != DataTypes.Folder && !path.GetPath().Contains("SubType") && !path.GetPath().Contains("Nested"))
+			if (def.DataType != DataTypes.NestedRecord && def.DataType != DataTypes.Folder && !path.GetPath().Contains("SubType") && !path.GetPath().Contains("Nested"))
 			{
 				def.DataType = DataTypes.NestedRecord;
 				def.ListType = SequenceTypes.LongList;

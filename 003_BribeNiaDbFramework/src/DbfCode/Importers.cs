@@ -525,14 +525,14 @@ namespace DbfCode
                 if (!String.IsNullOrEmpty(GetString(subType, "Restriction")))
                 {
                     string restrictionText = GetString(subType, "Restriction");
-                    DropdownListPath path = this.dropdownLookup[restrictionText] as DropdownListPath;
+                    DropdownListPath ddPath = this.dropdownLookup[restrictionText] as DropdownListPath;
 
-                    if (path == null)
+                    if (ddPath == null)
                     {
                         throw new ApplicationException("The enumerator " + restrictionText + " in " + field.Name + " in " + prefix + " is not defined");
                     }
 
-                    field.DropdownList = Schema.MakeForeignLinkField(GetString(subType, "Restriction"), path.GetPath());
+                    field.DropdownList = Schema.MakeForeignLinkField(GetString(subType, "Restriction"), ddPath.GetPath());
                 }
 
                 field.DefaultValue = GetString(subType, "DefaultValue");

@@ -4,8 +4,8 @@ using System.Data;
 using System.Collections;
 using BribeNia.DbFramework;
 using ZenriNex;
-using ZenriNex.Interfaces;
 using BribeNia.DbFramework.Schema;
+using ReportConfig = BribeNia.DbFramework.Schema.ReportConfig;
 using static BribeNia.DbFramework.Schema.Root;
 using static BribeNia.DbFramework.Schema.PathBuilder;
 using ObleRen;
@@ -165,7 +165,7 @@ namespace DbfCode
         {
             if (app.Actions != null)
             {
-                foreach (var a in app.Actions)
+                foreach (ApplicationActions a in app.Actions)
                 {
                     AddTerm(seq, a.TitleOverride);
                 }
@@ -173,7 +173,7 @@ namespace DbfCode
 
             if (app.Report != null)
             {
-                foreach (var r in app.Report)
+                foreach (ReportConfig r in app.Report)
                 {
                     AddTerm(seq, r.Title);
                 }
@@ -181,7 +181,7 @@ namespace DbfCode
 
             if (app.AdhocReports != null)
             {
-                foreach (var r in app.AdhocReports)
+                foreach (AdhocReportConfig r in app.AdhocReports)
                 {
                     AddAdhocReport(seq, r);
                 }
@@ -241,7 +241,7 @@ namespace DbfCode
             AddTerm(seq, rep.Title);
             if (rep.Level != null)
             {
-                foreach (var l in rep.Level)
+                foreach (AdhocReportConfigLevel l in rep.Level)
                 {
                     AddAdhocLevel(seq, l);
                 }
@@ -253,7 +253,7 @@ namespace DbfCode
             AddTerm(seq, level.Title);
             if (level.FieldRef != null)
             {
-                foreach (var f in level.FieldRef)
+                foreach (AdhocReportConfigLevelFieldRef f in level.FieldRef)
                 {
                     if (f.NewTitle != null) { AddTerm(seq, f.NewTitle); }
                     if (f.ColumnGroupTitle != null) { AddTerm(seq, f.ColumnGroupTitle); }
@@ -268,13 +268,13 @@ namespace DbfCode
         /// </summary>
         private void AddStringTables(string prefix, Hashtable seq, ModelStringTableFolderSequence stable)
         {
-            foreach (var sf in stable)
+            foreach (ModelStringTableFolder sf in stable)
             {
                 string fld = prefix + "." + sf.Name;
 
                 if (sf.StringList != null)
                 {
-                    foreach (var l in sf.StringList)
+                    foreach (ModelStringTableFolderStringList l in sf.StringList)
                     {
                         AddTerm(seq, l.Value);
                     }
@@ -295,7 +295,7 @@ namespace DbfCode
         {
             if (fields != null)
             {
-                foreach (var f in fields)
+                foreach (FieldDefinition f in fields)
                 {
                     AddTerm(seq, f.Description);
 
@@ -319,7 +319,7 @@ namespace DbfCode
                     {
                         if (f.Features.ChartOptions != null)
                         {
-                            foreach (var c in f.Features.ChartOptions)
+                            foreach (FieldDefinitionFeaturesChartOptions c in f.Features.ChartOptions)
                             {
                                 AddTerm(seq, c.Caption);
                                 AddTerm(seq, c.SubCaption);
@@ -338,7 +338,7 @@ namespace DbfCode
 
                         if (f.Features.TicklerOptions != null)
                         {
-                            foreach (var t in f.Features.TicklerOptions)
+                            foreach (FieldDefinitionFeaturesTicklerOptions t in f.Features.TicklerOptions)
                             {
                                 AddTerm(seq, t.ReportTitle);
                             }
@@ -347,14 +347,14 @@ namespace DbfCode
 
                     if (f.TypeServicesReports != null)
                     {
-                        foreach (var r in f.TypeServicesReports)
+                        foreach (ReportConfig r in f.TypeServicesReports)
                         {
                             AddTerm(seq, r.Description);
                             AddTerm(seq, r.Title);
 
                             if (r.StringTable != null)
                             {
-                                foreach (var s in r.StringTable)
+                                foreach (ReportConfigStringTable s in r.StringTable)
                                 {
                                     AddTerm(seq, s.DefaultValue);
                                 }
@@ -364,7 +364,7 @@ namespace DbfCode
 
                     if (f.AdhocReports != null)
                     {
-                        foreach (var r in f.AdhocReports)
+                        foreach (AdhocReportConfig r in f.AdhocReports)
                         {
                             AddAdhocReport(seq, r);
                         }
@@ -372,7 +372,7 @@ namespace DbfCode
 
                     if (f.TypeServicesActions != null)
                     {
-                        foreach (var r in f.TypeServicesActions)
+                        foreach (FieldDefinitionTypeServicesActions r in f.TypeServicesActions)
                         {
                             // This is a special spot where the Global Action might 
                             // already exist BUT the type action may have a TitleOverride

@@ -2,11 +2,12 @@ using System;
 using System.Collections.Generic;
 using Radeo.Utilities;
 using BribeNia.DbFramework.Schema;
+using ReportConfig = BribeNia.DbFramework.Schema.ReportConfig;
 using static BribeNia.DbFramework.Schema.PathBuilder;
 using static ObleRen.Workspace.ProjectConfig;
 using static ObleRen.Workspace;
 using ObleRen;
-using ObleRen.ReportDesigner;
+using static ObleRen.ReportDesigner;
 using BribeNia.DbFramework;
 
 namespace DbfCode
@@ -263,8 +264,8 @@ namespace DbfCode
                         refN.SetEnumField("TotalType", "ObleRen.ReportDesigner.ReportAggregates." + field.TotalType.ToString());
                         // IsSortKey is derived, so a field with a sort direction of NONE is never
                         // a sort key and gets no Sort value.
-                        refN.SetField("IsSortKey", field.Sort != ZenriNex.SortDirection.NONE);
-                        if (field.Sort != ZenriNex.SortDirection.NONE)
+                        refN.SetField("IsSortKey", field.Sort != SortType.None);
+                        if (field.Sort != SortType.None)
                         {
                             refN.SetEnumField("Sort", "ZenriNex.SortDirection." + field.Sort.ToString());
                         }

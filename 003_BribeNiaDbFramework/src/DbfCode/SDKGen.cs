@@ -158,7 +158,7 @@ namespace DbfCode
 
       bool IsPrimitive( BribeNia.DbFramework.Schema.FieldDefinition field )
       {
-         if( field.DataType == BribeNia.DbFramework.Schema.DataTypes.SubObject || ( field.SubType != null && field.SubType.Count > 0 ) )
+         if( field.DataType == BribeNia.DbFramework.Schema.DataTypes.NestedRecord || ( field.SubType != null && field.SubType.Count > 0 ) )
          {
             return false;
          }
@@ -323,8 +323,8 @@ namespace DbfCode
                   tag.Add( "Description", ForComment( field.Description ) );
                   tag.Add( "OwnerSchemaRoot", "Database" );
                   tag.Add( "HasDescription", !String.IsNullOrEmpty(field.Description) );
-                  tag.Add( "MaxOccurs", ( field.DataType == BribeNia.DbFramework.Schema.DataTypes.SubObject && field.ListType != BribeNia.DbFramework.Schema.FieldListType.None ? -1 : 1 ) );
-                  tag.Add( "IsSequence", ( field.DataType == BribeNia.DbFramework.Schema.DataTypes.SubObject && field.ListType != BribeNia.DbFramework.Schema.FieldListType.None ) );
+                  tag.Add( "MaxOccurs", ( field.DataType == BribeNia.DbFramework.Schema.DataTypes.NestedRecord && field.ListType != BribeNia.DbFramework.Schema.SequenceTypes.SingleItem ? -1 : 1 ) );
+                  tag.Add( "IsSequence", ( field.DataType == BribeNia.DbFramework.Schema.DataTypes.NestedRecord && field.ListType != BribeNia.DbFramework.Schema.SequenceTypes.SingleItem ) );
                   tag[ "Group" ] = field.GroupTitle;
 
                   tag.Add( "IsOptional", !field.IsMandatory );
@@ -332,7 +332,7 @@ namespace DbfCode
                   tag.Add( "MinOccurs", ( field.IsMandatory ? 1 : 0 ) );
                   tag.Add( "Title", field.Title );
                   tag.Add( "IsPrimaryKey", ( field.Name == "ID" ) );
-                  tag.Add( "XmlMaxOccurs", ( field.DataType == BribeNia.DbFramework.Schema.DataTypes.SubObject && field.ListType != BribeNia.DbFramework.Schema.FieldListType.None ? "unbounded" : "1" ) );
+                  tag.Add( "XmlMaxOccurs", ( field.DataType == BribeNia.DbFramework.Schema.DataTypes.NestedRecord && field.ListType != BribeNia.DbFramework.Schema.SequenceTypes.SingleItem ? "unbounded" : "1" ) );
                   tag.Add( "ForeignLink", field.ForeignLink );
                   // HasDefaultValue is true exactly when DefaultValue is null or empty, because
                   // the flag is set from IsNullOrEmpty with no negation.

@@ -8,6 +8,7 @@ using BribeNia.DbFramework.Schema;
 using static BribeNia.DbFramework.Schema.PathBuilder;
 
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 using ZenriNex;
 using System.CodeDom;
@@ -246,7 +247,7 @@ namespace DbfCode
 						
 						Utility.ActionSender.Tag = xpath.Constraint(FieldDefinitionConstraint.Fields.ID, c.ID).GetPath();
 
-						s = s.Replace("$UNIQUE$", c.ConstraintType == ConstraintTypes.UniqueIndex ? "true" : "false");
+						s = s.Replace("$UNIQUE$", c.ConstraintType == ConstraintTypes.Unique ? "true" : "false");
 						s = s.Replace("$DEEP$", c.ConstraintType == ConstraintTypes.DeepQueryIndex ? "true" : "false");
 
 						s = s.Replace("$F1$", GetFieldNameFromLink(fdef, fieldNameLookupByFieldDefPath, c.Field1));
@@ -461,7 +462,7 @@ namespace DbfCode
 					// IsTitle on the chosen field in the model itself.
 					if (!foundTitle)
 					{
-						if (fdef.ListType != ListTypes.None)
+						if (fdef.ListType != SequenceTypes.SingleItem)
 						{
 							SynthesizeTitleField(fdef, ref foundTitle, ref foundField);
 						}
@@ -625,7 +626,7 @@ namespace DbfCode
 				// "Filter_Status".
 				c2.GroupName = "Filter_" + fieldName;
 
-				c2.ConstraintType = deep ? ConstraintTypes.DeepQueryIndex : ConstraintTypes.QueryIndex;
+				c2.ConstraintType = deep ? ConstraintTypes.DeepQueryIndex : ConstraintTypes.Index;
 				c2.Field1 = fieldName;
 
 				fdef.Constraint.Add(c2);

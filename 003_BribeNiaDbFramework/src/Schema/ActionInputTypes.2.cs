@@ -5,7 +5,6 @@ namespace BribeNia.DbFramework.Schema
     using System.Collections.Generic;
     using System.Xml;
     using ZenriNex;
-    using Interfaces = Celium.Interfaces;
     using System.Security.Cryptography;
 
     /// <summary>Class definition for ActionInputTypes</summary>
@@ -180,7 +179,7 @@ namespace BribeNia.DbFramework.Schema
         /// </summary>
         /// <param name="app"></param>
         /// <returns></returns>
-        public static ZenriNex.Schema.ComplexType GetCType(BribeNia.DbFramework.Schema.Config.AppObjects app)
+        public static ZenriNex.Schema.ComplexType GetCType(BribeNia.DbFramework.AppObjects app)
         {
             // Looks the schema up by the same namespace id used in the XmlType attribute; the two
             // must stay in step.
@@ -195,7 +194,7 @@ namespace BribeNia.DbFramework.Schema
         /// <param name="app"></param>
         /// <param name="fieldName">Name of the requested field</param>
         /// <returns></returns>
-        public static ZenriNex.Schema.ElementField GetFieldDef(BribeNia.DbFramework.Schema.Config.AppObjects app, string fieldName)
+        public static ZenriNex.Schema.ElementField GetFieldDef(BribeNia.DbFramework.AppObjects app, string fieldName)
         {
             // Returns whatever FindField gives for an unknown field name; no check is made here.
             return app.Host.FindSchema(@"0e5f68ed-5918-45af-b887-cbbc5b9aad27").FindElement("ActionInputTypes").FindField(fieldName);

@@ -6,6 +6,7 @@ using ZenriNex;
 
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// Typed list over an XmlSequence of spreadsheet-import records; the indexer is 1-based.
 	/// </summary>

@@ -7,6 +7,7 @@ namespace BribeNia.DbFramework.Schema
 	using System.Collections.Generic;
 	using ZenriNex;
 	using Radeo.Utilities;
+	using Utility = Radeo.Utilities.Utility;
 
 	/// <summary>
 	/// Object representation of the schema element ActionInputTypesNewAppTab.

@@ -2,12 +2,14 @@ using System;
 using System.Collections;
 using System.Xml.Serialization;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 using ZenriNex;
 using SchemaElement = ZenriNex.Schema.ComplexType;
 
 namespace BribeNia.DbFramework.Schema
 {
+        using Schema = ZenriNex.Schema;
         // class was generated from the following type definition:  ActionInputTypesQuickPublish.  
 	[CeliumGenerated]
 	[XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="ActionInputTypesQuickPublish")]

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 using static BribeNia.DbFramework.Schema.Interfaces;
 

@@ -11,10 +11,12 @@ using ZenriNex;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 	[ZenriNex.CeliumGeneratedAttribute()]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="AdhocReportConfig")]
 	public class AdhocReportConfig: 

@@ -9,6 +9,7 @@ namespace BribeNia.DbFramework.Schema
     using static BribeNia.DbFramework.Schema.Interfaces;
     using Radeo;
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
 
     /// <summary>
     /// Holds one filter preparation script record in an XmlInfoSet, tracks which fields were set,

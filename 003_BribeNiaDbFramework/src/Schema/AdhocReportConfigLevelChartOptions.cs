@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections;
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using static BribeNia.DbFramework.Schema.Interfaces;
 
 /***************************************************
@@ -12,6 +13,7 @@ using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// Class for AdhocReportConfigLevelChartOptions
 	/// </summary>

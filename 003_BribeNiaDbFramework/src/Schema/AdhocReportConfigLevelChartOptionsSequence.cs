@@ -15,6 +15,7 @@ using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// Sequence class for AdhocReportConfigLevelChartOptions
 	/// </summary>

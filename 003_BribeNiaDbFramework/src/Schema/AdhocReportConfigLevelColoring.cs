@@ -9,6 +9,7 @@ namespace BribeNia.DbFramework.Schema
     using BribeNia.DbFramework.Schema;
     using static BribeNia.DbFramework.Schema.Interfaces;
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
 
     [ZenriNex.CeliumGeneratedAttribute]
     [XmlType(Namespace = "0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName = "AdhocReportConfigLevelColoring")]

@@ -4,6 +4,7 @@ using System;
  using ZenriNex;
 namespace BribeNia.DbFramework.Schema
 {
+ using Schema = ZenriNex.Schema;
  /// <summary>
  /// <para><u>For each level: </u>specify how geography areas need to be shaded in or outlined. For example specify which geographies (counties, states, etc.) need to be shaded in a dotted pattern
  /// vs. you can also use colors.</para>

@@ -4,6 +4,7 @@ using Radeo.Utilities;
 using ZenriNex;
 
 namespace BribeNia.DbFramework.Schema {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// Holds only the host; Instance returns a new object on every call.
 	/// </summary>

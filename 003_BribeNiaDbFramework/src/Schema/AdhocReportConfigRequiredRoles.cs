@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using ZenriNex;
 using static BribeNia.DbFramework.Schema.Interfaces;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 
 /// <summary>

@@ -9,6 +9,7 @@ namespace BribeNia.DbFramework.Schema
 	using System.Collections.Generic;
 	using System.Xml.Serialization;
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
     
 	[CeliumGenerated]
 	[XmlType( Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="ApplicationGlossary")]

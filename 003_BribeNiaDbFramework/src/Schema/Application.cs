@@ -3,6 +3,7 @@ using System.Collections;
 using System.Xml;
 using System.Windows.Forms;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using System.Collections.Generic;
 using ZenriNex;
 

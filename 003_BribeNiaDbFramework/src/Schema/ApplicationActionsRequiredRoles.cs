@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using ZenriNex;
 
 namespace BribeNia.DbFramework.Schema {
+	using Schema = ZenriNex.Schema;
 	[CeliumGenerated()]
 	[XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="ApplicationActionsRequiredRoles")]
 	public class ApplicationActionsRequiredRoles : BaseNode, IProvidesSchema, ISupportsSaxda, Interfaces.IApplicationActionsRequiredRoles

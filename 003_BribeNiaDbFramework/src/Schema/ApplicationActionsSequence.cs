@@ -5,6 +5,7 @@ using ZenriNex;
 
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 	[CeliumGenerated()]
 	public class ApplicationActionsTypeServices
 	{

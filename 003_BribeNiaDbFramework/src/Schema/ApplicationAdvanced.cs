@@ -5,6 +5,7 @@ using System.Collections;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 using BribeNia.DbFramework;
 

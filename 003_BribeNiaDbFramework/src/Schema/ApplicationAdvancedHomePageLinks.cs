@@ -6,6 +6,7 @@ namespace BribeNia.DbFramework.Schema
 	using System.Xml.Serialization;
 	using System.Collections.Generic;
 	using Radeo.Utilities;
+	using Utility = Radeo.Utilities.Utility;
 	using BribeNia.DbFramework.Schema;
 
 

@@ -6,7 +6,6 @@ using system = System;
 using utl=Radeo.Utilities.Utility;
 using System.Collections;
 using ZenriNex;
-using AppObjects = BribeNia.AppObjects;
 using System.Collections.Generic;
 using BribeNia.DbFramework;
 
@@ -14,6 +13,7 @@ using BribeNia.DbFramework;
 
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 #pragma warning disable 1591
         /// <summary>
         /// ApplicationAdvancedHomePageLinks sequence implementation

@@ -6,7 +6,6 @@ using system = System;
 using utl=Radeo.Utilities.Utility;
 using System.Collections;
 using ZenriNex;
-using AppObjects = BribeNia.AppObjects;
 using System.Collections.Generic;
 
 
@@ -17,6 +16,7 @@ using BribeNia.DbFramework;
 
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 #pragma warning disable 1591
         /// <summary>
         /// ApplicationChangeLog object wrapper

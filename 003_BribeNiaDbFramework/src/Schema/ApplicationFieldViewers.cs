@@ -4,6 +4,7 @@ using ZenriNex;
 
 namespace BribeNia.DbFramework.Schema
 {
+    using Schema = ZenriNex.Schema;
     /// <summary>
     /// Generated record for one field viewer. All values live in the storage info set under their
     /// field names, beside two bookkeeping keys for change status and changed field names.

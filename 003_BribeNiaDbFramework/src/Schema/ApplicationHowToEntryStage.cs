@@ -5,8 +5,10 @@ using System.Xml.Serialization;
 using ZenriNex;
 using static BribeNia.DbFramework.Schema.Interfaces;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 	[CeliumGenerated ()]
 	[XmlType (Namespace = "0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName = "ApplicationHowToEntryStage")]
 	public class ApplicationHowToEntryStage : BaseNode, IProvidesSchema, ISupportsSaxda, IApplicationHowToEntryStage

@@ -4,7 +4,7 @@ namespace BribeNia.DbFramework.Schema {
     using System;
     using System.CodeDom.Compiler;
     using System.Xml.Serialization;
-    using BribeNia.DbFramework.Interfaces;
+    using static BribeNia.DbFramework.Schema.Interfaces;
     using ZenriNex;
     using Radeo.Utilities;
     using System.Collections;

@@ -1,5 +1,4 @@
 using ZenriNex;
-using Radeo.Data;
 using Radeo.Utilities;
 using BribeNia.DbFramework.Schema;
 using ObleRen; 

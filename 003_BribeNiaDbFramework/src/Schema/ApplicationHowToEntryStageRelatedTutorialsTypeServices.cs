@@ -2,7 +2,7 @@
 
 namespace BribeNia.DbFramework.Schema {
     using System.CodeDom.Compiler;
-    using BribeNia.DbFramework.Interfaces;
+    using static BribeNia.DbFramework.Schema.Interfaces;
     using ZenriNex;
     using Radeo.Utilities;
     

@@ -3,8 +3,8 @@ namespace BribeNia.DbFramework.Schema
 	using System;
 	using System.Collections;
 	using Radeo.Utilities;
+	using Utility = Radeo.Utilities.Utility;
 	using ZenriNex;
-	using ZenriNex.Interfaces;
 
 	/// <summary>
 	/// A collection of ApplicationJob items.
@@ -64,7 +64,7 @@ namespace BribeNia.DbFramework.Schema
 			Schema = host.FindSchema("0e5f68ed-5918-45af-b887-cbbc5b9aad27"); 
 			// The element name is what ties each item to the ApplicationJob definition inside the
 			// schema.
-			base.SchemaElementName = "ApplicationJob";
+			SchemaElementName = "ApplicationJob";
 		}
 
 		/// <summary>
@@ -329,7 +329,7 @@ namespace BribeNia.DbFramework.Schema
 			storage = new ZenriNex.XmlInfoSet();
 			this.host = app.Host;
 			Schema = host.FindSchema("0e5f68ed-5918-45af-b887-cbbc5b9aad27"); 
-			base.SchemaElementName = "ApplicationJob";
+			SchemaElementName = "ApplicationJob";
 			this.App = app;
 		}
 		/// <summary>

@@ -6,6 +6,7 @@ namespace BribeNia.DbFramework.Schema
     using static BribeNia.DbFramework.Schema.Interfaces;
     using System.Data.SqlTypes;
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
     using ZenriNex;
 
     /// <summary>

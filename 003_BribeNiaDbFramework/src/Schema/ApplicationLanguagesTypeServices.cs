@@ -20,11 +20,11 @@ namespace BribeNia.DbFramework.Schema
 
 		/// <summary>
 		/// Exports the whole ApplicationLanguages_LanguageFileUpdate report as langdictionary.csv
-		/// with no filters; the extension is passed by ref, so RunReport may change it.
+		/// with no filters; RunReport sets the extension through its out parameter.
 		/// </summary>
 		public byte[] RunReport_LanguageFileUpdate (BribeNia.DbFramework.Schema.PathBuilder.ApplicationLanguagesPath path, out string fileExtensionWithDot) {
 			fileExtensionWithDot = ".csv";
-			return ObleRen.ImportExportManager.RunReport (host, "ApplicationLanguages_LanguageFileUpdate", "langdictionary.csv", path.path, new FilterDef[]{}, false, ref fileExtensionWithDot);
+			return ObleRen.ImportExportManager.RunReport (host, "ApplicationLanguages_LanguageFileUpdate", "langdictionary.csv", path.path, new FilterDef[]{}, false, out fileExtensionWithDot);
 		}
 
 		/// <summary>
@@ -32,7 +32,7 @@ namespace BribeNia.DbFramework.Schema
 		/// </summary>
 		public byte[] RunReport_LanguageFileUpdate (BribeNia.DbFramework.Schema.ApplicationLanguagesSequence seq, BribeNia.DbFramework.Schema.PathBuilder.ApplicationLanguagesPath path, out string fileExtensionWithDot) {
 			fileExtensionWithDot = ".csv";
-			return ObleRen.ImportExportManager.RunReport (host, "ApplicationLanguages_LanguageFileUpdate", "langdictionary.csv", path == null? null : path.path, seq.ExportData(), new FilterDef[]{}, false, ref fileExtensionWithDot);
+			return ObleRen.ImportExportManager.RunReport (host, "ApplicationLanguages_LanguageFileUpdate", "langdictionary.csv", path == null? null : path.path, seq.ExportData(), new FilterDef[]{}, false, out fileExtensionWithDot);
 		}
 	}
 }

@@ -4,6 +4,7 @@ using ZenriNex;
 
 namespace BribeNia.DbFramework.Schema
 {
+    using Schema = ZenriNex.Schema;
     /// <summary>
     /// Holds the query host for this type and exposes no operations.
     /// </summary>

@@ -185,7 +185,7 @@ namespace BribeNia.DbFramework.Schema {
             // with non-null child data are recorded.
             Schema.ComplexType cType = ((ZenriNex.IProvidesSchema)(data)).Schema.FindElement(((ZenriNex.IProvidesSchema)(data)).SchemaElementName);
             foreach (Schema.ElementField field in cType.Fields.Values) {
-                IDataSource childData = data.GetChildData(field.Name);
+                object childData = data.GetChildData(field.Name);
                 if (childData != null) {
                     this.initializedFields[field.Name] = true;
                 }

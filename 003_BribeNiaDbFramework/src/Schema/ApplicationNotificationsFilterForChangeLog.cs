@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 
 namespace BribeNia.DbFramework.Schema

@@ -5,6 +5,7 @@ namespace BribeNia.DbFramework.Schema
 	using System.Data.SqlClient;
 	using System.Windows.Forms;
 	using Radeo.Utilities;
+	using Utility = Radeo.Utilities.Utility;
 	using ZenriNex;
 	using static BribeNia.DbFramework.Schema.Interfaces;
 

@@ -7,7 +7,6 @@ namespace BribeNia.DbFramework.Schema
 
 	#region "Namespaces - Schema"
 	using ZenriNex;
-	using ZenriNex.Interfaces;
 	#endregion
 
 	/// <summary>
@@ -74,7 +73,7 @@ namespace BribeNia.DbFramework.Schema
 			ZenriNex.IQueryEngineHost host = app.Host;
 			// The sequence is created first because Schema writes through to it.
 			Schema = host.FindSchema("0e5f68ed-5918-45af-b887-cbbc5b9aad27"); 
-			base.SchemaElementName = "ApplicationRoleApplyPermissionsFrom";
+			SchemaElementName = "ApplicationRoleApplyPermissionsFrom";
 		}
 
 		/// <summary>

@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using System.Linq;
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 namespace BribeNia.DbFramework.Schema
 {

@@ -6,6 +6,7 @@ using System.Workflow.ComponentModel;
 using System.Linq;
 
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 
 /***************************************************

@@ -4,6 +4,7 @@ using System.Xml;
 
 namespace BribeNia.DbFramework.Schema
 {
+    using Schema = ZenriNex.Schema;
     /// <summary>
     /// Holds the query host for the host list type; Instance builds a new object on every call.
     /// </summary>

@@ -5,6 +5,7 @@ using System.Xml;
 
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 	#region Schema Information Property ApplicationServerSelectedModules
 
 	/// <summary>

@@ -3,6 +3,7 @@ using ZenriNex;
 
 namespace BribeNia.DbFramework.Schema 
 {
+	using Schema = ZenriNex.Schema;
 	#region Sequences
 	[CeliumGenerated]
 	[System.Xml.Serialization.XmlTypeAttribute(TypeName="ApplicationServer", Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27")]

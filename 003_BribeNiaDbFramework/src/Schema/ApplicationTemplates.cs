@@ -6,12 +6,14 @@ using System.Data.SqlClient;
 using System.Xml;
 using Radeo;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 using static BribeNia.DbFramework.Schema.Interfaces;
 using ObleRen; 
 
 namespace BribeNia.DbFramework.Schema
 {
+    using Schema = ZenriNex.Schema;
     /// <summary>
     /// The namespace string here is the same key passed to FindSchema in the constructor, GetCType
     /// and GetFieldDef, so all four must stay identical or schema lookups stop matching serialized

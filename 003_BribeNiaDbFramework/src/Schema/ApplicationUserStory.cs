@@ -16,7 +16,7 @@ namespace BribeNia.DbFramework.Schema
 	/// </summary>
 	[System.Xml.Serialization.XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="ApplicationUserStory")]
 	[CeliumGeneratedAttribute()]
-	public class ApplicationUserStory : BaseNode, ZenriNex.IProvidesSchema, ZenriNex.ISupportsSaxda, BribeNia.DbFramework.Interfaces.IApplicationUserStory
+	public class ApplicationUserStory : BaseNode, ZenriNex.IProvidesSchema, ZenriNex.ISupportsSaxda, BribeNia.DbFramework.Schema.Interfaces.IApplicationUserStory
 	{
 		// name of the member that stores the names of all known fields.
 		private const string ChangedFieldsID = "___ChangedFields";

@@ -6,6 +6,7 @@ using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema
 {
+    using Schema = ZenriNex.Schema;
     [CeliumGenerated]
 	[XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27",TypeName="ApplicationUserStoryComments")]
 public class ApplicationUserStoryComments:BaseNode,IProvidesSchema,ISupportsSaxda,IApplicationUserStoryComments

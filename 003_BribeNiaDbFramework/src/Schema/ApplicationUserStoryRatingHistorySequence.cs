@@ -5,6 +5,7 @@ using ZenriNex;
 
 namespace BribeNia.DbFramework.Schema
 {
+    using Schema = ZenriNex.Schema;
     /// <summary>
     /// Serializable wrapper for Sequences: Do not edit directly.
     /// </summary>

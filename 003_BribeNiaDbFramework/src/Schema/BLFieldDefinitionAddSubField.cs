@@ -13,7 +13,7 @@ namespace BribeNia.DbFramework.Schema
 	//##### BL Type - Normal  ####
 	[ZenriNex.CeliumGeneratedAttribute]
 	[System.Xml.Serialization.XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="BLFieldDefinitionAddSubField")]
-	public class BLFieldDefinitionAddSubField : BaseNode, IProvidesSchema, ISupportsSaxda, IBLFieldDefinitionAddSubField
+	public class BLFieldDefinitionAddSubField : BaseNode, IProvidesSchema, ISupportsSaxda, Interfaces.IBL__FieldDefinitionAddSubField
 	{
 		private const string ChangedFieldsID = "___ChangedFields";
 		public bool ChangesOnly;

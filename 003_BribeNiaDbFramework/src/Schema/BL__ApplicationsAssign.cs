@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using ZenriNex;
 
 namespace BribeNia.DbFramework.Schema {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// Data class for one application assignment. Field values live in storage under the field
 	/// name; the names of changed fields are kept in storage under ChangedFieldsID.

@@ -7,6 +7,7 @@ using static ZenriNex.QuerySource;
 
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	///  element 'BL__ApplicationsChangeDataStore' in schema 'RDLSchema.xsd'
 	/// </summary>

@@ -1,6 +1,5 @@
 namespace BribeNia.DbFramework.Schema {
   using System.Windows.Forms;
-  using Radeo.Collections;
   using ZenriNex;
   using Radeo;
   using static BribeNia.DbFramework.Schema.Interfaces;

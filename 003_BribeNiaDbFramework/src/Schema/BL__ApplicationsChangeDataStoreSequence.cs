@@ -8,6 +8,7 @@ using static ZenriNex.QuerySource;
 
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 	///<summary>
 	///A collection of the data stores.
 	///</summary>

@@ -5,6 +5,7 @@ using System.Xml;
 using ZenriNex;
 
 namespace BribeNia.DbFramework.Schema {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// Ordered list of remind-me-later entries over an XmlSequence. Add, Insert, Remove and the
 	/// indexer set each element's change status before storing it.

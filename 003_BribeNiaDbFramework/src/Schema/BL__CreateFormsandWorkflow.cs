@@ -6,7 +6,6 @@ namespace BribeNia.DbFramework.Schema
 	using System.Xml.Serialization;
 	using ZenriNex;
 	using AppObjects = BribeNia.DbFramework.AppObjects;
-	using Interfaces = BribeNia.DbFramework.Interfaces;
 
 	
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName = @"BL__CreateFormsandWorkflow")]

@@ -51,7 +51,7 @@ using System.Collections.Generic;
 
 [CeliumGenerated]
 [XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="BL__DocumentsRemindMeLater")]
-public class BL__DocumentsRemindMeLater : BaseNode, IProvidesSchema, ISupportsSaxda, BribeNia.DbFramework.Interfaces.IBL__DocumentsRemindMeLater {
+public class BL__DocumentsRemindMeLater : BaseNode, IProvidesSchema, ISupportsSaxda, BribeNia.DbFramework.Schema.Interfaces.IBL__DocumentsRemindMeLater {
 
    /// <summary>
    /// Storage key holding the set of field names written since load; GetChanges copies only these

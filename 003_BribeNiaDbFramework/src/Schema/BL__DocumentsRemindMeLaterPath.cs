@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 
 namespace BribeNia.DbFramework.Schema

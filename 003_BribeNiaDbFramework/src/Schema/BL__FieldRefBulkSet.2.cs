@@ -9,6 +9,7 @@ using BribeNia.DbFramework.Schema;
 
 namespace BribeNia.DbFramework.Schema
 {   
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// Record for bulk field-reference settings. Values live in the storage info set under their
 	/// field names, and the names of edited fields are kept there too, under ChangedFieldsID.

@@ -4,7 +4,7 @@ namespace BribeNia.DbFramework.Schema {
     using System.Xml.Serialization;
     using ZenriNex;
     using BribeNia.DbFramework.Schema;
-    using BribeNia.DbFramework.Interfaces;
+    using static BribeNia.DbFramework.Schema.Interfaces;
     
 /// <summary>
     /// BL__SetAdminPasswordSequence

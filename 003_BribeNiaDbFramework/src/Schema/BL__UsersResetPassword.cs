@@ -199,7 +199,7 @@ public class BL__UsersResetPasswordSequence : BaseSequence, IProvidesSchema, ISu
 
 [CeliumGenerated]
 [XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="BL__UsersResetPassword")]
-public class BL__UsersResetPassword : BaseNode, IProvidesSchema, ISupportsSaxda, BribeNia.DbFramework.Interfaces.IBL__UsersResetPassword {
+public class BL__UsersResetPassword : BaseNode, IProvidesSchema, ISupportsSaxda, BribeNia.DbFramework.Schema.Interfaces.IBL__UsersResetPassword {
 
    /// <summary>
    /// Storage key holding the set of field names written since load; GetChanges copies only these

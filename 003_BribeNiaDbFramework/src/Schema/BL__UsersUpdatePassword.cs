@@ -367,7 +367,7 @@ namespace BribeNia.DbFramework.Schema
 			}
 			else storage = (XmlInfoSet)data;
 
-            foreach (var field in (data as IProvidesSchema).Schema.FindElement((data as IProvidesSchema).SchemaElementName).Fields.Values)
+            foreach (ZenriNex.Schema.ElementField field in (data as IProvidesSchema).Schema.FindElement((data as IProvidesSchema).SchemaElementName).Fields.Values)
             {
                 if (data.GetChildData(field.Name) != null) initializedFields[field.Name] = true;
             }

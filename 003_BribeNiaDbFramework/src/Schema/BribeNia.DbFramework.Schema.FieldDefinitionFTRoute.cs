@@ -3,6 +3,7 @@ namespace BribeNia.DbFramework.Schema {
     using System.Collections;
     using System.Xml.Serialization;
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
     using ZenriNex;
 
     /// <summary>

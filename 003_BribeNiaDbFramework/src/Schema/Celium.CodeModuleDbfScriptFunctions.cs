@@ -7,6 +7,7 @@ namespace BribeNia.DbFramework.Schema
 	using System.Collections;
 	using System.ComponentModel;
 	using Radeo.Utilities;
+	using Utility = Radeo.Utilities.Utility;
 	using ZenriNex;
 	using System.Xml;
 	using System.Collections.Generic;

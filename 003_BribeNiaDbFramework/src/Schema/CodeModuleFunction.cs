@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 using static BribeNia.DbFramework.Schema.Interfaces;
 namespace BribeNia.DbFramework.Schema {

@@ -2,9 +2,9 @@ using System;
 using System.Collections;
 
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 using static ZenriNex.QuerySource;
-using Utils;
 using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema

@@ -3,7 +3,6 @@ using System.Collections;
 
 using ZenriNex;
 using static ZenriNex.QuerySource;
-using Utils;
 
 namespace BribeNia.DbFramework.Schema
 {

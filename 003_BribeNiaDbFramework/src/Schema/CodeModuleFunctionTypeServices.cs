@@ -1,7 +1,6 @@
 using Radeo.Utilities;
 using ZenriNex;
 using static ZenriNex.QuerySource;
-using Utils;
 
 namespace BribeNia.DbFramework.Schema
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using static BribeNia.DbFramework.Schema.Interfaces;
 using System.Xml.Serialization;
 using System.Xml;

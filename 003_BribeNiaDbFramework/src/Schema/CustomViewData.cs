@@ -2,9 +2,11 @@ using System;
 using System.Collections;
 using System.Xml.Serialization;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 
 namespace BribeNia.DbFramework.Schema {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// Typed wrapper over an XmlSequence of CustomViewData nodes. Items are exposed one-based, and
 	/// adding, inserting, replacing or removing stamps the item's ChangeStatus so GetChanges can

@@ -296,6 +296,7 @@ namespace BribeNia.DbFramework.Schema
 		SQLCE=2,
 		InMemXML=3,
 		FileSystem=4,
+		AccessAndWebServer=5,
 	}
 	[CeliumGenerated]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27",TypeName="DataTypes")]
@@ -645,6 +646,7 @@ namespace BribeNia.DbFramework.Schema
 		AutoDecision=2,
 		RunScript=3,
 		Finish=4,
+		None=5,
 	}
 	[CeliumGenerated]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27",TypeName="FieldDefinitionWorkflowsVersion_DD")]
@@ -662,6 +664,7 @@ namespace BribeNia.DbFramework.Schema
 	{
 		CreatesNewItem=0,
 		UpdatesExistingItem=1,
+		None=2,
 	}
 	[CeliumGenerated]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27",TypeName="FieldFormattingLinkType_DD")]
@@ -713,6 +716,7 @@ namespace BribeNia.DbFramework.Schema
 		MobileOnly=22,
 		DesktopOnly=23,
 		CollapsedPage=24,
+		CommentField=25,
 	}
 	[CeliumGenerated]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27",TypeName="FormTrackFormTypes")]

@@ -4,6 +4,7 @@ using ZenriNex;
 using System;
 using System.Collections;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using System.ComponentModel.Design;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Net.Mail;
-using Radeo.Data;
 using Radeo.Utilities;
 using static BribeNia.DbFramework.Schema.Interfaces;
 using ZenriNex;

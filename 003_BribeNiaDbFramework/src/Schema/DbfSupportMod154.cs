@@ -1,6 +1,5 @@
 namespace BribeNia.DbFramework.Schema {
     using ZenriNex;
-    using ZenriNex.Query;
 using static BribeNia.DbFramework.Schema.Interfaces;
     using System;
     using System.Collections;

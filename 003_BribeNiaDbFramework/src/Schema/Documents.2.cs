@@ -2,7 +2,6 @@ namespace BribeNia.DbFramework.Schema {
     using System;
     using System.Collections;
     using System.Xml.Serialization;
-    using Interfaces = BribeNia.Interfaces;
     using Utility = Radeo.Utilities.Utility;
     using System.Xml;
 
@@ -550,7 +549,7 @@ namespace BribeNia.DbFramework.Schema {
         }
 
         [ZenriNex.CeliumGeneratedAttribute()]
-        public class Pred {
+        public partial class Pred {
             /// <summary>
             /// Text values are wrapped in double quotes with no escaping, so a value containing a
             /// quote ends the literal early.
@@ -568,14 +567,13 @@ namespace BribeNia.DbFramework.Schema {
                 return p;
             }
             public static Predicate Description(string val) {
-                // Description and File use an empty delimiter, so their values go into the
-                // predicate text unquoted.
-                string delim = "";
+                string delim = "\"";
                 Predicate p = new Predicate();
                 p.Text = "Description =" + delim + val.ToString() + delim ;
                 return p;
             }
             public static Predicate File(ZenriNex.FileData val) {
+                // File uses an empty delimiter, so its value goes into the predicate text unquoted.
                 string delim = "";
                 Predicate p = new Predicate();
                 p.Text = "File =" + delim + val.ToString() + delim ;

@@ -4,7 +4,7 @@ namespace BribeNia.DbFramework.Schema {
 	
     public partial class Documents {
 		
-		public class Pred {
+		public partial class Pred {
 			
 			/// <summary>
 			/// Builds filter text such as Abbreviation ="X". The value is not escaped, and a null
@@ -32,20 +32,6 @@ namespace BribeNia.DbFramework.Schema {
                 string quote = "\"";
                 Predicate pred = new Predicate();
                 pred.Text = ("DocumentID =" + (quote + (val.ToString() + quote)));
-                return pred;
-			}
-			
-			static public Documents.Predicate Description (string val) {
-                string quote = "\"";
-                Predicate pred = new Predicate();
-                pred.Text = ("Description =" + (quote + (val.ToString() + quote)));
-                return pred;
-			}
-			
-			static public Documents.Predicate Type (string val) {
-                string quote = "\"";
-                Predicate pred = new Predicate();
-                pred.Text = ("Type =" + (quote + (val.ToString() + quote)));
                 return pred;
 			}
 			
@@ -79,44 +65,6 @@ namespace BribeNia.DbFramework.Schema {
                 pred.Text = ("FriendlyName =" + (quote + (val.ToString() + quote)));
                 return pred;
 			}
-			
-			static public Documents.Predicate _CreatedBy (string val) {
-                string quote = "\"";
-                Predicate pred = new Predicate();
-                pred.Text = ("_CreatedBy =" + (quote + (val.ToString() + quote)));
-                return pred;
-			}
-			
-			/// <summary>
-			/// The date text follows the current culture's default format.
-			/// </summary>
-			static public Documents.Predicate _CreatedDate (System.DateTime val) {
-                string quote = "\"";
-                Predicate pred = new Predicate();
-                pred.Text = ("_CreatedDate =" + (quote + (val.ToString() + quote)));
-                return pred;
-			}
-			
-			static public Documents.Predicate _ModifiedBy (string val) {
-                string quote = "\"";
-                Predicate pred = new Predicate();
-                pred.Text = ("_ModifiedBy =" + (quote + (val.ToString() + quote)));
-                return pred;
-			}
-			
-			static public Documents.Predicate _ModifiedDate (System.DateTime val) {
-                string quote = "\"";
-                Predicate pred = new Predicate();
-                pred.Text = ("_ModifiedDate =" + (quote + (val.ToString() + quote)));
-                return pred;
-			}
-			
-			static public Documents.Predicate ID (string val) {
-                string quote = "\"";
-                Predicate pred = new Predicate();
-                pred.Text = ("ID =" + (quote + (val.ToString() + quote)));
-                return pred;
-			}
 		}
 		
 		
@@ -136,20 +84,6 @@ namespace BribeNia.DbFramework.Schema {
 		
 		public class DocumentIDField: Documents.BaseField {
 			public DocumentIDField (string a) : 
-				base(a) {
-				
-			}
-		}
-		
-		public class DescriptionField: Documents.BaseField {
-			public DescriptionField (string a) : 
-				base(a) {
-				
-			}
-		}
-		
-		public class TypeField: Documents.BaseField {
-			public TypeField (string a) : 
 				base(a) {
 				
 			}
@@ -180,103 +114,6 @@ namespace BribeNia.DbFramework.Schema {
 			public FriendlyNameField (string a) : 
 				base(a) {
 				
-			}
-		}
-		
-		public class _CreatedByField: Documents.BaseField {
-			public _CreatedByField (string a) : 
-				base(a) {
-				
-			}
-		}
-		
-		public class _CreatedDateField: Documents.BaseField {
-			public _CreatedDateField (string a) : 
-				base(a) {
-				
-			}
-		}
-		
-		public class _ModifiedByField: Documents.BaseField {
-			public _ModifiedByField (string a) : 
-				base(a) {
-				
-			}
-		}
-		
-		public class _ModifiedDateField: Documents.BaseField {
-			public _ModifiedDateField (string a) : 
-				base(a) {
-				
-			}
-		}
-
-        public class IDField : Documents.BaseField
-        {
-            public IDField(string a)
-                : 
-                base(a)
-            {
-
-            }
-        }
-
-		/// <summary>
-		/// Raw filter text produced by Pred.
-		/// </summary>
-		public class Predicate {
-			public string Text;
-		}
-		
-        /// <summary>
-        /// Shared static field descriptors. Sort, Find and QueryRequest accept these and use their
-        /// names.
-        /// </summary>
-        public class Fields
-        {
-            public static AbbreviationField Abbreviation = new AbbreviationField("Abbreviation");
-            public static TelCodeField TelCode = new TelCodeField("TelCode");
-            public static DocumentIDField DocumentID = new DocumentIDField("DocumentID");
-            public static DescriptionField Description = new DescriptionField("Description");
-            public static TypeField Type = new TypeField("Type");
-            public static _PathField _Path = new _PathField("_Path");
-            public static _DocumentField _Document = new _DocumentField("_Document");
-            public static ChangingProcessField ChangingProcess = new ChangingProcessField("ChangingProcess");
-            public static FriendlyNameField FriendlyName = new FriendlyNameField("FriendlyName");
-            public static _CreatedByField _CreatedBy = new _CreatedByField("_CreatedBy");
-            public static _CreatedDateField _CreatedDate = new _CreatedDateField("_CreatedDate");
-            public static _ModifiedByField _ModifiedBy = new _ModifiedByField("_ModifiedBy");
-            public static _ModifiedDateField _ModifiedDate = new _ModifiedDateField("_ModifiedDate");
-            public static IDField ID = new IDField("ID");
-        }
-
-		public class QueryRequest : QuerySource.QueryRequestDetails {
-			/// <summary>
-			/// Copies the existing Fields into a new list, appends one reference, and stores a new
-			/// array. Fields left null start an empty list.
-			/// </summary>
-			public void AddField(BaseField field, AggregateType aggType) {
-                System.Collections.Generic.List<ZenriNex.FieldReference> al = ((this.Fields == null) 
-                            ? new System.Collections.Generic.List<ZenriNex.FieldReference>() : new System.Collections.Generic.List<ZenriNex.FieldReference>(this.Fields));
-                FieldReference fr = new FieldReference(field);
-                fr.AggregateType = aggType;
-                al.Add(fr);
-                this.Fields = al.ToArray();
-			}
-		}
-		
-		public partial class BaseField {
-			private string field;
-			
-			public BaseField (string field) {
-				this.field = field;
-			}
-			
-			/// <summary>
-			/// Gives the field name that Find, Sort and FieldReference rely on.
-			/// </summary>
-			public static implicit operator String(BaseField bf) {
-				return bf.field;
 			}
 		}
 	}

@@ -5,6 +5,7 @@ using BribeNia.DbFramework.Schema;
 using BribeNia.DbFramework;
 using System.Xml.Serialization;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using static BribeNia.DbFramework.Schema.Interfaces;
 namespace BribeNia.DbFramework.Schema {
     [XmlType(TypeName="DocumentsAuditTrail", Namespace= "0e5f68ed-5918-45af-b887-cbbc5b9aad27")]

@@ -4,6 +4,7 @@ using BribeNia.DbFramework.Schema;
 
 namespace BribeNia.DbFramework.Schema
 {	/// <summary>
+	using Schema = ZenriNex.Schema;
 	///The Class object designed for storing and manipulating sequences of DocumentsAuditTrails.
 	/// </summary>
 	[CeliumGenerated]

@@ -3,11 +3,13 @@ using System.Collections.Generic;
 using ZenriNex;
 using BribeNia.DbFramework.Schema;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using System.Collections;
 using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema
 {  /// <summary>
+	using Schema = ZenriNex.Schema;
 	///Object designed for storing and manipulating information about DocumentsVersions.
 	/// </summary>
 	[CeliumGenerated]

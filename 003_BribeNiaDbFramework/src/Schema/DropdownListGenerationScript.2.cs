@@ -5,6 +5,7 @@ using System.Linq;
 using ZenriNex;
 using static ZenriNex.QuerySource;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using System.Xml.Serialization;
 using static BribeNia.DbFramework.Schema.Interfaces;
 

@@ -5,6 +5,7 @@ namespace BribeNia.DbFramework.Schema {
     using System.ComponentModel.Design;
     using ZenriNex;
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
 
     [CeliumGenerated()]
     [System.Xml.Serialization.XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="DropdownListMembers")]

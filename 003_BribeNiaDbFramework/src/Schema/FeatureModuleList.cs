@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using ZenriNex;
 
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 namespace BribeNia.DbFramework.Schema
 {

@@ -9,7 +9,7 @@ namespace BribeNia.DbFramework.Schema {
     /// </summary>
     [ZenriNex.CeliumGenerated()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="FieldDefinition")]
-    public class FieldDefinition : ZenriNex.BaseNode, ZenriNex.IProvidesSchema, ZenriNex.ISupportsSaxda, BribeNia.DbFramework.Interfaces.IFieldDefinition {
+    public class FieldDefinition : ZenriNex.BaseNode, ZenriNex.IProvidesSchema, ZenriNex.ISupportsSaxda, BribeNia.DbFramework.Schema.Interfaces.IFieldDefinition {
         
         public string _OrigLocation;
         

@@ -2,6 +2,7 @@ namespace BribeNia.DbFramework.Schema {
   using System;
   using System.Collections;
   using Radeo.Utilities;
+  using Utility = Radeo.Utilities.Utility;
   using ObleRen;
   using ZenriNex;
   using AT = ZenriNex.AggregateType;

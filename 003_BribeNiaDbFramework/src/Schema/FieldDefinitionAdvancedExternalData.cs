@@ -6,6 +6,7 @@ using static ZenriNex.QuerySource;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using System.Xml;
 
 namespace BribeNia.DbFramework.Schema

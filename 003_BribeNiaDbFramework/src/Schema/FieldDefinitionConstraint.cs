@@ -6,6 +6,7 @@ using System.Data;
 using System.Xml.Serialization;
 using Radeo;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 
 namespace BribeNia.DbFramework.Schema

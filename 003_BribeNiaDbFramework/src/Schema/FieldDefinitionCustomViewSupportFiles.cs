@@ -5,6 +5,7 @@ namespace BribeNia.DbFramework.Schema
     using System.Collections;
     using System.Collections.Generic;
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
     using ZenriNex;
     using static ZenriNex.QuerySource;
     

@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 using static BribeNia.DbFramework.Schema.Interfaces;
 #endregion "VS .NET generated using statements"

@@ -3,7 +3,6 @@ using System;
 using Radeo.Utilities;
 using ZenriNex;
 using static ZenriNex.QuerySource;
-using ZenriNex.Query;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
 using static BribeNia.DbFramework.Schema.Interfaces;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using static BribeNia.DbFramework.Schema.Interfaces;
 using ZenriNex;
 namespace BribeNia.DbFramework.Schema

@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 using System.Xml.XPath;
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 using System.Collections.Generic;
 

@@ -7,6 +7,7 @@ namespace BribeNia.DbFramework.Schema
     using System.Xml.Serialization;
 
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
 
     using System.Collections;
 
@@ -47,7 +48,7 @@ namespace BribeNia.DbFramework.Schema
             this.storage = new XmlInfoSet();
             this.host = app.Host;
             Schema = host.FindSchema("0e5f68ed-5918-45af-b887-cbbc5b9aad27");
-            base.SchemaElementName = "FieldDefinitionFeaturesCalendarOptions";
+            SchemaElementName = "FieldDefinitionFeaturesCalendarOptions";
             App = app;
         }
         
@@ -58,7 +59,7 @@ namespace BribeNia.DbFramework.Schema
         {
             storage = new XmlInfoSet();
             this.Schema = schema;
-            base.SchemaElementName = ctype.Name;
+            SchemaElementName = ctype.Name;
         }
         
         /// <summary>

@@ -1,4 +1,3 @@
-using Interfaces = Celeris.Interfaces;
 
 using System;
 using System.Xml.Serialization;

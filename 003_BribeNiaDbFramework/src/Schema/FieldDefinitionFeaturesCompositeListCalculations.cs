@@ -11,6 +11,7 @@ namespace BribeNia.DbFramework.Schema
 	using static BribeNia.DbFramework.Schema.Interfaces;
 
 	using Radeo.Utilities;
+	using Utility = Radeo.Utilities.Utility;
 
 	
 	/// <summary>

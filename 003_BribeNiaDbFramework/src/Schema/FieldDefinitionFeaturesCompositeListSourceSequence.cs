@@ -4,6 +4,7 @@ using Radeo.Utilities;
 using ZenriNex;
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// Summary description for FieldDefinitionFeaturesCompositeListSourceSequence
 	/// </summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using static BribeNia.DbFramework.Schema.Interfaces;
 using System.Xml.Serialization;
 namespace BribeNia.DbFramework.Schema {

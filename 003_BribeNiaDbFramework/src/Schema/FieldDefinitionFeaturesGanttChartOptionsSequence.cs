@@ -5,6 +5,7 @@ using System.Collections;
 
 namespace BribeNia.DbFramework.Schema
 {
+    using Schema = ZenriNex.Schema;
     [System.Xml.Serialization.XmlType(Namespace = "0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName = "FieldDefinitionFeaturesGanttChartOptions")]
     [CeliumGenerated]
     public class FieldDefinitionFeaturesGanttChartOptionsSequence : BaseSequence, IProvidesSchema, ISupportsSaxda

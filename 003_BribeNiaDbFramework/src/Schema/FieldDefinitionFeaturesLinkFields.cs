@@ -3,6 +3,7 @@ using System.Xml.Serialization;
 using ZenriNex;
 using Radeo;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using System.Collections;
 namespace BribeNia.DbFramework.Schema
     {

@@ -52,7 +52,7 @@ namespace BribeNia.DbFramework.Schema
             this.sequence = new XmlSequence();
             IQueryEngineHost host = app.Host;
             Schema = host.FindSchema("0e5f68ed-5918-45af-b887-cbbc5b9aad27");
-            base.SchemaElementName = "FieldDefinitionFeaturesMapOptions";
+            SchemaElementName = "FieldDefinitionFeaturesMapOptions";
         }
         
         public FieldDefinitionFeaturesMapOptionsSequence() 

@@ -1,4 +1,3 @@
-using Interfaces = Celeris.Interfaces;
 
 using System;
 using System.Xml.Serialization;
@@ -6,6 +5,7 @@ using System.Collections;
 using System.Security.Cryptography;
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using BribeNia.DbFramework.Schema;
 
 namespace BribeNia.DbFramework.Schema

@@ -12,6 +12,7 @@ using static ZenriNex.QuerySource;
 using System.Xml.Serialization;
 using static BribeNia.DbFramework.Schema.Interfaces;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 namespace BribeNia.DbFramework.Schema
 {
 /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 using ObleRen;
 

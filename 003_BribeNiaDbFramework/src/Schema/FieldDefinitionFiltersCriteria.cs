@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using System.Windows.Forms;
 
 #region DDMS 1.2.3

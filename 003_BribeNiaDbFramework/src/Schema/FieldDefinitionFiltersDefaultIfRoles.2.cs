@@ -5,9 +5,6 @@ using System.Xml;
 using System.Xml.Serialization;
 namespace BribeNia.DbFramework.Schema {
     using Radeo.Utilities;
-    using Radeo.Data;
-    using Fx = XmlFx.Fx;
-    using XmlNode = ZenriNex.XmlNode;
     using ComplexType = ZenriNex.Schema.ComplexType;
     using ElementField = ZenriNex.Schema.ElementField;
     [ZenriNex.CeliumGenerated, XmlType(Namespace = "0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName = "FieldDefinitionFiltersDefaultIfRoles")]

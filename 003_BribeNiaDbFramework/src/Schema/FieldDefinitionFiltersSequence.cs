@@ -5,9 +5,6 @@ using System.Xml;
 using System.Xml.Serialization;
 namespace BribeNia.DbFramework.Schema {
     using Radeo.Utilities;
-    using Radeo.Data;
-    using Fx = XmlFx.Fx;
-    using XmlNode = ZenriNex.XmlNode;
     using XmlSequence = ZenriNex.XmlSequence;
     using ComplexType = ZenriNex.Schema.ComplexType;
     using ElementField = ZenriNex.Schema.ElementField;

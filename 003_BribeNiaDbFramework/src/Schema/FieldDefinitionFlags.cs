@@ -7,6 +7,7 @@ namespace BribeNia.DbFramework.Schema
 	using ZenriNex;
 	using static ZenriNex.QuerySource;
 	using Radeo.Utilities;
+	using Utility = Radeo.Utilities.Utility;
 
 	[CeliumGenerated, XmlType( Namespace = "0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName = "FieldDefinitionFlags")]
 	public class FieldDefinitionFlags : BaseNode, IProvidesSchema, ISupportsSaxda, Interfaces.IFieldDefinitionFlags

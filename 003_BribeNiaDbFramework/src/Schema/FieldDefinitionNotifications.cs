@@ -4,6 +4,7 @@ namespace BribeNia.DbFramework.Schema
    using System.Collections;
    using System.Collections.Generic;
    using Radeo.Utilities;
+   using Utility = Radeo.Utilities.Utility;
    using ZenriNex;
    using ZenriNex;
    using System.Runtime.CompilerServices;

@@ -4,9 +4,9 @@ namespace BribeNia.DbFramework.Schema
     using System.Collections.Generic;
     using System.Collections;
     using ZenriNex;
-    using ZenriNex.Utilities;
     using static BribeNia.DbFramework.Schema.Interfaces;
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
     
     
     [CeliumGenerated()]

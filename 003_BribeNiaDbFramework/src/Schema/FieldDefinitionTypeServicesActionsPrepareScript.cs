@@ -4,6 +4,7 @@ using System.Collections;
 using System.Xml;
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 namespace BribeNia.DbFramework.Schema
 {

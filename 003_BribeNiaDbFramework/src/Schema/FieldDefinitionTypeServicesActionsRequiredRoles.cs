@@ -4,7 +4,6 @@ namespace BribeNia.DbFramework.Schema
     using System.Collections.Generic;
     using System.Collections;
     using ZenriNex;
-    using ZenriNex.Utilities;
     using static BribeNia.DbFramework.Schema.Interfaces;
     using Radeo.Utilities;
     

@@ -1,6 +1,7 @@
 namespace BribeNia.DbFramework.Schema {
 	using System;
 	using Radeo.Utilities;
+	using Utility = Radeo.Utilities.Utility;
 	using ZenriNex;
 	
 	/// <summary>

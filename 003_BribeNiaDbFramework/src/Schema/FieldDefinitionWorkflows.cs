@@ -3,6 +3,7 @@ using System.Xml;
 using ZenriNex;
 using System.Collections;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using System.Collections.Generic;
 using static BribeNia.DbFramework.Schema.Interfaces;
 using BribeNia.DbFramework;
@@ -10,6 +11,7 @@ using BribeNia.DbFramework;
 
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 	[CeliumGeneratedAttribute]
 	[System.Xml.Serialization.XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="FieldDefinitionWorkflows")]
 	public class FieldDefinitionWorkflows : BaseNode, IProvidesSchema, ISupportsSaxda, IFieldDefinitionWorkflows

@@ -9,7 +9,6 @@ namespace BribeNia.DbFramework.Schema
 	using static ZenriNex.QuerySource;
 	using System.Xml.Schema;
 	using System.Xml.Serialization;
-	using ZenriNex.Hosting;
 
 	[XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="FieldDefinitionWorkflows")]
 	[CeliumGenerated()]

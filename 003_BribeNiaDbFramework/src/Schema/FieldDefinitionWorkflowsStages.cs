@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 using static BribeNia.DbFramework.Schema.Interfaces;
 namespace BribeNia.DbFramework.Schema
 {
+    using Schema = ZenriNex.Schema;
     /// <summary>
     /// A workflow stage record whose values all live in the storage info set, keyed by field name.
     /// Property setters record each changed field so that GetChanges can return only those fields.

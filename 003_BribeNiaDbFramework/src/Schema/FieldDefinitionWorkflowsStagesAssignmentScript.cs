@@ -10,7 +10,6 @@ namespace BribeNia.DbFramework.Schema
 	using static ZenriNex.QuerySource;
 	using System.Xml.Schema;
 	using System.Xml.Serialization;
-	using ZenriNex.Hosting;
 
 	/// <summary>
 	/// Record for one assignment script, backed by an XmlInfoSet. Change tracking lives inside that

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using BribeNia.DbFramework.Schema;
 using BribeNia.DbFramework;
 

@@ -4,6 +4,7 @@ namespace BribeNia.DbFramework.Schema
 	using System.Xml.Serialization;
 	using System.Collections;
 	using Radeo.Utilities;
+	using Utility = Radeo.Utilities.Utility;
 	using ZenriNex;
 	using static BribeNia.DbFramework.Schema.Interfaces;
 	///<summary>

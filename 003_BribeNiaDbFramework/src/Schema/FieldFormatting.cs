@@ -10,6 +10,7 @@ using ZenriNex;
 using System.Xml.Serialization;
 
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 	[CeliumGenerated()] public class FieldFormattingTypeServices {
 		private ZenriNex.IQueryEngineHost host;

@@ -8,6 +8,7 @@ namespace BribeNia.DbFramework.Schema
         	using System.Xml.Serialization;
         	using ZenriNex;
         	using Radeo.Utilities;
+        	using Utility = Radeo.Utilities.Utility;
 
 #region Bookmark
 	/// <summary>

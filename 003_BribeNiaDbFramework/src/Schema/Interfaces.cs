@@ -687,5 +687,79 @@ namespace BribeNia.DbFramework.Schema {
             DateTime _ModifiedDate { set; get; }
             string ID { set; get; }
         }
+
+        /// <remarks/>
+        [XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="BLApplicationsNewApplicationTab")]
+        [CeliumGenerated()]
+        public interface IBLApplicationsNewApplicationTab {
+            string Name { set; get; }
+            string ID { set; get; }
+        }
+
+        /// <remarks/>
+        [XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="BLFieldDefinitionAddReport")]
+        [CeliumGenerated()]
+        public interface IBLFieldDefinitionAddReport {
+            string Title { set; get; }
+            string ID { set; get; }
+        }
+
+        /// <remarks/>
+        [XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="BLUsersUpdatePassword")]
+        [CeliumGenerated()]
+        public interface IBLUsersUpdatePassword {
+            string NewPassword { set; get; }
+            string ID { set; get; }
+        }
+
+        /// <remarks/>
+        [XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="BL__InstallSampleApp")]
+        [CeliumGenerated()]
+        public interface IBL__InstallSampleApp {
+            SampleApp_DD SampleApp { set; get; }
+            string ID { set; get; }
+        }
+
+        /// <remarks/>
+        [XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="BL__NewUserSignUp")]
+        [CeliumGenerated()]
+        public interface IBL__NewUserSignUp {
+            string Login { set; get; }
+            string FirstName { set; get; }
+            string LastName { set; get; }
+            string EnterYourEMail { set; get; }
+            string EnterYourEMailAgain { set; get; }
+            string ID { set; get; }
+        }
+
+        /// <remarks/>
+        [XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="Wiki")]
+        [CeliumGenerated()]
+        public interface IWiki {
+            string Title { set; get; }
+            string Source { set; get; }
+            string View { set; get; }
+            WikiCommentsSequence Comments { set; get; }
+            string _CreatedBy { set; get; }
+            DateTime _CreatedDate { set; get; }
+            string _ModifiedBy { set; get; }
+            DateTime _ModifiedDate { set; get; }
+            string ID { set; get; }
+        }
+
+        /// <remarks/>
+        [XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="WikiComments")]
+        [CeliumGenerated()]
+        public interface IWikiComments {
+            string EnteredBy { set; get; }
+            DateTime DateEntered { set; get; }
+            string Title { set; get; }
+            string Comment { set; get; }
+            string _CreatedBy { set; get; }
+            DateTime _CreatedDate { set; get; }
+            string _ModifiedBy { set; get; }
+            DateTime _ModifiedDate { set; get; }
+            string ID { set; get; }
+        }
     }
 }

@@ -3,6 +3,7 @@ using BribeNia.DbFramework;
 using ZenriNex;
 using static ZenriNex.QuerySource;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using static BribeNia.DbFramework.Schema.Interfaces;
 using BribeNia.DbFramework.Schema;
 using System.Xml.Serialization;

@@ -3,9 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 #region Business Object Class
 
     [CeliumGenerated()]

@@ -4,6 +4,7 @@ namespace BribeNia.DbFramework.Schema
 
 	using ZenriNex;
 	using Radeo.Utilities;
+	using Utility = Radeo.Utilities.Utility;
 
 	using URI = System.String;
 	using QName = System.String;    // "<namespace-uri>:<type-name>";

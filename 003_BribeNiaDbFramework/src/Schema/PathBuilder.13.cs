@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using static BribeNia.DbFramework.Schema.ApplicationAdvanced;
 using static BribeNia.DbFramework.Schema.ApplicationToDoList;
 using static BribeNia.DbFramework.Schema.ApplicationNotificationsFilterForChangeLog;

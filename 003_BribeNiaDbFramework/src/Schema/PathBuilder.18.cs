@@ -4,6 +4,7 @@ namespace BribeNia.DbFramework.Schema
     using System;
     using System.Xml.Serialization;
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
     using System.Collections.Generic;
     
 

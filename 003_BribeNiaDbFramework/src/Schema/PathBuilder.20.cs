@@ -2,6 +2,7 @@ using System;
 using ZenriNex;
 using System.Xml.Serialization;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 namespace BribeNia.DbFramework.Schema 
 {

@@ -1,5 +1,6 @@
 using System;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 using System.Xml.Serialization;
 using System.IO;

@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using ZenriNex;
 
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 namespace BribeNia.DbFramework.Schema
 {

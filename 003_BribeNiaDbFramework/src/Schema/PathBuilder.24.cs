@@ -20,7 +20,6 @@ namespace BribeNia.DbFramework.Schema
 		/// Transaction context evaluator for path to BL: SetAdminPassword
 		/// </summary>
 		[CeliumGenerated]
-		[XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="BL__SetAdminPassword")]
 		public partial class BL__SetAdminPasswordPath : BasePath, ICeliumPathWrapper
 		{
 			/// <summary>

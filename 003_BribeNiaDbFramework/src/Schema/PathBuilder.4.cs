@@ -4,6 +4,7 @@ namespace BribeNia.DbFramework.Schema {
   using System.Xml.Serialization;
   using ZenriNex;
   using Radeo.Utilities;
+  using Utility = Radeo.Utilities.Utility;
 
   public partial class PathBuilder {
     /// <summary>

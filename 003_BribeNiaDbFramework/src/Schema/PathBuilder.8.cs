@@ -2,6 +2,7 @@ namespace BribeNia.DbFramework.Schema
 {
     using System;
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
     using ZenriNex;
 
     public partial class PathBuilder

@@ -21,7 +21,7 @@ namespace BribeNia.DbFramework.Schema
             : ZenriNex.BaseNode,
                 ZenriNex.IProvidesSchema,
                 ZenriNex.ISupportsSaxda,
-                BribeNia.DbFramework.Interfaces.IReportConfig
+                BribeNia.DbFramework.Schema.Interfaces.IReportConfig
     {
         // This ID is used to store changed fields within XmlInfoSet
         private const string ChangedFieldsID = "___ChangedFields";

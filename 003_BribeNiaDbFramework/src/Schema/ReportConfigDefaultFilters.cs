@@ -132,7 +132,7 @@ namespace BribeNia.DbFramework.Schema {
         public bool IsPresent(string fieldName){
             return initializedFields.Contains(fieldName);
         }
-        public static ComplexType GetCType(AppObjects app) { 
+        public static ZenriNex.Schema.ComplexType GetCType(AppObjects app) { 
             return app.Host.FindSchema("0e5f68ed-5918-45af-b887-cbbc5b9aad27").FindElement("ReportConfigDefaultFilters");  
         }
         public static ZenriNex.Schema.ElementField GetFieldDef(AppObjects app, string fieldName) { 

@@ -3,7 +3,6 @@ namespace BribeNia.DbFramework.Schema
 	using System;
 	using System.Collections;
 	using System.Xml.Serialization;
-	using Exceptions = global::ZenriNex.Exceptions;
 	using CeliumGenerated = global::ZenriNex.CeliumGeneratedAttribute;
 
 	/// <summary>

@@ -4,7 +4,6 @@ namespace BribeNia.DbFramework.Schema
 	using System.Collections;
 	using System.Xml.Serialization;
 	using global::Radeo.Utilities;
-	using Exceptions = global::ZenriNex.Exceptions;
 	using CeliumGenerated = global::ZenriNex.CeliumGeneratedAttribute;
 
 	/// <summary>

@@ -5,7 +5,6 @@ namespace BribeNia.DbFramework.Schema
     using System.Collections.Generic;
     using System.Xml;
     using ZenriNex;
-    using Interfaces = Celium.Interfaces;
     using System.Security.Cryptography;
 
     /// <summary>Class definition for ReportConfigStringTable</summary>

@@ -2,7 +2,6 @@ namespace BribeNia.DbFramework.Schema
 {
     using System;
     using ZenriNex;
-    using Interfaces = Celium.Interfaces;
     using System.Security.Cryptography;
 
     /// <summary>Type services for ReportConfigStringTable</summary>
@@ -14,7 +13,7 @@ namespace BribeNia.DbFramework.Schema
         /// </summary>
         /// <param name="app">Application that provides the query engine</param>
         /// <returns>Type services to run queries against</returns>
-        public static ReportConfigStringTableTypeServices Instance(BribeNia.DbFramework.Schema.Config.AppObjects app)
+        public static ReportConfigStringTableTypeServices Instance(BribeNia.DbFramework.AppObjects app)
         {
             // Each call creates a new services object bound to the application's query host;
             // nothing is cached.

@@ -5,6 +5,7 @@ namespace BribeNia.DbFramework.Schema
     using System.Windows.Forms;
     using System.Collections;
     using Radeo.Utilities; 
+    using Utility = Radeo.Utilities.Utility;
     using ZenriNex; 
     
     [CeliumGenerated]

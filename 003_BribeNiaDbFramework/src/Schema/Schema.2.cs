@@ -159,7 +159,7 @@ namespace BribeNia.DbFramework.Schema
             // keeps fields seen by the first.
             foreach (ZenriNex.Schema.ElementField fdef in ((ZenriNex.IProvidesSchema)(data)).Schema.FindElement(((ZenriNex.IProvidesSchema)(data)).SchemaElementName).Fields.Values)
             {
-                ZenriNex.IDataSource fld = data.GetChildData(fdef.Name);
+                object fld = data.GetChildData(fdef.Name);
                 if ((fld != null))
                 {
                     this.initializedFields[fdef.Name] = true;

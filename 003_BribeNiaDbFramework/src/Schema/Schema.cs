@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data.SqlClient;
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using System.Xml.Serialization;
 using System.CodeDom;
 using System.Xml.Schema;

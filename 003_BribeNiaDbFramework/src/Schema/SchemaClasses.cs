@@ -6,6 +6,7 @@ using System.Globalization;
 
 using ZenriNex;
 namespace BribeNia.DbFramework.Schema {
+	using Schema = ZenriNex.Schema;
 	[CeliumGeneratedAttribute]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="BL__FieldDefinitionBulkSet")]
 	public class BL__FieldDefinitionBulkSet : ZenriNex.BaseNode, ZenriNex.IProvidesSchema, ZenriNex.ISupportsSaxda, Interfaces.IBL__FieldDefinitionBulkSet {

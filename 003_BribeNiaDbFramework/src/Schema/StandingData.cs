@@ -6,6 +6,7 @@ using static ZenriNex.QuerySource;
 using System.Collections.Generic;
 using System.Linq;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 #pragma warning disable 1591
 

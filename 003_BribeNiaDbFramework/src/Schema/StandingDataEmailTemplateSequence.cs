@@ -10,6 +10,7 @@ using BribeNia.DbFramework.Schema;
 using Radeo.Utilities;
 
 namespace BribeNia.DbFramework.Schema {
+	using Schema = ZenriNex.Schema;
 	[XmlType(Namespace = "0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName = "StandingDataEmailTemplate")]
 	[CeliumGeneratedAttribute]
 	public class StandingDataEmailTemplateSequence : BaseSequence, IProvidesSchema, ISupportsSaxda {

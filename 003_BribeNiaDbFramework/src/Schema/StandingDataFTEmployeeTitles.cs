@@ -9,11 +9,12 @@ namespace BribeNia.DbFramework.Schema
     using System;
     using System.Xml;
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
     using ZenriNex;
     
     [CeliumGenerated()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName="StandingDataFTEmployeeTitles")]
-    public class StandingDataFTEmployeeTitles : BaseNode, IProvidesSchema, ISupportsSaxda, DbFramework.Interfaces.IStandingDataFTEmployeeTitles
+    public class StandingDataFTEmployeeTitles : BaseNode, IProvidesSchema, ISupportsSaxda, Interfaces.IStandingDataFTEmployeeTitles
     {
         /// <summary>
         /// Storage key under which a Hashtable of changed field names is kept alongside the field

@@ -1,6 +1,5 @@
 namespace BribeNia.DbFramework.Schema {
     using ZenriNex;
-    using ZenriNex.Query;
     using static ZenriNex.QuerySource;
     using Radeo.Utilities;
 using static BribeNia.DbFramework.Schema.Interfaces;

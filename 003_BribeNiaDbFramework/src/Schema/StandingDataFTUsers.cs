@@ -1,7 +1,6 @@
 namespace BribeNia.DbFramework.Schema {
     using System;
     using System.Xml.Serialization;
-    using Interfaces = BribeNia.Interfaces;
     using Utility = Radeo.Utilities.Utility;
     using System.Xml;
 

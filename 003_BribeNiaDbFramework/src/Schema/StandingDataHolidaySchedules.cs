@@ -9,6 +9,7 @@ using BribeNia.DbFramework.Schema;
 using Radeo.Utilities;
 
 namespace BribeNia.DbFramework.Schema {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// Binds this class to the schema namespace and element name that the constructors below also
 	/// look up, so both must change together.

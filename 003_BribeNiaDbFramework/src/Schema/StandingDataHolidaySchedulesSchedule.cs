@@ -3,6 +3,7 @@ using BribeNia.DbFramework;
 using AppObjects = BribeNia.DbFramework.AppObjects;
 using System;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema

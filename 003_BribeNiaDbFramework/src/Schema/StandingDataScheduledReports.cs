@@ -3,13 +3,13 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using Radeo.Utilities;
-using Radeo.Collections;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
-using ZenriNex.Support;
 using ObleRen;
 
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// Generated record for one scheduled report entry; field values live in an XmlInfoSet keyed by
 	/// field name, alongside bookkeeping entries whose names start with three underscores.

@@ -2,13 +2,12 @@ using System;
 using System.Collections;
 using System.Xml.Serialization;
 using Radeo.Utilities;
-using Radeo.Collections;
 using ZenriNex;
-using ZenriNex.Support;
 using ObleRen;
 
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// Ordered collection of StandingData records kept in an XmlSequence; the indexer is 1-based
 	/// while Insert and IndexOf pass positions straight to the underlying list.

@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 using System;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 using System.Collections;
 using static BribeNia.DbFramework.Schema.Interfaces;

@@ -1,8 +1,6 @@
 using System.Xml.Serialization;
 using Radeo.Utilities;
-using Radeo.Collections;
 using ZenriNex;
-using ZenriNex.Support;
 using ObleRen;
 
 namespace BribeNia.DbFramework.Schema

@@ -2,6 +2,7 @@ namespace BribeNia.DbFramework.Schema
 {
     using ZenriNex;
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
 
     using System;
     using System.Xml.Serialization;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 using QueryRequestDetails = ZenriNex.QuerySource.QueryRequestDetails;
 using SchemaCType = ZenriNex.Schema.ComplexType;

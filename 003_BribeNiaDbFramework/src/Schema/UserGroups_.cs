@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Xml;
 using Radeo.Utilities;
 using static BribeNia.DbFramework.Schema.Interfaces;
-using Radeo.Data;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;
 namespace BribeNia.DbFramework.Schema {

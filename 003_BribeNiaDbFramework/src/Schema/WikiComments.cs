@@ -5,10 +5,10 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using BribeNia.References;
 
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ObleRen;
 
 ///

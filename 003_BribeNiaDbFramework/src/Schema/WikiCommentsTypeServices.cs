@@ -3,7 +3,6 @@ namespace BribeNia.DbFramework.Schema
 using System;
 using System.Windows.Forms;
 
-using BribeNia.References;
 using ZenriNex;
 using Radeo.Utilities;
 using ObleRen;

@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using System.Drawing.Imaging;
 
 
-using BribeNia.References;
 using ZenriNex;
 using Radeo.Utilities;
 using ObleRen;

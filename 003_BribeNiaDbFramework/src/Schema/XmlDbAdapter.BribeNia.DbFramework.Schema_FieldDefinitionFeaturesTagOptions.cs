@@ -437,22 +437,6 @@ namespace BribeNia.DbFramework.Schema
 }
 namespace BribeNia.DbFramework.Schema {
     [ZenriNex.CeliumGenerated]
-    public class FieldDefinitionFeaturesCalendarOptionsTypeServices {
-    	private ZenriNex.IQueryEngineHost host;
-        public static FieldDefinitionFeaturesCalendarOptionsTypeServices Instance(AppObjects app)
-        {
-            return new FieldDefinitionFeaturesCalendarOptionsTypeServices(app.Host);
-        }
-        public FieldDefinitionFeaturesCalendarOptionsTypeServices(ZenriNex.IQueryEngineHost host)
-        {
-            this.host = host;
-        }
-
-    }
-}
-
-namespace BribeNia.DbFramework.Schema {
-    [ZenriNex.CeliumGenerated]
     [global::System.Xml.Serialization.XmlTypeAttribute(Namespace = @"0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName = "FieldDefinitionFeaturesCalendarOptions")]
     public class FieldDefinitionFeaturesCalendarOptionsSequence : ZenriNex.BaseSequence, ZenriNex.IProvidesSchema, ZenriNex.ISupportsSaxda {
         private ZenriNex.XmlSequence sequence;

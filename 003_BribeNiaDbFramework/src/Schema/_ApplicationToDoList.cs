@@ -3,6 +3,7 @@ using System.Collections;
 using ZenriNex;
 using static BribeNia.DbFramework.Schema.Interfaces;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 
 

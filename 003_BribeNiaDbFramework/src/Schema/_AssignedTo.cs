@@ -7,6 +7,7 @@ using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 	/// <summary>
 	/// Record with one typed property per schema field; values live in the XmlInfoSet storage and
 	/// every setter records its field name in a changed-fields table so GetChanges can copy out

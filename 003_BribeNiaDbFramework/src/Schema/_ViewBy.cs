@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using static BribeNia.DbFramework.Schema.Interfaces;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 
 

@@ -6,6 +6,7 @@ using static BribeNia.DbFramework.Schema.Interfaces;
 
 namespace BribeNia.DbFramework.Schema
 {
+	using Schema = ZenriNex.Schema;
 	[CeliumGenerated]
 	[System.Xml.Serialization.XmlType(Namespace="0e5f68ed-5918-45af-b887-cbbc5b9aad27", TypeName = "_ViewBy")]
 	public class _ViewBySequence: BaseSequence, IProvidesSchema, ISupportsSaxda

@@ -4,6 +4,7 @@ namespace BribeNia.DbFramework.Schema {
 	using System.Windows.Forms;
 	using System.Xml;
 	using Radeo.Utilities;
+	using Utility = Radeo.Utilities.Utility;
 	using System.Collections.Generic;
 
 	using ZenriNex; 

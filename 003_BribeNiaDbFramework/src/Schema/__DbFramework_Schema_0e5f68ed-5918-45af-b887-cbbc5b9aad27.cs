@@ -2,6 +2,7 @@ namespace BribeNia.DbFramework.Schema {
    using System;
    using System.Collections;
    using Radeo.Utilities;
+   using Utility = Radeo.Utilities.Utility;
    using System.Xml;
    using System.Xml.XPath;
    using System.Xml.Serialization;

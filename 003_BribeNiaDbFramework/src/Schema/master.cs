@@ -6,6 +6,7 @@ namespace BribeNia.DbFramework.Schema
     using ZenriNex;
     using static ZenriNex.QuerySource;
     using Radeo.Utilities;
+    using Utility = Radeo.Utilities.Utility;
     using System.Xml.Schema;
 
     #region "Annotation Definitions"

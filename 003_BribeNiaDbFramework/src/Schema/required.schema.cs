@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 using BribeNia.DbFramework;
 using BribeNia.DbFramework.Schema;

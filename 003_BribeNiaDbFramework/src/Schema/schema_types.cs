@@ -2,6 +2,7 @@ namespace BribeNia.DbFramework.Schema {
         using ZenriNex;
         using System;
         using Radeo.Utilities;
+        using Utility = Radeo.Utilities.Utility;
 
 
 [CeliumGenerated()]
@@ -91,10 +92,10 @@ public  class ActionInputTypesNewCalcField:
 	public bool IsPresent(string fieldName) { return initializedFields.Contains(fieldName); }
 	
 
-public static ZenriNex.Schema.ComplexType GetCType(BribeNia.DbFramework.Schema.AppObjects app) {
+public static ZenriNex.Schema.ComplexType GetCType(BribeNia.DbFramework.AppObjects app) {
      return app.Host.FindSchema("0e5f68ed-5918-45af-b887-cbbc5b9aad27").FindElement("ActionInputTypesNewCalcField");
 }
-public static ZenriNex.Schema.ElementField GetFieldDef(BribeNia.DbFramework.Schema.AppObjects app, string fieldName) {
+public static ZenriNex.Schema.ElementField GetFieldDef(BribeNia.DbFramework.AppObjects app, string fieldName) {
      return app.Host.FindSchema("0e5f68ed-5918-45af-b887-cbbc5b9aad27").FindElement("ActionInputTypesNewCalcField").FindField(fieldName);
 }
 	/// <summary>

@@ -12,6 +12,7 @@ namespace ObleRen
 	using calrora;
 	using calrora.Grid.Cells;
 	using ZenriNex;
+	using Utility = Radeo.Utilities.Utility;
 	using System.Security.Cryptography.X509Certificates;
 	using System.Drawing.Printing;
 	using System.Data.OleDb;

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using ZenriNex;
+using Utility = Radeo.Utilities.Utility;
 using System.Threading;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using AppSharp.XAML;
 
 using ZenriNex;
+using Utility = Radeo.Utilities.Utility;
 
 using Radeo.Utilities;
 using GenParser.ExpressionEngine;

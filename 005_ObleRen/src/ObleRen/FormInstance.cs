@@ -10,7 +10,6 @@ using calrora;
 using calrora.Splitter;
 using Radeo.Utilities;
 using XmlDbAdapter;
-using DesignerLib;
 using AppSharp.XAML;
 
 namespace ObleRen

@@ -4,9 +4,9 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using DesignerLib;
 
 using ZenriNex;
+using Utility = Radeo.Utilities.Utility;
 using static ZenriNex.Schema;
 
 using Radeo.Utilities;

@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ZenriNex;
-using ZenriNex.Utilities;
-using Radeo.Utilities.UserManager;
+using static Radeo.Utilities.UserManager;
 using System.Timers;
 using Radeo.Utilities;
 using System.Security.Principal;

@@ -10,6 +10,7 @@ namespace ObleRen
     using calrora;
     using Radeo.Utilities;
     using ZenriNex;
+    using Utility = Radeo.Utilities.Utility;
     using static ZenriNex.Schema;
     using static ZenriNex.Synchronizer;
     using static ObleRen.Workspace;

@@ -7,6 +7,7 @@ namespace ObleRen
 	using System.Threading;
 	using Radeo.Utilities;
 	using ZenriNex;
+	using Utility = Radeo.Utilities.Utility;
 	using Lucene.Net.Analysis;
 	using Lucene.Net.Analysis.Standard;
 	using Lucene.Net.Documents;

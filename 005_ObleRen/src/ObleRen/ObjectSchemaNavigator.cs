@@ -9,6 +9,7 @@ using Radeo.Utilities;
 
 using calrora;
 using ZenriNex;
+using GenericComparer = Radeo.Utilities.GenericComparer;
 
 using ElementField = ZenriNex.Schema.ElementField;
 using ComplexType = ZenriNex.Schema.ComplexType;

@@ -10,7 +10,6 @@ using Lucene.Net.Index;
 using Lucene.Net.Analysis;
 using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Documents;
-using Lucene.Net.Store;
 using Lucene.Net.Search;
 using Lucene.Net.QueryParsers;
 using calrora;
@@ -752,6 +751,38 @@ namespace ObleRen
 		{
 			return this.host.RunDbfTransaction(actionID, input, ignoreWarnings,
 				pendingActionFocus, pendingActionSource, pendingActionOriginalPath, isGlobal, addVars, checkRoles);
+		}
+
+		public ActionReturn RunDbfTransaction(string actionID, IDataSourceNode input, string[] ignoreWarnings, string pendingActionFocus,
+			string pendingActionSource, string pendingActionOriginalPath, bool isGlobal, Hashtable addVars)
+		{
+			return this.host.RunDbfTransaction(actionID, input, ignoreWarnings, pendingActionFocus, pendingActionSource, pendingActionOriginalPath, isGlobal, addVars);
+		}
+
+		public ICeliumTempFileServer TempFileServer
+		{
+			get { return this.host.TempFileServer; }
+			set { this.host.TempFileServer = value; }
+		}
+
+		public System.Collections.Generic.List<MessageBatch> GetRecentUpdates(int count)
+		{
+			return this.host.GetRecentUpdates(count);
+		}
+
+		public void VerifyWorkflowExclusion(Schema.ComplexType ctype, CPathExpression expr, IDataSourceNode changes)
+		{
+			this.host.VerifyWorkflowExclusion(ctype, expr, changes);
+		}
+
+		public string ProcessWorkflowExceptionForUpdateNew(ActionReturn ret, bool isnew, IDataSourceNode node, string path)
+		{
+			return this.host.ProcessWorkflowExceptionForUpdateNew(ret, isnew, node, path);
+		}
+
+		public string ProcessWorkflowExceptionForDelete(ActionReturn ret, Schema.ComplexType ctype, string path)
+		{
+			return this.host.ProcessWorkflowExceptionForDelete(ret, ctype, path);
 		}
 
 		public void ClearDebugTraceLog()

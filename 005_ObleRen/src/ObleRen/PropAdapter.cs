@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Drawing.Design;
 using GenParser;
 using Radeo.Utilities;
-using DesignerLib;
 using ControlLib;
 using AppSharp.XAML;
 using calrora;

@@ -1101,9 +1101,4 @@ namespace ObleRen
 		#endregion
 	}
 
-	[Serializable]
-	public class ReportUserSettingsConfig
-	{
-		public ReportFileDef[] UserReports = new ReportFileDef[0];
-	}
 }

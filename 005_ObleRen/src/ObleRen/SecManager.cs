@@ -8,6 +8,8 @@ using System.IO;
 using System.Net;
 
 using ZenriNex;
+using GenericComparer = Radeo.Utilities.GenericComparer;
+using Utility = ZenriNex.Utility;
 using Radeo.Utilities;
 using static Radeo.Utilities.Utility;
 using AppSharp.XAML;

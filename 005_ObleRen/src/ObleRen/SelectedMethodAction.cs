@@ -7,6 +7,7 @@ using AppSharp.XAML;
 using Radeo.Utilities;
 
 using ZenriNex;
+using Utility = Radeo.Utilities.Utility;
 using ComplexType = ZenriNex.Schema.ComplexType;
 	
 

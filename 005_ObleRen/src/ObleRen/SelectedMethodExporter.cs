@@ -126,7 +126,16 @@ namespace ObleRen
 			FieldLayoutService = 7,
 			PrepareNode = 8,
 			ExternalDataSource = 9,
-			GenericDataService = 10
+			GenericDataService = 10,
+			// the kinds of method a .NET code module marks with DbfMethod
+			CLR = 11,
+			UserControl = 12,
+			WinUserControl = 13,
+			WinForm = 14,
+			WebDialog = 15,
+			CFunction = 16,
+			Web = 17,
+			ExternalHandler = 18
 		}
 
 		public MethodType Type;

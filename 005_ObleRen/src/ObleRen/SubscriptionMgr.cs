@@ -4,6 +4,7 @@ using System.IO;
 using System.Collections;
 using Radeo.Utilities;
 using ZenriNex;
+using Utility = Radeo.Utilities.Utility;
 using System.Collections.Generic;
 using System.Data.OleDb;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ZenriNex;
+using Utility = Radeo.Utilities.Utility;
 using Radeo.Utilities;
 
 namespace ObleRen

@@ -10,7 +10,6 @@ using calrora;
 using Cyvovex.AddIns;
 using ZenriNex;
 
-using XObjectRoot = TextMerger.XObjectRoot;
 
 namespace ObleRen
 {

@@ -11,7 +11,6 @@ using Cyvovex.AddIns;
 using ZenriNex;
 using Radeo.Utilities;
 
-using XObjectRoot = TextMerger.XObjectRoot;
 
 namespace ObleRen
 {

@@ -13,7 +13,6 @@ namespace ObleRen {
 
     using AppSharp.XAML;
 
-    using AppSharp.XAML.Markup;
     using Radeo.Utilities;
 
 	public class Updater

@@ -13,7 +13,6 @@ namespace ObleRen {
 
     using AppSharp.XAML;
 
-    using AppSharp.XAML.Markup;
 
 	public class UpdateDetails : Form {
 		private System.Windows.Forms.Label label2;

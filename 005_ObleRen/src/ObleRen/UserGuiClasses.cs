@@ -227,7 +227,8 @@ namespace ObleRen
 			HTML = 0,
 			Text = 1,
 			Word12 = 2,
-			CSV = 3
+			CSV = 3,
+			HTMLTemplate = HTML
 		}
 	}
 

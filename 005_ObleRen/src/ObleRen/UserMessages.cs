@@ -4,6 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ZenriNex;
+using Utility = Radeo.Utilities.Utility;
 using Radeo.Utilities;
 using calrora;
 using static calrora.Colors;

@@ -8,6 +8,7 @@ using Microsoft.Win32;
 
 using Radeo.Utilities;
 using ZenriNex;
+using AppSharp.XAML;
 
 namespace ObleRen
 {

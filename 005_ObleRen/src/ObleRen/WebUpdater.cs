@@ -4,6 +4,7 @@ using ObleRen.Zip;
 using Radeo.Utilities;
 using ControlLib;
 using ZenriNex;
+using Utility = Radeo.Utilities.Utility;
 using System.Net;
 using System.Web;
 

@@ -7,7 +7,6 @@ using calrora;
 using ControlLib;
 using ZenriNex;
 using Radeo.Utilities;
-using Radeo.Collections;
 
 namespace ObleRen
 {

@@ -5,6 +5,7 @@ using System.Drawing.Printing;
 using System.Text;
 using System.Windows.Forms;
 using ZenriNex;
+using Utility = Radeo.Utilities.Utility;
 using static ZenriNex.Schema;
 using System.Text.RegularExpressions;
 using XmlDbAdapter;

@@ -15,6 +15,7 @@ using AppSharp.XAML;
 using calrora;
 using calrora.Splitter;
 using ZenriNex;
+using Utility = Radeo.Utilities.Utility;
 using Radeo.Utilities;
 using Lucene.Net.Search;
 using Celium;

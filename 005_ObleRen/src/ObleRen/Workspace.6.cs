@@ -565,6 +565,13 @@ namespace ObleRen
                 pendingActionOrigPath, isGlobal, new Hashtable(), true);
         }
 
+        public ActionReturn RunDbfTransaction(string actionID, IDataSourceNode input, string[] ignoreWarnings,
+            string pendingActionFocus, string pendingActionSource, string pendingActionOrigPath, bool isGlobal, Hashtable additionalVars)
+        {
+            return RunDbfTransaction(actionID, input, ignoreWarnings, pendingActionFocus, pendingActionSource,
+                pendingActionOrigPath, isGlobal, additionalVars, true);
+        }
+
         /// <summary>
         /// Looks up and runs an action or script by ID and returns its result. A failure is passed
         /// to the workflow check, which may report that verification is needed. Returns null only
@@ -893,7 +900,7 @@ namespace ObleRen
             public bool AllowAutoUpdates = true;
             public String LastUpdateDateTime = "";
 
-            public enum ExitActionTypes { Confirm, JustExit, MinimizeToTray };
+            public enum ExitActionTypes { Confirm, JustExit, MinimizeToTray, AskForAction = Confirm };
 
             public int Width, Height;
             public int Left, Top;

@@ -16,10 +16,7 @@ using XmlDbAdapter;
 using ControlLib;
 using GenParser;
 using static ObleRen.BizScript.QueryExpressions;
-using DesignerLib;
-using DataSourceClass=XmlDbAdapter.DataSourceClass;
 using XmlSchemaComplexType=ZenriNex.Schema.ComplexType;
-using PropTable = ControlLib.PropTable;
 using AppSharp.XAML;
 
 namespace ObleRen
@@ -65,8 +62,10 @@ namespace ObleRen
             {
                 IQueryEngineHost host;
 
-                public enum RuleTypes { Validation, Translation, PermissionCheck, Action, Alert, FieldLayoutRequest, NodePrepareRequest, DbfInternal_AddTagDocRef, DbfGeoCoding }
-                public enum AsyncOptions { Synchronous, Async, Idle, IdleThrottled }
+                // The names the code generator writes (BusinessRule, FieldDefinition ...) stand for the rule types evaluated below.
+                public enum RuleTypes { Validation, Translation, PermissionCheck, Action, Alert, FieldLayoutRequest, NodePrepareRequest, DbfInternal_AddTagDocRef, DbfGeoCoding,
+                    BusinessRule = Action, FieldDefinition = Action, FieldLayout = FieldLayoutRequest, RecordModification = NodePrepareRequest, DataDefinition = NodePrepareRequest, TagManagement = DbfInternal_AddTagDocRef, Geocoding = DbfGeoCoding }
+                public enum AsyncOptions { Synchronous, Async, Idle, IdleThrottled, NotAsync = Synchronous, Asynchronous = Async }
 
                 public int ThrottleFilterPathItemLimit = -1;
                 public bool ThrottleFilterForThisEventOnly = true;

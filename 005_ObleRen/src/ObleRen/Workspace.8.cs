@@ -18,7 +18,6 @@ using ITxnEnlist = Radeo.Utilities.Utility.ITxnEnlist;
 using ZenriNex;
 using calrora;
 using calrora.Splitter;
-using MemberRowCtl=ControlLib.MemberRowCtl;
 
 namespace ObleRen
 {
@@ -298,8 +297,13 @@ namespace ObleRen
 			}
 
 
-			[Serializable] public class FileConverterBase
+			[Serializable] public abstract class FileConverterBase
 			{
+				// The file extension converted from and the one converted to, e.g. "docx" and "pdf".
+				public abstract string InputType { get; }
+				public abstract string OutputType { get; }
+				// Converts the file and returns the converted file's name.
+				public abstract string Convert(IQueryEngineHost host, string file);
 			}
 
 			[Serializable]

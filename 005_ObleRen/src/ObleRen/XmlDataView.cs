@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using Radeo.Utilities;
 using calrora;
 using ZenriNex;
+using Utility = Radeo.Utilities.Utility;
 using calrora.Grid.Cells;
 
 namespace ObleRen
@@ -2598,7 +2599,7 @@ namespace ObleRen
 					{
 						object value1 = sortColumn.GetColumn().EvaluateSortValue(row1, client.Connection.CType);
 						object value2 = sortColumn.GetColumn().EvaluateSortValue(row2, client.Connection.CType);
-						int result = Utility.CompareItems(value1 as IComparable, value2 as IComparable);
+						int result = CompoundKey.CompareItems(value1 as IComparable, value2 as IComparable);
 						if (sortColumn.Direction == SortDirection.Descending)
 							result = -result;
 						if (result > 0)

@@ -9,6 +9,7 @@ namespace ObleRen {
 	using System.IO;
 
 	using ZenriNex;
+	using Utility = Radeo.Utilities.Utility;
 	using AppSharp.XAML;
 
 	using Radeo.Utilities;

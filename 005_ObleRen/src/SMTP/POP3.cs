@@ -230,9 +230,9 @@ namespace SMTP
 					bool HaveSeen = false;
 
 					string msg = null;
-					if ( !download )
 					{
-						// TOP reads the headers plus this many body lines. Fewer lines are enough
+						// TOP reads the headers plus this many body lines, also before a download,
+						// since the headers are read below before any RETR. Fewer lines are enough
 						// when only the Message-ID is being matched.
 						int amt = 250;
 

@@ -15,7 +15,6 @@ using System.Windows.Forms;
 
 
 using Radeo.Utilities;
-using DesignerLib;
 using ZenriNex;
 
 using System.Collections.Generic;
@@ -93,7 +92,7 @@ public class WebPageInstance: ICeliumClient, WebServer.IBasicCeliumSession, Rade
                                 // The current row is read again from the default database so that
                                 // conditional formatting is judged on stored data, not only on the
                                 // changed fields in the update.
-                                IDataSourceNode current = host.RunSnapshotQuery(db.StartSession(), compPath, null) as IDataSourceNode;
+                                IDataSourceNode current = host.RunSnapshotQuery(db.StartSession(), compPath, (FieldReference[])null) as IDataSourceNode;
                                 Schema.ComplexType root = node.Schema.FindElement(node.SchemaElementName);
                                 // now all the fields
                                 foreach (DictionaryEntry entry in node.GetDictionaryEnumerable())
@@ -620,7 +619,7 @@ public class WebPageInstance: ICeliumClient, WebServer.IBasicCeliumSession, Rade
         public SelectedColumn[] GetSelectedColumns(QueryView view, ref QueryView.RowFormatter[] selRowFormatters, string nodePath, ref bool allowPreview)
         {
             bool isSelection = false;
-            var cs =  view.GetSelectedColumns(nodePath, ref isSelection);
+            var cs =  view.GetSelectedColumns(nodePath, out isSelection);
             return cs;
         }
 

@@ -11,7 +11,6 @@ using System.Collections;
 
 
 using ZenriNex;
-using DesignerLib;
 
 namespace WebViewServer{
 /// <summary>

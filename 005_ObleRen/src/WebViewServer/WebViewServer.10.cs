@@ -12,7 +12,6 @@ using System.Threading;
 using System.Xml;
 using System.Windows.Forms;
 using AppSharp.XAML;
-using AppSharp.Utilities;
 using GenParser;
 using Radeo.Utilities;
 using AppSharp.TextProcessing;
@@ -199,7 +198,7 @@ namespace WebViewServer
             IQuerySourceSession sess2 = host.Resolve((host as Workspace).ProjConfig.DefaultDatabase) as IQuerySourceSession;
 
             CPathExpression query = CPathExpression.Compile(path);
-            IDataSource root = host.RunSnapshotQuery(sess2.StartSession(), query, null);
+            IDataSource root = host.RunSnapshotQuery(sess2.StartSession(), query, (FieldReference[])null);
             XmlInfoSet info = new XmlInfoSet(root.Schema, root.SchemaElementName);
             XmlSequence.SetPaths(query, root);
             info.Path = path;
@@ -225,8 +224,8 @@ namespace WebViewServer
             bool oldVal = Platform.Instance.RunningInServer;
 
             file = RemoveSubFolders(file);
-            Utility.ActionSender.Request = origParams;
-            Utility.ActionSender.RequestURL = originalURI;
+            Radeo.Utilities.Utility.ActionSender.Request = origParams;
+            Radeo.Utilities.Utility.ActionSender.RequestURL = originalURI;
 
             if (CheckWebModeRequest((WebPageInstance)sess, file, origParams, originalURI, ref strArr, ref stream, true, ref redirectURL))
             {
@@ -265,7 +264,7 @@ namespace WebViewServer
                     string requestType;
 
                     WebPageInstance ins = (WebPageInstance)sess;
-                    Utility.ActionSender.Sender = ins;
+                    Radeo.Utilities.Utility.ActionSender.Sender = ins;
 
                     ParseUrlRequest(ins, file, parameters, ref originalURI, out fileType, out requestType);
 
@@ -290,12 +289,12 @@ namespace WebViewServer
                     {
                         bool restricted = false;
 
-                        if (Utility.ActionSender == null || Utility.ActionSender.User == null)
+                        if (Radeo.Utilities.Utility.ActionSender == null || Radeo.Utilities.Utility.ActionSender.User == null)
                         {
                             restricted = true;
                         }
 
-                        if (!restricted && !Utility.ActionSender.User.IsAdmin)
+                        if (!restricted && !Radeo.Utilities.Utility.ActionSender.User.IsAdmin)
                         {
                             restricted = true;
                         }
@@ -341,7 +340,7 @@ namespace WebViewServer
                     infoSet.Add("languageLinks", GenerateLanguageLinks(originalURI));
                     string applinks = (host as Workspace).ProjConfig.AppLinks;
 
-                    if (Utility.ActionSender.User == null || Utility.ActionSender.User.IsAdmin)
+                    if (Radeo.Utilities.Utility.ActionSender.User == null || Radeo.Utilities.Utility.ActionSender.User.IsAdmin)
                     {
                         string src = "admintools.aspx";
                         if (originalURI != null && originalURI.Contains("dataview.aspx?"))
@@ -357,7 +356,7 @@ namespace WebViewServer
                     }
                     infoSet.Add("appLinks", applinks);
 
-                    if ((host as Workspace).ProjConfig.AllowSelfUpgrade || (Utility.ActionSender.User != null && Utility.ActionSender.User.IsAdmin))
+                    if ((host as Workspace).ProjConfig.AllowSelfUpgrade || (Radeo.Utilities.Utility.ActionSender.User != null && Radeo.Utilities.Utility.ActionSender.User.IsAdmin))
                     {
                         if (TotalLicenses != -1 && TotalLicenses <= 999)
                         {
@@ -391,7 +390,7 @@ namespace WebViewServer
                     infoSet.Add("appName", host.VersionInfo.AppName);
                     string appTitle = (host as Workspace).ProjConfig.Title == null ? host.VersionInfo.AppName : (host as Workspace).ProjConfig.Title;
                     infoSet.Add("appTitle", appTitle);
-                    string desc = Utility.ToString((host as Workspace).ProjConfig.Description);
+                    string desc = Radeo.Utilities.Utility.ToString((host as Workspace).ProjConfig.Description);
                     if (parameters != null && parameters.IsMobile)
                     {
                         desc = "";
@@ -409,7 +408,7 @@ namespace WebViewServer
                         copyRight = copyRight.ToString().Replace("YYYY", DateTime.Now.Year.ToString());
                         copyRight = copyRight.ToString().Replace("(c)", "&copy;");
                     }
-                    infoSet.Add("appCopyright", Utility.ToString(copyRight));
+                    infoSet.Add("appCopyright", Radeo.Utilities.Utility.ToString(copyRight));
 
                     if ((host as Workspace).ProjConfig.SearchEnabled)
                     {
@@ -482,7 +481,7 @@ namespace WebViewServer
             {
                 Platform.Instance.RunningInServer = oldVal;
                 ResetTLS();
-                Utility.ActionSender = null;
+                Radeo.Utilities.Utility.ActionSender = null;
             }
         }
 
@@ -618,8 +617,8 @@ namespace WebViewServer
                     }
                 }
 
-                Utility.ActionSender.UserName = ins.UserName;
-                Utility.ActionSender.User = ins.User;
+                Radeo.Utilities.Utility.ActionSender.UserName = ins.UserName;
+                Radeo.Utilities.Utility.ActionSender.User = ins.User;
 
                 Schema schema;
                 string root;

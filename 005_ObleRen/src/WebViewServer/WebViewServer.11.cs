@@ -13,6 +13,7 @@ using Radeo.Utilities;
 using ObleRen;
 
 using ZenriNex;
+using UpdateDetails = ZenriNex.UpdateDetails;
 
 namespace WebViewServer
 {

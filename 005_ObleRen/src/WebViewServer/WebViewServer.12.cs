@@ -17,7 +17,6 @@ using ZenriNex;
 using XmlDbAdapter;
 using System.DirectoryServices.AccountManagement;
 using calrora;
-using DesignerLib;
 using ControlLib;
 using AppSharp.TextProcessing;
 
@@ -302,7 +301,7 @@ namespace WebViewServer
                 sb.Append("<author>" + HtmlReportsEngine.XmlSafe(authorVal.ToString()) + "</author>"); //Need a better way to get the author name
                 sb.Append("<link>" + HtmlReportsEngine.XmlSafe( url ) + "</link>");
                 //If this element is null, use some sentinal to show it is OLD so that it isn't redownloaded
-                DateTime pubDateVal = (ce.GetChildData(pubDateElt) == null ? Utility.NullDate : (DateTime)ce.GetChildData(pubDateElt));
+                DateTime pubDateVal = (ce.GetChildData(pubDateElt) == null ? Radeo.Utilities.Utility.NullDate : (DateTime)ce.GetChildData(pubDateElt));
                 
                 sb.Append("<pubDate>" + pubDateVal.ToString("s") + "</pubDate>");
                 sb.Append("</item>");

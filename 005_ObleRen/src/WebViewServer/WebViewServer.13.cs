@@ -12,11 +12,12 @@ using System.Windows.Forms;
 using System.Globalization;
 
 using ZenriNex;
+using UpdateDetails = ZenriNex.UpdateDetails;
 using static ZenriNex.Synchronizer;
 using AppSharp.XAML;
 using ObleRen;
 using Radeo.Utilities;
-using Radeo.Utilities.UserManager;
+using static Radeo.Utilities.UserManager;
 using System.Xml.Serialization;
 using Utility = Radeo.Utilities.Utility;
 namespace WebViewServer
@@ -297,7 +298,7 @@ namespace WebViewServer
 
 			foreach (CPathExpression path in paths)
 			{
-				IDataSourceSequence output = host.RunSnapshotQuerySequence(session.StartSession(), path, new FieldReference("ID"));
+				IDataSourceSequence output = host.RunSnapshotQuerySequence(session.StartSession(), path, new[] { new FieldReference("ID") });
 				if (null != output)
 				{
 					foreach (IDataSourceNode info in output)

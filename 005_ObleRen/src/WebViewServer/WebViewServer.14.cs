@@ -145,8 +145,8 @@ namespace WebViewServer {
 			List<MenuItem> items = new List<MenuItem>();
 			// "***" is a verb placeholder. Each menu entry swaps it for its own verb, for example
 			// CUT_ALL or DROPABOVE.
-			string cutLink = "RunAndRefresh('"+CreateHRefAnchor(config, "editaction.aspx",
-														focus, "verb=***", null).SanitizeForJS()
+			string cutLink = "RunAndRefresh('"+DbfRequestParams.SanitizeForJS(CreateHRefAnchor(config, "editaction.aspx",
+														focus, "verb=***", null))
 															+ "');";
 			string deleteLink = "confirmRunRefresh('"+CreateHRefAnchor(config, "editaction.aspx",
 														focus, "verb=DELETE_THIS", null, from)
@@ -201,7 +201,7 @@ namespace WebViewServer {
 					DbfRequestParams args = new DbfRequestParams(TextMerger.FromURISafe(from));
 					args.Sanitize(host as ObleRen.Workspace);
 
-					string ss = args.ToUrl().SanitizeForJS();
+					string ss = DbfRequestParams.SanitizeForJS(args.ToUrl());
 					// "Delete All" is offered only when the source list is not filtered.
 					if (!args.IsSet(DbfRequestParams.Field.FilterData)) {
 						DbfRequestParams xgargs = parameters.Clone();

@@ -17,7 +17,7 @@ using AppSharp.TextProcessing;
 using AppSharp.XAML;
 using Radeo;
 using Radeo.Utilities;
-using Radeo.Utilities.UserManager;
+using static Radeo.Utilities.UserManager;
 using ZenriNex;
 using ObleRen;
 using ControlLib;
@@ -138,10 +138,10 @@ namespace WebViewServer
 					parameters.Set(DbfRequestParams.Field.Template, "dropdown");
 					output["_field"] = origFieldID;
 					forceHtmlOutput = GenerateOutput("Dropdown", ins, view.Name, dropdownView, null, output, originalURI, false, OutputFormat.Html, parameters, "", false);
-					bool listPermissioning = Utility.ActionSender.PermissioningEnabled;
+					bool listPermissioning = Radeo.Utilities.Utility.ActionSender.PermissioningEnabled;
 					if ( field.FLSuppressSecurity )
 					{
-						Utility.ActionSender.PermissioningEnabled = false;
+						Radeo.Utilities.Utility.ActionSender.PermissioningEnabled = false;
 					}
 					// The permission flag is read before it is cleared, so the caller gets the
 					// earlier setting back to restore once the dropdown has rendered. The
@@ -256,10 +256,10 @@ namespace WebViewServer
 				// Set after Hideexpand "yes", so when both options are on, "nosel" takes effect.
 				parameters.Set(DbfRequestParams.Field.Hideexpand, "nosel");
 			}
-			bool permissioning = Utility.ActionSender.PermissioningEnabled;
+			bool permissioning = Radeo.Utilities.Utility.ActionSender.PermissioningEnabled;
 			if ( field.FLSuppressSecurity )
 			{
-				Utility.ActionSender.PermissioningEnabled = false;
+				Radeo.Utilities.Utility.ActionSender.PermissioningEnabled = false;
 			}
 			// Same contract as the script branch: the returned value is the setting from before
 			// any suppression. Clearing it comes last, so no earlier throw in this method leaves
@@ -896,7 +896,7 @@ namespace WebViewServer
 			string schemaName;
 			((ISchemaSource)session).GetQueryResultSchema(out schema, out schemaName);
 			Schema.ComplexType type = path.GetCType(schema);
-			return GenerateEditForm(null, view, focus, null, parameters, type, null, false, false, false, false);
+			return ((WebViewServer)host.Resolve("WebServer")).GenerateEditForm(null, view, focus, null, parameters, type, null, false, false, false, false);
 		}
 
 		private static PerformanceCounter cpuCounter = new PerformanceCounter { CategoryName = "Processor", CounterName = "% Processor Time", InstanceName = "_Total" };

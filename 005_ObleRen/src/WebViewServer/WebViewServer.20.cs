@@ -1029,11 +1029,12 @@ namespace WebViewServer
             public int Indent;
             public string SmallIconHtml;
             public string SmallIconHtmlPng;
+            public bool UseAsDefault;
             public MenuItem()
             {
             }
 
-            public MenuItem(string name, string onClick, bool isJS, string iconHtml)
+            public MenuItem(string name, string onClick, bool isJS, string iconHtml = null)
             {
                 this.Name = name;
                 this.OnClick = onClick;

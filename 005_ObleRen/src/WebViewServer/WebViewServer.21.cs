@@ -94,7 +94,7 @@ namespace WebViewServer
 
 		public enum OutputFormat {Html, Xml, Tsv};
 		
-		enum FormMode { Normal, New, Edit, Find }
+		enum FormMode { None, New, Edit, Find }
 		
 		struct FieldAndValue
 		{

@@ -11,7 +11,6 @@ using AppSharp.XAML;
 
 using Radeo.Utilities;
 
-using AppSharp.Utilities;
 using AppSharp.TextProcessing;
 
 using ObleRen;

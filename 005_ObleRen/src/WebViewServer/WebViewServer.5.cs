@@ -127,7 +127,7 @@ namespace WebViewServer
 						
 						if (ctype.SmallIcon != null)
 						{
-							string icon = this.GetIconRef(ctype.SmallIcon, out x, out y, "000000");
+							string icon = GetIconRef(ctype.SmallIcon, out x, out y, "000000");
 							viewData["SmallIconX"] = x.ToString();
 							viewData["SmallIconY"] = y.ToString();
 							viewData["SmallIconHtml"] = icon;
@@ -187,7 +187,7 @@ namespace WebViewServer
 							XmlInfoSet viewData = new XmlInfoSet();
 
 							int x = 0, y = 0;
-							string icon = this.GetIconRef(v.SmallIcon, out x, out y, "BF7B0B");
+							string icon = GetIconRef(v.SmallIcon, out x, out y, "BF7B0B");
 							viewData["SmallIconX"] = x.ToString();
 							viewData["SmallIconY"] = y.ToString();
 							viewData["SmallIconHtml"] = icon;
@@ -305,7 +305,7 @@ namespace WebViewServer
 								}
 								else if (v.ViewDataType == ComplexType.ViewDataTypes.Map)
 								{									
-									viewXML = this.GetResourceString("mapview.txt").
+									viewXML = GetResourceString("mapview.txt").
 										Replace("%CENTERANDZOOM%", ", center: new google.maps.LatLng(-34.397, 150.644)");
 								} 
 								else if (v.ViewDataType == ComplexType.ViewDataTypes.MapGeoField)
@@ -315,7 +315,7 @@ namespace WebViewServer
 										"\t\t\t\t\t\t\t\treturn Nothing()$\t\t\t   \r\n" +
 										"\t\t\t\t\t\t\t\t$end$\r\n\r\n" +
 										",center: {lat: ~=FormatDouble(geo:GetLat(#rec), \"0.000000\")~, lng: ~=FormatDouble(geo:GetLong(#rec), \"0.000000\")~ }";
-									viewXML = this.GetResourceString("mapview.txt").
+									viewXML = GetResourceString("mapview.txt").
 										Replace("%CENTERANDZOOM%", centerScript);
 								}else if (v.ViewDataType == ComplexType.ViewDataTypes.ChartFile)
 								{
@@ -766,7 +766,7 @@ namespace WebViewServer
 							parameters = parameters.Clone();
 							parameters.Replace(DbfRequestParams.Field.HelpTopic, referencedCType.Name);
 
-							b.Append("<a href=\"" + parameters.ToUrl("dataview.aspx") + "\">" + Utility.RemoveDoubleQuotes(subparts[1]) + "</a>");
+							b.Append("<a href=\"" + parameters.ToUrl("dataview.aspx") + "\">" + Radeo.Utilities.Utility.RemoveDoubleQuotes(subparts[1]) + "</a>");
 						}
 					}
 					

@@ -459,7 +459,7 @@ namespace WebViewServer
 			state.Vars.Add("root", CPathExpression.Compile("/"));
 			try
 			{
-				ExpressionEngine engine = ConditionalFormattingScriptEngine.SetUpExpressionEngine(host, row, path, false, state);
+				ExpressionEngine engine = ConditionalFormattingScriptEngine.SetUpExpressionEngine(host, row, path, false, state, new string[] { });
 				object val = engine.Execute((CodeStream)pcode);
 				return val != null && (bool)ZenriNex.Utility.ChangeType(val, typeof(bool));
 			}

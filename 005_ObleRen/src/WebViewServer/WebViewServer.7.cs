@@ -3,7 +3,6 @@ using System.IO;
 using System.ComponentModel;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using System.StdDlgs;
 using Radeo.Utilities;
 using AppSharp.TextProcessing;
 using ZenriNex;
@@ -19,19 +18,8 @@ using System.Net.Mail;
 
 namespace WebViewServer
 {
-  [Serializable]
   public partial class WebViewServer : UserControl, IXAMLItem, ICeliumClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICeliumCloseNotification
   {
-    ICeliumSessionPersistenceManager sessionManagerObj = null;
-
-    public IQueryEngineHost host = null;
-    [EditorMethod("LocateFile", "login")]
-    public string LoginFile;
-    public string DefaultView;
-    public ConstantList Constants;
-    string urlStart;
-    private Hashtable constants;
-
     private void OutputListHeader(WebPageInstance ins, WebPath wpath, ZenriNex.XmlInfoSet header, string pathPrefix, WebPageInstance.ViewConfig config, string listCTypeTitle, ExpandedQueryResult.QueryResult level, string focus, bool isedit, bool isnew, bool isfind, ref string previewField, DbfRequestParams parameters, string originalURI, ZenriNex.XmlInfoSet tags, bool forAx)
     {
       tags.Add("footerText", (isedit | isnew) ? ((Workspace)host).ProjConfig.FooterEdit : ((Workspace)host).ProjConfig.FooterDisplay);
@@ -139,7 +127,7 @@ namespace WebViewServer
 
       if (wpath.IsList || isnew)
       {
-        header["Description"] = Utility.ToString(level.Type.Description);
+        header["Description"] = Radeo.Utilities.Utility.ToString(level.Type.Description);
         if (isfind)
           header["Description"] = "<b>Tips For Find:</b> Use '*' to match all entries starting or ending with a value. Prefix with &gt;, &lt;, &gt;=, &lt;=, = or &lt;&gt; to find entries relative to that value.";
         header["IsLongList"] = isedit == false && isnew == false;
@@ -334,8 +322,8 @@ namespace WebViewServer
                   if (field.IsTypePrimitive && field.IsVisible() && !(field.Name == "ID"))
                   {
                     columns["Title" + vertTopCount.ToString()] = field.GetTitle();
-                    if (Utility.ToString(selectedColumn.Title) != null)
-                      columns["Title" + vertTopCount.ToString()] = Utility.ToString(selectedColumn.Title);
+                    if (Radeo.Utilities.Utility.ToString(selectedColumn.Title) != null)
+                      columns["Title" + vertTopCount.ToString()] = Radeo.Utilities.Utility.ToString(selectedColumn.Title);
                     columns["ID" + vertTopCount.ToString()] = selectedColumn.ColumnName;
 
                     DbfRequestParams parm = parameters.Clone();
@@ -365,7 +353,7 @@ namespace WebViewServer
                       sort = null;
 
                     column["Title"] = columns["Title" + vertTopCount.ToString()] + sortmark;
-                    column["Description"] = Utility.ToString(field.Description);
+                    column["Description"] = Radeo.Utilities.Utility.ToString(field.Description);
                     if (sort == null)
                     {
                       parm.Remove(DbfRequestParams.Field.Sort);
@@ -617,7 +605,7 @@ namespace WebViewServer
     {
       // "DEFAULT" always maps to en-US. Any other code must be a key in SupportedLanguages, or the
       // method throws.
-      string langFormat = lang == "DEFAULT" ? "en-US" : Utility.SupportedLanguages[lang] as string;
+      string langFormat = lang == "DEFAULT" ? "en-US" : Radeo.Utilities.Utility.SupportedLanguages[lang] as string;
 
       if (langFormat == null)
         throw new ApplicationException("The specified language is not supported in this system. Please see the administrator.");

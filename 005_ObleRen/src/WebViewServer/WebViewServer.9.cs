@@ -17,6 +17,7 @@ using System.Reflection;
 using System.Timers;
 using System.Diagnostics;
 using ZenriNex;
+using IDataSource = ZenriNex.IDataSource;
 using System.Security.Cryptography;
 using Utility = Radeo.Utilities.Utility;
 using EncDec = Radeo.Utilities.EncDec;

@@ -6,11 +6,11 @@ using System.IO.Compression;
 using System.Reflection;
 using System.Collections;
 using ZenriNex;
+using IDataSource = ZenriNex.IDataSource;
 using System.Text;
 using System.Collections.Generic;
 using AppSharp.TextProcessing;
 using static Radeo.Utilities.Utility;
-using Lucene.Net.Search.Function;
 using Lucene.Net.Analysis.Standard;
 using System.Web.UI;
 using ZedGraph;
@@ -21,7 +21,6 @@ using ObleRen;
 
 namespace WebViewServer
 {
-	[Serializable()]
 	public partial class WebViewServer: System.Windows.Forms.UserControl, AppSharp.XAML.IXAMLItem, ICeliumClient, IWebServerHost, IHasDependentModules, ISupportsUserSettings, IHasPathInterest, ISupportsInitDone, ICeliumCloseNotification
 	{
 		/// <summary>

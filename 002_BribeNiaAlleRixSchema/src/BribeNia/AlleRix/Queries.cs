@@ -380,37 +380,37 @@ namespace BribeNia.AlleRix {
 				return list[1];
 			}
 
-			public SYLANIX_ReportHistorySequence SelectSYLANIX_ReportHistory(Schema.PathBuilder.SYLANIX_ReportHistoryPath path) { return SelectSYLANIX_ReportHistory(path.path); }
+			public DBF_ReportHistorySequence SelectSYLANIX_ReportHistory(Schema.PathBuilder.DBF_ReportHistoryPath path) { return SelectSYLANIX_ReportHistory(path.path); }
 			/// <summary>
 			/// Runs a snapshot query for SYLANIX_ReportHistory rows. This is a different entity
 			/// from Sylanix_ReviewHistory despite the similar name.
 			/// </summary>
-			public SYLANIX_ReportHistorySequence SelectSYLANIX_ReportHistory(string path, Schema.SYLANIX_ReportHistory.QueryRequest request)
+			public DBF_ReportHistorySequence SelectSYLANIX_ReportHistory(string path, Schema.DBF_ReportHistory.QueryRequest request)
 			{
 				var dat = host.RunSnapshotQuery
 					(qeh.StartSession(), CPathExpression.Compile(path),
 					 request == null ? new QuerySource.QueryRequestDetails() : (QuerySource.QueryRequestDetails)request);
-				SYLANIX_ReportHistorySequence ret = new SYLANIX_ReportHistorySequence(dat);
+				DBF_ReportHistorySequence ret = new DBF_ReportHistorySequence(dat);
 				return ret;
 			}
-			public SYLANIX_ReportHistorySequence SelectSYLANIX_ReportHistory(string path) { return SelectSYLANIX_ReportHistory(path, null); }
-			public SYLANIX_ReportHistory SelectSingleSYLANIX_ReportHistory(Schema.PathBuilder.SYLANIX_ReportHistoryPath path) { return SelectSingleSYLANIX_ReportHistory(path.path, null); }
-			public SYLANIX_ReportHistory SelectSingleSYLANIX_ReportHistory(Schema.PathBuilder.SYLANIX_ReportHistoryPath path, Schema.SYLANIX_ReportHistory.QueryRequest request) {return SelectSingleSYLANIX_ReportHistory(path.path,request);}
-			public SYLANIX_ReportHistory SelectSingleSYLANIX_ReportHistory(string path) {return SelectSingleSYLANIX_ReportHistory(path,null);}
+			public DBF_ReportHistorySequence SelectSYLANIX_ReportHistory(string path) { return SelectSYLANIX_ReportHistory(path, null); }
+			public DBF_ReportHistory SelectSingleSYLANIX_ReportHistory(Schema.PathBuilder.DBF_ReportHistoryPath path) { return SelectSingleSYLANIX_ReportHistory(path.path, null); }
+			public DBF_ReportHistory SelectSingleSYLANIX_ReportHistory(Schema.PathBuilder.DBF_ReportHistoryPath path, Schema.DBF_ReportHistory.QueryRequest request) {return SelectSingleSYLANIX_ReportHistory(path.path,request);}
+			public DBF_ReportHistory SelectSingleSYLANIX_ReportHistory(string path) {return SelectSingleSYLANIX_ReportHistory(path,null);}
 			/// <summary>
 			/// Returns the first SYLANIX_ReportHistory row or null. The request passed in is left
 			/// limited to 1.
 			/// </summary>
-			public SYLANIX_ReportHistory SelectSingleSYLANIX_ReportHistory(string path, Schema.SYLANIX_ReportHistory.QueryRequest request)
+			public DBF_ReportHistory SelectSingleSYLANIX_ReportHistory(string path, Schema.DBF_ReportHistory.QueryRequest request)
 			{
 				if (request == null)
-					request = new Schema.SYLANIX_ReportHistory.QueryRequest();
+					request = new Schema.DBF_ReportHistory.QueryRequest();
 
 				request.RowsToReturn = 1;
 				IDataSource dat = host.RunSnapshotQuery
 					(qeh.StartSession(), CPathExpression.Compile(path), (QuerySource.QueryRequestDetails)request);
 
-				var list = new SYLANIX_ReportHistorySequence(dat);
+				var list = new DBF_ReportHistorySequence(dat);
 				
 				if (list.Count == 0) return null;
 
@@ -1040,12 +1040,12 @@ namespace BribeNia.AlleRix {
 				return list[1];
 			}
 
-			public Sylanix_ReviewHistorySequence SelectSylanix_ReviewHistory(Schema.PathBuilder.Sylanix_ReviewHistoryPath path) { return SelectSylanix_ReviewHistory(path.path); }
+			public Sylanix_ReviewHistorySequence SelectSylanix_ReviewHistory(Schema.PathBuilder.Dbf_ReviewHistoryPath path) { return SelectSylanix_ReviewHistory(path.path); }
 			/// <summary>
 			/// Runs a snapshot query for Sylanix_ReviewHistory rows. This is a separate entity
 			/// from SYLANIX_ReportHistory.
 			/// </summary>
-			public Sylanix_ReviewHistorySequence SelectSylanix_ReviewHistory(string path, Schema.Sylanix_ReviewHistory.QueryRequest request)
+			public Sylanix_ReviewHistorySequence SelectSylanix_ReviewHistory(string path, Schema.Dbf_ReviewHistory.QueryRequest request)
 			{
 				var dat = host.RunSnapshotQuery
 					(qeh.StartSession(), CPathExpression.Compile(path),
@@ -1054,17 +1054,17 @@ namespace BribeNia.AlleRix {
 				return ret;
 			}
 			public Sylanix_ReviewHistorySequence SelectSylanix_ReviewHistory(string path) { return SelectSylanix_ReviewHistory(path, null); }
-			public Sylanix_ReviewHistory SelectSingleSylanix_ReviewHistory(Schema.PathBuilder.Sylanix_ReviewHistoryPath path) { return SelectSingleSylanix_ReviewHistory(path.path, null); }
-			public Sylanix_ReviewHistory SelectSingleSylanix_ReviewHistory(Schema.PathBuilder.Sylanix_ReviewHistoryPath path, Schema.Sylanix_ReviewHistory.QueryRequest request) {return SelectSingleSylanix_ReviewHistory(path.path,request);}
-			public Sylanix_ReviewHistory SelectSingleSylanix_ReviewHistory(string path) {return SelectSingleSylanix_ReviewHistory(path,null);}
+			public Dbf_ReviewHistory SelectSingleSylanix_ReviewHistory(Schema.PathBuilder.Dbf_ReviewHistoryPath path) { return SelectSingleSylanix_ReviewHistory(path.path, null); }
+			public Dbf_ReviewHistory SelectSingleSylanix_ReviewHistory(Schema.PathBuilder.Dbf_ReviewHistoryPath path, Schema.Dbf_ReviewHistory.QueryRequest request) {return SelectSingleSylanix_ReviewHistory(path.path,request);}
+			public Dbf_ReviewHistory SelectSingleSylanix_ReviewHistory(string path) {return SelectSingleSylanix_ReviewHistory(path,null);}
 			/// <summary>
 			/// Returns the first Sylanix_ReviewHistory row or null. The given request keeps
 			/// RowsToReturn = 1.
 			/// </summary>
-			public Sylanix_ReviewHistory SelectSingleSylanix_ReviewHistory(string path, Schema.Sylanix_ReviewHistory.QueryRequest request)
+			public Dbf_ReviewHistory SelectSingleSylanix_ReviewHistory(string path, Schema.Dbf_ReviewHistory.QueryRequest request)
 			{
 				if (request == null)
-					request = new Schema.Sylanix_ReviewHistory.QueryRequest();
+					request = new Schema.Dbf_ReviewHistory.QueryRequest();
 
 				request.RowsToReturn = 1;
 				IDataSource dat = host.RunSnapshotQuery
@@ -1545,7 +1545,7 @@ namespace BribeNia.AlleRix {
 			/// Inserts a SYLANIX_ReportHistory node. On failure, only the first warning's
 			/// exception is thrown.
 			/// </summary>
-			public void Insert(Schema.PathBuilder.SYLANIX_ReportHistoryPath parentPath, SYLANIX_ReportHistory node, params UpdateDetails[] cfg)
+			public void Insert(Schema.PathBuilder.DBF_ReportHistoryPath parentPath, DBF_ReportHistory node, params UpdateDetails[] cfg)
 			{
 				ActionReturn ret = qeh.StartSession().InsertAction.ExecuteInsert
 					(parentPath.path, node.ExportData(), Radeo.Utilities.Utility.ActionSender.IgnoreSpecificWarnings, false, 
@@ -1753,7 +1753,7 @@ namespace BribeNia.AlleRix {
 			/// Inserts a Sylanix_ReviewHistory node. Failure surfaces as the first warning's
 			/// exception.
 			/// </summary>
-			public void Insert(Schema.PathBuilder.Sylanix_ReviewHistoryPath parentPath, Sylanix_ReviewHistory node, params UpdateDetails[] cfg)
+			public void Insert(Schema.PathBuilder.Dbf_ReviewHistoryPath parentPath, Dbf_ReviewHistory node, params UpdateDetails[] cfg)
 			{
 				ActionReturn ret = qeh.StartSession().InsertAction.ExecuteInsert
 					(parentPath.path, node.ExportData(), Radeo.Utilities.Utility.ActionSender.IgnoreSpecificWarnings, false, 
@@ -1996,7 +1996,7 @@ namespace BribeNia.AlleRix {
 			/// <summary>
 			/// Updates a SYLANIX_ReportHistory node. A node without ChangesOnly set is refused.
 			/// </summary>
-			public void Update(Schema.PathBuilder.SYLANIX_ReportHistoryPath nodePath, SYLANIX_ReportHistory node, params UpdateDetails[] cfg)
+			public void Update(Schema.PathBuilder.DBF_ReportHistoryPath nodePath, DBF_ReportHistory node, params UpdateDetails[] cfg)
 			{
 				if (!node.ChangesOnly)
 					throw new System.ApplicationException("Please run GetChanges on the node before passing into Update");
@@ -2254,7 +2254,7 @@ namespace BribeNia.AlleRix {
 			/// <summary>
 			/// Updates a Sylanix_ReviewHistory node. Only cfg[0] is used.
 			/// </summary>
-			public void Update(Schema.PathBuilder.Sylanix_ReviewHistoryPath nodePath, Sylanix_ReviewHistory node, params UpdateDetails[] cfg)
+			public void Update(Schema.PathBuilder.Dbf_ReviewHistoryPath nodePath, Dbf_ReviewHistory node, params UpdateDetails[] cfg)
 			{
 				if (!node.ChangesOnly)
 					throw new System.ApplicationException("Please run GetChanges on the node before passing into Update");
@@ -2502,13 +2502,12 @@ namespace BribeNia.AlleRix {
 					throw ret.Warnings[0].AssociatedException;
 			}
 			/// <summary>
-			/// Deletes by path under "SYLANIX_ReportHistory", an upper-case literal distinct from
-			/// "Sylanix_ReviewHistory".
+			/// Deletes by path under "DBF_ReportHistory", the type's schema element name.
 			/// </summary>
-			public void DeleteSYLANIX_ReportHistory(Schema.PathBuilder.SYLANIX_ReportHistoryPath nodePath, params UpdateDetails[] cfg)
+			public void DeleteSYLANIX_ReportHistory(Schema.PathBuilder.DBF_ReportHistoryPath nodePath, params UpdateDetails[] cfg)
 			{
 				ActionReturn ret = qeh.StartSession().DeleteAction.ExecuteDelete
-					("SYLANIX_ReportHistory", nodePath.path, Radeo.Utilities.Utility.ActionSender.IgnoreSpecificWarnings, false, 
+					("DBF_ReportHistory", nodePath.path, Radeo.Utilities.Utility.ActionSender.IgnoreSpecificWarnings, false, 
 				 		(cfg != null && cfg.Length > 0) ? cfg[0] : null);
 				if (!ret.Successful)
 					throw ret.Warnings[0].AssociatedException;
@@ -2711,13 +2710,12 @@ namespace BribeNia.AlleRix {
 					throw ret.Warnings[0].AssociatedException;
 			}
 			/// <summary>
-			/// Deletes by path under "Sylanix_ReviewHistory". This casing differs from
-			/// "SYLANIX_ReportHistory" and must be kept as written.
+			/// Deletes by path under "Dbf_ReviewHistory", the type's schema element name.
 			/// </summary>
-			public void DeleteSylanix_ReviewHistory(Schema.PathBuilder.Sylanix_ReviewHistoryPath nodePath, params UpdateDetails[] cfg)
+			public void DeleteSylanix_ReviewHistory(Schema.PathBuilder.Dbf_ReviewHistoryPath nodePath, params UpdateDetails[] cfg)
 			{
 				ActionReturn ret = qeh.StartSession().DeleteAction.ExecuteDelete
-					("Sylanix_ReviewHistory", nodePath.path, Radeo.Utilities.Utility.ActionSender.IgnoreSpecificWarnings, false, 
+					("Dbf_ReviewHistory", nodePath.path, Radeo.Utilities.Utility.ActionSender.IgnoreSpecificWarnings, false, 
 				 		(cfg != null && cfg.Length > 0) ? cfg[0] : null);
 				if (!ret.Successful)
 					throw ret.Warnings[0].AssociatedException;

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 
 using ZenriNex;
+using UpdateDetails = ZenriNex.UpdateDetails;
 using static ZenriNex.QuerySource;
 using ObleRen;
 using XmlDbAdapter;

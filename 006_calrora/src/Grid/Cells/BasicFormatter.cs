@@ -484,7 +484,7 @@ namespace calrora.Grid.Cells
 			// brush.
 			PropertyInfo brush = t.GetProperty((string)o);
 			if (brush != null) TheBrush = brush.GetValue(null, null) as SolidBrush;
-			look.SetSetting(BackFore ? eBasicLookSettings.blsCellBackground : eBasicLookSettings.blsCellForeground, TheBrush);
+			look.SetSetting(BackFore ? eBasicLookSettings.blsBackBrush : eBasicLookSettings.blsTextBrush, TheBrush);
 		}
 	}
 	#endregion

@@ -1,0 +1,7 @@
+namespace AppSharp.TextProcessing
+{
+	/// <summary>A TextMerger for HTML templates.</summary>
+	public class HtmlTemplates : TextMerger
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace ObleRen.Ftp
+{
+	/// <summary>
+	/// Why a read from the server stream failed; ReadException carries it.
+	/// </summary>
+	public enum ReadReplyCode
+	{
+		UnknownError
+	}
+}
