@@ -8,6 +8,7 @@ using calrora;
 using ZenriNex;
 using static ZenriNex.Schema;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using AppSharp.XAML;
 
 

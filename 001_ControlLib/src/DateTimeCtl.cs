@@ -7,6 +7,7 @@ using calrora;
 using ZenriNex;
 using static ZenriNex.Schema;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 namespace ControlLib
 {

@@ -9,6 +9,7 @@ using static ZenriNex.Schema;
 using System.Data;
 using AppSharp.XAML;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 namespace ControlLib
 {

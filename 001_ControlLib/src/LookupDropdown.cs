@@ -137,6 +137,51 @@ namespace ControlLib
 				editHost.DirtyChanged(fieldID,true);
 			}
 		}
+
+		/// <summary>
+		/// Fills the list from DataSource each time it opens, in the context of the parent row
+		/// when one is set: one entry per record, showing its display expression (or primary key)
+		/// field; with ShowUnique each text appears once. The typed text is kept.
+		/// </summary>
+		private void mainCombo_DropDown(object sender, EventArgs e)
+		{
+			if(queryHost == null || DataSource == null || DataSource.Connection == null)
+				return;
+			ContextPathItem[] context = null;
+			if(parentRow != null)
+				context = new ContextPathItem[] { new DataRowContextPathItem(parentRow, path, null) };
+			IDataSource result = DataSource.Start(queryHost, context, null) as IDataSource;
+			IDataSourceSequence list;
+			if(result is IDataSourceNode)
+			{
+				list = new XmlSequence();
+				((XmlSequence)list).Add(result);
+			}
+			else
+				list = new XmlSequence(result as System.Collections.ICollection);
+
+			ignoreSets = true;
+			string text = mainCombo.Text;
+			mainCombo.Items.Clear();
+			System.Collections.Hashtable seen = new System.Collections.Hashtable();
+			string displayField = null;
+			foreach(IDataSourceNode node in list)
+			{
+				if(displayField == null)
+				{
+					ComplexType ct = node.Schema.FindElement(node.SchemaElementName);
+					displayField = ct.DisplayExpression != null ? ct.DisplayExpression : ct.PrimaryKey.Field1;
+				}
+				object disp = node.GetChildData(displayField);
+				string s = disp == null ? "" : disp.ToString();
+				if(ShowUnique && seen.Contains(s))
+					continue;
+				seen[s] = s;
+				mainCombo.Items.Add(s);
+			}
+			mainCombo.Text = text;
+			ignoreSets = false;
+		}
 		#region IImageCombo Members
 
 		[PropertyNonSerialized]

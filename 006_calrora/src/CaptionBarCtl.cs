@@ -6,7 +6,7 @@ namespace calrora
 {
 	/// <summary>
 	/// Title bar of a pane: an optional icon and the caption, then "close" and "float" buttons at
-	/// the right. Clicks on the buttons arrive as CellClick with the button's ID; dragging the
+	/// the right (more can be added, such as a drop-down button). Clicks on the buttons arrive as CellClick with the button's ID; dragging the
 	/// caption raises CellDrag when the caption was set up as draggable.
 	/// </summary>
 	public class CaptionBarCtl : DisplayBarCtl
@@ -33,20 +33,36 @@ namespace calrora
 			cap.Draggable = draggable;
 			AddCell("caption", cap, eAlignment.aCenter);
 			if (allowClosing)
-			{
-				ButtonCell close = new ButtonCell(ButtonCell.eGlyph.Close);
-				close.Owner = this;
-				close.ToolTipText = "Close";
-				AddCell("close", close, eAlignment.aRight);
-			}
+				AddCloseButton("close");
 			if (allowFloating)
-			{
-				ButtonCell fl = new ButtonCell(ButtonCell.eGlyph.Float);
-				fl.Owner = this;
-				fl.ToolTipText = "Float";
-				AddCell("float", fl, eAlignment.aRight);
-			}
-			Text = caption;
+				AddFloatButton("float");
+		}
+
+		public ButtonCell AddCloseButton(string id)
+		{
+			return AddButton(id, ButtonCell.eGlyph.Close, "Close");
+		}
+
+		public ButtonCell AddFloatButton(string id)
+		{
+			return AddButton(id, ButtonCell.eGlyph.Float, "Float");
+		}
+
+		public ButtonCell AddDropDownButton(string id)
+		{
+			return AddButton(id, ButtonCell.eGlyph.DropDown, "Options");
+		}
+
+		/// <summary>
+		/// Each button added goes to the left of the ones already there.
+		/// </summary>
+		private ButtonCell AddButton(string id, ButtonCell.eGlyph glyph, string toolTip)
+		{
+			ButtonCell button = new ButtonCell(glyph);
+			button.Owner = this;
+			button.ToolTipText = toolTip;
+			AddCell(id, button, eAlignment.aRight);
+			return button;
 		}
 
 		public class CaptionCell : Cell
@@ -95,7 +111,7 @@ namespace calrora
 
 		public class ButtonCell : Cell
 		{
-			public enum eGlyph { Close, Float };
+			public enum eGlyph { Close, Float, DropDown };
 			public eGlyph Glyph;
 			private const int GlyphSize = 12;
 
@@ -134,10 +150,16 @@ namespace calrora
 					gx.DrawLine(pen, g.Left, g.Top, g.Right, g.Bottom);
 					gx.DrawLine(pen, g.Left, g.Bottom, g.Right, g.Top);
 				}
-				else
+				else if (Glyph == eGlyph.Float)
 				{
 					gx.DrawRectangle(pen, g);
 					gx.DrawLine(pen, g.Left, g.Top + 1, g.Right, g.Top + 1);
+				}
+				else
+				{
+					SolidBrush arrow = new SolidBrush(fore);
+					gx.FillPolygon(arrow, new Point[] { new Point(g.Left, g.Top + 2), new Point(g.Right + 1, g.Top + 2), new Point(g.Left + g.Width / 2, g.Bottom - 1) });
+					arrow.Dispose();
 				}
 				pen.Dispose();
 			}

@@ -630,6 +630,12 @@ namespace ZenriNex
 
 		public string Version = null;
 
+		/// <summary>
+		/// The layout version of the store the schema was written for; 2 and above keeps a _Path
+		/// column on every table.
+		/// </summary>
+		public int SysVer = 0;
+
 		[ContainsType(typeof(ComplexType))]
 		[ContainsActions]
 		public HybridDictionary ElementDefinitions = new HybridDictionary();
@@ -813,6 +819,37 @@ namespace ZenriNex
 			public bool TriggersInLineChange = false;
 			public TicklerType TicklerDate = TicklerType.None;
 			public bool HideContent = false;
+			public bool CollapsiblePage = false;
+			public bool EditOnly = false;
+			public bool FindOnly = false;
+			public bool ReadOnlyOnEdit = false;
+			public bool StaticLabelOnly = false;
+			public bool MobileOnly = false;
+			public bool DesktopOnly = false;
+			public bool AllowPublicAccess = false;
+			public bool ContainsHTML = false;
+			public bool AssignmentNotify = false;
+			public bool DigitalSignatureField = false;
+			public bool Encrypt = false;
+			public bool SystemField = false;
+			public bool FLOnlyLeaf = false;
+			public bool FLSuppressSecurity = false;
+			public string FLTitleOverride = null;
+			public string InputMask = null;
+			public string Special = null;
+
+			[System.ComponentModel.Description("The roles, separated by '|', of which the user must hold one to see the field. If empty all users see it.")]
+			public string ReqRoles = null;
+
+			[System.ComponentModel.Description("The workflow under whose change management the field is, if any")]
+			public string UnderChangeManagement = null;
+
+			[System.ComponentModel.Description("The width of the field relative to a normal one; -1 hides it")]
+			public double Span = 0d;
+
+			public FieldAlignment FieldAlign = FieldAlignment.Left;
+			public DisplayVariationType DisplayVariation = DisplayVariationType.Normal;
+			public AggregateType TotalLine = AggregateType.None;
 
 			[NonSerialized]
 			public bool IsInherited = false;
@@ -1414,6 +1451,27 @@ namespace ZenriNex
 			{
 				Primary = 0,
 				Secondary = 1,
+				PrimaryOnly = 2,
+				Hidden = 3,
+				TabOnly = 4,
+				Normal = Primary,
+				NotTypical = Secondary,
+				None = Hidden,
+			}
+
+			public enum FieldAlignment
+			{
+				Left = 0,
+				Center = 1,
+				Right = 2,
+			}
+
+			public enum DisplayVariationType
+			{
+				Normal = 0,
+				ProgressMeter = 1,
+				RadioButtons = 2,
+				RichEdit = 3,
 			}
 
 			public enum ElementFieldType
@@ -1421,6 +1479,10 @@ namespace ZenriNex
 				Attribute = 0,
 				ComplexType = 1,
 				Primitive = 2,
+				Element = ComplexType,
+				Reference = ComplexType,
+				OwnType = ComplexType,
+				SELECT = Primitive,
 			}
 
 			public enum SpecialFieldOptions
@@ -2099,6 +2161,7 @@ namespace ZenriNex
 				public string Title;
 				public string Description;
 				public string Tag;
+				public string Condition;
 			}
 
 			[Serializable]
@@ -2153,6 +2216,7 @@ namespace ZenriNex
 				public string Field5;
 
 				public bool Unique = true;
+				public bool Deep = false;
 			}
 
 			[Serializable]
@@ -2194,6 +2258,7 @@ namespace ZenriNex
 				public string ViewFile;
 				public ViewDataTypes ViewDataType;
 				public CustomViewType ViewType;
+				public string QueryCondition;
 
 				[NonSerialized]
 				public object ViewCache;
@@ -2238,6 +2303,7 @@ namespace ZenriNex
 					public string TitleFormula;
 					public string ValueField;
 					public string ValueFormula;
+					public string Filter;
 				}
 			}
 
@@ -2276,6 +2342,23 @@ namespace ZenriNex
 				ViewSide = 6,
 				DefaultWebPage = 7,
 				SecondaryWebPage = 8,
+				Form = 9,
+				List = 10,
+				DataView = 11,
+				Calendar = 12,
+				Map = 13,
+				XLSReport = 14,
+				Tiled = 15,
+				Report = 16,
+				WebMode = 17,
+				WebModeName = 18,
+				ListHeader = 19,
+				header = Header,
+				side = ViewSide,
+				listheader = ListHeader,
+				list = ViewList,
+				form = EditRecord,
+				@default = ViewRecord,
 			}
 
 			public enum DataCacheTypes
@@ -2300,6 +2383,9 @@ namespace ZenriNex
 				Map = 2,
 				Location = 3,
 				Chart = 4,
+				Script = 5,
+				MapGeoField = 6,
+				ChartFile = 7,
 			}
 
 			public enum VirtualViewType
@@ -2307,6 +2393,7 @@ namespace ZenriNex
 				None = 0,
 				ShowingBackLinksToParent = 1,
 				AllDescendents = 2,
+				Hierarchy = 3,
 			}
 		}
 

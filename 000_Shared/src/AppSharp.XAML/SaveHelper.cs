@@ -65,9 +65,21 @@ namespace AppSharp.XAML
 			settings.Indent = true;
 			settings.IndentChars = "\t";
 			settings.OmitXmlDeclaration = fragment;
-			using (StringWriter sw = new StringWriter(str))
+			using (StringWriter sw = new Utf8StringWriter(str))
 			using (XmlWriter w = XmlWriter.Create(sw, settings))
 				doc.Save(w);
+		}
+
+		class Utf8StringWriter : StringWriter
+		{
+			public Utf8StringWriter(StringBuilder sb) : base(sb)
+			{
+			}
+
+			public override Encoding Encoding
+			{
+				get { return new UTF8Encoding(false); }
+			}
 		}
 
 		/// <summary>The element name of a type: its name without generic arity.</summary>
@@ -113,7 +125,7 @@ namespace AppSharp.XAML
 				written[obj] = el;
 			}
 
-			if ((isRoot || type != declaredType) && !Localizing && !(IsTextType(type) && IsTextType(declaredType) && declaredType != typeof(object)))
+			if ((isRoot || type != declaredType) && !Localizing && !(IsTextType(type) && (type.Namespace == "System" && !type.IsEnum || IsTextType(declaredType) && declaredType != typeof(object))))
 				el.SetAttribute("Class", ClassName(type));
 
 			if (IsTextType(type))
@@ -164,7 +176,7 @@ namespace AppSharp.XAML
 						continue;
 					Type mtype = MemberType(mi);
 					bool asClass = mi.GetCustomAttributes(typeof(SerializeAsClassAttribute), true).Length > 0;
-					if (IsTextType(val.GetType()) && !asClass)
+					if (IsTextType(val.GetType()) && !asClass && (val is string || val.GetType() == mtype || val.GetType() == Nullable.GetUnderlyingType(mtype) || val is Type && typeof(Type).IsAssignableFrom(mtype)))
 					{
 						if (Localizing && !IsLocalizable(mi) && mi.Name != "Name" && mi.Name != "ID")
 							continue;
@@ -290,6 +302,8 @@ namespace AppSharp.XAML
 		{
 			if (!IsFrameworkType(mi.DeclaringType))
 				return true;
+			if (!(obj is IComponent))
+				return false;
 			if (mi.Name == "Name" && obj is System.Windows.Forms.Control)
 				return true;
 			PropertyDescriptor pd = TypeDescriptor.GetProperties(obj)[mi.Name];

@@ -206,8 +206,11 @@ namespace AppSharp.XAML
 					continue;
 				}
 
-				if (char.IsDigit(c) && IsWordChar(c))
+				bool negative = c == '-' && i + 1 < text.Length && char.IsDigit(text[i + 1]) && IsSymbol(c) && IsWordChar(text[i + 1]) && AfterOperator();
+				if (negative || char.IsDigit(c) && IsWordChar(c))
 				{
+					if (negative)
+						i++;
 					while (i < text.Length && char.IsDigit(text[i]))
 						i++;
 					if (i + 1 < text.Length && text[i] == '.' && char.IsDigit(text[i + 1]))
@@ -254,6 +257,18 @@ namespace AppSharp.XAML
 				}
 				Add(start, i, line, false);
 			}
+		}
+
+		/// <summary>True at the start or after a token that can't end an operand, so a '-' there is a sign.</summary>
+		bool AfterOperator()
+		{
+			if (tokens.Count == 0)
+				return true;
+			string last = tokens[tokens.Count - 1].Text;
+			if (string.IsNullOrEmpty(last) || last == ")" || last == "]" || last == "}")
+				return false;
+			char c = last[last.Length - 1];
+			return !(char.IsLetterOrDigit(c) || c == '_' || c == '"' || constNeverSep.IndexOf(c) >= 0);
 		}
 
 		/// <summary>Tokens of XML markup; comments, processing instructions and declarations are dropped.</summary>

@@ -4,5 +4,6 @@ namespace Radeo.Utilities
 	public interface IObjectContainer
 	{
 		object[] ContainedObjects { get; }
+		void RemoveCtl(object ctl);
 	}
 }

@@ -146,10 +146,8 @@ namespace Radeo.Utilities
 		public static ThreadStatus StartThread(object target, string methodName, params object[] args)
 		{
 			ThreadStatus status = new ThreadStatus();
-			ActionStateCopy copy = new ActionStateCopy(Utility.ActionSender);
 			Thread t = new Thread(delegate ()
 			{
-				copy.Apply();
 				InvokeMethodOnThisThread(status, target, methodName, args);
 			});
 			t.IsBackground = true;
@@ -184,27 +182,6 @@ namespace Radeo.Utilities
 			finally
 			{
 				status.Finished = true;
-			}
-		}
-
-		/// <summary>Carries who runs the action over to the new thread, with state of its own.</summary>
-		class ActionStateCopy
-		{
-			Utility.ActionState source;
-
-			public ActionStateCopy(Utility.ActionState source)
-			{
-				this.source = source;
-			}
-
-			public void Apply()
-			{
-				Utility.ActionState st = Utility.ActionSender;
-				st.User = source.User;
-				st.UserName = source.UserName;
-				st.IPAddress = source.IPAddress;
-				st.WebServer = source.WebServer;
-				st.PermissioningEnabled = source.PermissioningEnabled;
 			}
 		}
 	}

@@ -27,7 +27,6 @@ using ControlLib;
 using System.Security.Principal;
 using System.Web.UI;
 
-using SchemaResolveEventArgs = ZenriNex.Schema.SchemaResolveEventArgs;
 using Utility = Radeo.Utilities.Utility;
 
 namespace WebViewServer
@@ -725,9 +724,9 @@ namespace WebViewServer
 						{
 							IQuerySourceSession session1 = host.Resolve(GetDefaultDatabase()) as IQuerySourceSession;
 
-							IDataSourceNode result = host.RunSnapshotQueryNode(session1.StartSession(), CPathExpression.Compile("/"+fff.Name), new FieldReference[] { new FieldReference("ID") });
+							IDataSourceNode found = host.RunSnapshotQueryNode(session1.StartSession(), CPathExpression.Compile("/"+fff.Name), new FieldReference[] { new FieldReference("ID") });
 
-							if(result == null)
+							if(found == null)
 								hide = true;
 						}
 						finally

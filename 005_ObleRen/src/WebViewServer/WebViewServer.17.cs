@@ -99,7 +99,7 @@ namespace WebViewServer
 							pe = ActionSender.PermissioningEnabled;
 							ActionSender.PermissioningEnabled = false;
 							IDataSourceNode user = host.RunSnapshotQueryNode(db.StartSession(), CPathExpression.Compile("/Users[ChatAddress=\"" + CPathLiteral(sessID) + ":" + CPathLiteral(userAdr) + "\"]"), null);
-							User usr;
+							User usr = null;
 							bool authd;
 							string err;
 							initial = true;

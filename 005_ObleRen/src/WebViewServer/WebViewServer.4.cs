@@ -10,7 +10,6 @@ using AppSharp.TextProcessing;
 using ObleRen;
 using Radeo.Utilities;
 using ZenriNex;
-using TimeZoneInformation = ZenriNex.TimeZoneInformation;
 using Utility = Radeo.Utilities.Utility;
 
 namespace WebViewServer

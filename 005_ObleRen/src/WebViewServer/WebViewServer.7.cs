@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Radeo.Utilities;
+using static Radeo.Utilities.Utility;
 using AppSharp.TextProcessing;
 using ZenriNex;
 using System.Collections;

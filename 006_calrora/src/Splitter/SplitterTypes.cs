@@ -16,7 +16,7 @@ namespace calrora.Splitter
 	/// </summary>
 	[Serializable] public class SplitterPane : ISerializable
 	{
-		public enum eFrameType { ftNormalCaption, ftStaticCaption, ftNoCaption }
+		public enum eFrameType { ftNormalCaption, ftStaticCaption, ftNoCaption, SUNKEN = ftNormalCaption, Static = ftStaticCaption, Disabled = ftNoCaption }
 		public enum ePaneLocation { plAbove, plBelow, plLeft, plRight, plWithin }
 			
 		public Rectangle FloatingRect=new Rectangle(0,0,0,0);

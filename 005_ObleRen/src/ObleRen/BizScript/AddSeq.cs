@@ -6,6 +6,7 @@ namespace ObleRen.BizScript
 	using GenParser.ExpressionEngine;
 	using ZenriNex;
 	using Radeo.Utilities;
+	using Utility = Radeo.Utilities.Utility;
 	using AppSharp.XAML;
 
 	/// <summary>

@@ -12,7 +12,7 @@ using ZenriNex;
 using static ZenriNex.QuerySource;
 using XmlDbAdapter;
 
-using GenParser.Parser;
+using static GenParser.Parser;
 
 #endregion
 

@@ -11,6 +11,7 @@ using System.Drawing.Imaging;
 using System.Web;
 
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 using static ZenriNex.Schema;
 using static ZenriNex.QuerySource;

@@ -9,6 +9,7 @@ using GenParser;
 using GenParser.ExpressionEngine;
 using System.Collections.Generic;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using System.Linq;
 
 namespace ObleRen.BizScript

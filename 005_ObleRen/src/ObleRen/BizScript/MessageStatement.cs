@@ -1,6 +1,7 @@
 using System.Collections;
 using GenParser;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using GenParser.ExpressionEngine;
 using ZenriNex;
 

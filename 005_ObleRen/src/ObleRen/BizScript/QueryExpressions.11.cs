@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Collections;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using AppSharp.TextProcessing;
 using System.Text.RegularExpressions;
 

@@ -11,6 +11,7 @@ using AppSharp.XAML;
 using System.Net;
 using System.Data;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;

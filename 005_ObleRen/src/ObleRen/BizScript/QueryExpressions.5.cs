@@ -9,6 +9,7 @@ using System.Security.Cryptography;
 using ZenriNex;
 using GenParser.ExpressionEngine;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 namespace ObleRen.BizScript
 {

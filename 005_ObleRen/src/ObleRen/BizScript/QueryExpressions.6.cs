@@ -8,6 +8,7 @@ using ZenriNex;
 using GenParser.ExpressionEngine;
 using static Radeo.Utilities.Utility;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 
 namespace ObleRen.BizScript
 {

@@ -9,6 +9,7 @@ using GenParser.ExpressionEngine;
 using AppSharp.XAML;
 using System.Net;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using WebViewServer;
 using System.Collections.Specialized;
 

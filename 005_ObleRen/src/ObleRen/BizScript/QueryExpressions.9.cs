@@ -15,7 +15,7 @@ namespace ObleRen.BizScript
     using System.Xml.Schema;
     using GenParser;
     using GenParser.ExpressionEngine;
-    using GenParser.Parser;
+    using static GenParser.Parser;
     using Radeo.Utilities;
     using ZenriNex;
     using static ZenriNex.Schema;

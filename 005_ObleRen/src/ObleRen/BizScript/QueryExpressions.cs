@@ -4,7 +4,7 @@ using GenParser.ExpressionEngine;
 using ZenriNex;
 using System.Collections;
 using System.Reflection;
-using GenParser.Parser;
+using static GenParser.Parser;
 using Radeo.Utilities;
 using AppSharp.XAML;
 

@@ -8,6 +8,7 @@ using System.Security.Principal;
 using System.Web.Mail;
 using System.Text;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using GenParser.ExpressionEngine;
 using static ObleRen.BizScript.LoadStatement;
 using ZenriNex;

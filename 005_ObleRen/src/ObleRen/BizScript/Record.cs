@@ -4,9 +4,10 @@ namespace ObleRen.BizScript
 	using System.Collections;
 	using GenParser;
 	using GenParser.ExpressionEngine;
-    using GenParser.Parser;
+    using static GenParser.Parser;
     using ZenriNex;
 	using Radeo.Utilities;
+	using Utility = Radeo.Utilities.Utility;
 	using AppSharp.XAML;
 
 	/// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using GenParser;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using GenParser.ExpressionEngine;
 using ZenriNex;
 using System.Linq;

@@ -5,6 +5,7 @@ using GenParser.ExpressionEngine;
 using System.Collections;
 using System.Windows.Forms;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 using ZenriNex;
 using XmlDbAdapter;
 

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Windows.Forms;
 using ZenriNex;
 using Radeo.Utilities;
+using Utility = Radeo.Utilities.Utility;
 namespace ObleRen.BizScript
 {
     /// <summary>

@@ -7,7 +7,8 @@ namespace calrora.Grid.Cells
 	public enum eBasicLookSettings
 	{
 		blsBackBrush, blsTextBrush, blsFont, blsFlashing, blsVisible, blsMinWidth, blsMaxWidth,
-		blsText, blsValue, blsIcon
+		blsText, blsValue, blsIcon,
+		BGBrush = blsBackBrush, FGBrush = blsTextBrush, Font = blsFont, PrimType = blsText, Value = blsValue
 	};
   
 
