@@ -351,11 +351,11 @@ namespace calrora{
 				if (group == "" || item == ""){
 					return null;
 				}
-				// A repeat of the last resolved group and item returns the last reference before
-				// any cache entry is stored.
+				// A repeat of the last resolved group, item and size returns the last reference
+				// before any cache entry is stored.
 				if ((this.LastGroup != null) && (this.LastGroup.ID == group)){
 					ge = this.LastGroup;
-					if (this.LastItem.ID == item){
+					if (this.LastItem.ID == item && this.LastImageReference.Size == size){
 						return this.LastImageReference;
 					}
 				}

@@ -783,7 +783,7 @@ namespace XmlDbAdapter
 	        for (int section = 0; section < pathStep+1; section++) {
 		        for (int col = 0; col<SqlDbAdmin.PathItemsPerIndexRow; col++) {
 			        if (pathIndex < path.Path.Length) {
-				        string pred = path.Path[pathIndex].GetPredicate().GetValue("ID");
+				        string pred = path.Path[pathIndex].GetPredicate().GetValue("ID")?.ToString();
 				        bool hasValue = false;
 				        
 				        if (pred != null) {
@@ -1130,7 +1130,7 @@ namespace XmlDbAdapter
 			}
 
 			// get the ID value if there is one, put it in the update where clause below
-			string foreignRowID = foreignPath.Path[foreignPath.Path.Length-1].GetPredicate().GetValue("ID");
+			string foreignRowID = foreignPath.Path[foreignPath.Path.Length-1].GetPredicate().GetValue("ID")?.ToString();
 			if (foreignRowID == null) {
 				return null;
 			}

@@ -136,7 +136,7 @@ namespace XmlDbAdapter
 
 			ArrayList newRows = new ArrayList();
 			TestList tl = (predicate == null ? new TestList() : predicate.CompileToTestList());
-			ArrayList uniqueFields = tl.GetUniqueFieldList();
+			Hashtable uniqueFields = tl.GetUniqueFieldList();
 			bool firstPass = false;
 			// The field is checked against the schema type reached so far before any row is
 			// visited. This way an unknown or primitive path part fails even when the row set is
@@ -215,7 +215,7 @@ namespace XmlDbAdapter
 				bool obscured = false;
 				// Permission is checked for the whole request path before any row is read. A
 				// hidden (obscured) result is refused just like a view denial.
-				DataSourcePermissions perms = ((XmlFileDb)Owner).host.GetSecurityManager().GetPermissions(Owner, ref request.Path, request.ExpectedType, out obscured, false);
+				AccessFlags perms = ((XmlFileDb)Owner).host.GetSecurityManager().GetPermissions(Owner, ref request.Path, request.ExpectedType, out obscured, false);
 				if (!perms.View)
 					throw new ApplicationException("Permission Denied");
 				if (obscured)
@@ -306,9 +306,19 @@ namespace XmlDbAdapter
 				return qr;
 			}
 
+			// The rows are sorted before paging, so a page is taken from the whole ordered set.
+			XmlSequence ordered = new XmlSequence(false);
+			ordered.AddRange(rowsReturned);
+			if (xs.Schema != null && xs.SchemaElementName != null)
+			{
+				ordered.Schema = xs.Schema;
+				ordered.SchemaElementName = xs.SchemaElementName;
+				ordered.Sort(request.PreferredSort == null ? xs.Schema.FindElement(xs.SchemaElementName).DefaultSort : request.PreferredSort);
+			}
+
 			int row = 0;
 			int returned = 0;
-			foreach (XmlInfoSet templateXis in rowsReturned)
+			foreach (XmlInfoSet templateXis in ordered)
 			{
 				using (XmlFileDb.NodeLock(templateXis))
 				{
@@ -403,11 +413,6 @@ namespace XmlDbAdapter
 					row++;
 				}
 			}
-
-			// Sorting happens after paging, so it orders only the page that was taken, not the
-			// full set.
-			if (xs != null && xs.Schema != null && xs.SchemaElementName != null)
-				xs.Sort(request.PreferredSort == null ? xs.Schema.FindElement(xs.SchemaElementName).DefaultSort : request.PreferredSort);
 
 			QuerySource.QueryResponse qr2 = new QuerySource.QueryResponse();
 			if (xs.Count > 1)

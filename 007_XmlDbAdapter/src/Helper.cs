@@ -175,6 +175,17 @@ namespace XmlDbAdapter
         }
 
         /// <summary>
+        /// As above, giving the schema to a record that has none.
+        /// </summary>
+        public void DeepInsert(Schema schema, IDataInsertAction caller, CPathExpression parentPath, IDataSourceNode node,
+            string[] ignoreWarnings, ref ActionReturn ret, UpdateDetails updateConfig)
+        {
+            if (node != null && node.Schema == null)
+                node.Schema = schema;
+            DeepInsert(caller, parentPath, node, ignoreWarnings, ref ret, updateConfig);
+        }
+
+        /// <summary>
         /// Publishes the insert change set, then raises Change and after it Insert on a copy with
         /// only primitive fields. The first failed event result is returned. The record stays
         /// inserted in either case.
@@ -414,6 +425,16 @@ namespace XmlDbAdapter
         public void CascadeDelete(IDataSource sourceData, string path, CPathExpression pathExpr, Schema.ComplexType ctype, string[] ignoreWarnings,
             DeleteHandler delHand, bool root, bool delHandOnRootOnly, bool deleteBecauseOfMove)
         {
+            CascadeDelete(sourceData, path, pathExpr, ctype, ignoreWarnings, delHand, root, delHandOnRootOnly, deleteBecauseOfMove, false);
+        }
+
+        /// <summary>
+        /// As above; with noEvents the delete and post-delete events are not raised, while the
+        /// records are still deleted and the change sets still published.
+        /// </summary>
+        public void CascadeDelete(IDataSource sourceData, string path, CPathExpression pathExpr, Schema.ComplexType ctype, string[] ignoreWarnings,
+            DeleteHandler delHand, bool root, bool delHandOnRootOnly, bool deleteBecauseOfMove, bool noEvents)
+        {
             try
             {
                 List<FieldReference> fields = new List<FieldReference>();
@@ -472,7 +493,7 @@ namespace XmlDbAdapter
                     try
                     {
                         PerformDeleteAndRaiseEvents(newpath.ToString(), newpath, node, 
-                            ignoreWarnings, delHand, ctype, true, false, false, deleteBecauseOfMove, null);
+                            ignoreWarnings, delHand, ctype, true, false, false, deleteBecauseOfMove, null, noEvents);
                     }
                     catch (Exception ex)
                     {
@@ -527,7 +548,7 @@ namespace XmlDbAdapter
                             newpath2.AddPath(field.Name);
 
                             CascadeDelete(newdata, newpath2.ToString(), newpath2,
-                                ctype.OwnerSchema.FindElement(field.ComplexType), ignoreWarnings, delHand, false, delHandOnRootOnly, deleteBecauseOfMove);
+                                ctype.OwnerSchema.FindElement(field.ComplexType), ignoreWarnings, delHand, false, delHandOnRootOnly, deleteBecauseOfMove, noEvents);
                         }
                     }
                 }
@@ -541,7 +562,7 @@ namespace XmlDbAdapter
                         try
                         {
                             PerformDeleteAndRaiseEvents(pathExpr.ToString(), pathExpr, null, ignoreWarnings, delHand, ctype,
-                                false, true, false, deleteBecauseOfMove, lSource);
+                                false, true, false, deleteBecauseOfMove, lSource, noEvents);
                         }
                         catch (Exception ex)
                         {
@@ -560,7 +581,7 @@ namespace XmlDbAdapter
                     try
                     {
                         PerformDeleteAndRaiseEvents(newpath.ToString(), newpath, node, 
-                            ignoreWarnings, delHand, ctype, false, false, true, deleteBecauseOfMove, null);
+                            ignoreWarnings, delHand, ctype, false, false, true, deleteBecauseOfMove, null, noEvents);
                     }
                     catch (Exception ex)
                     {
@@ -583,7 +604,7 @@ namespace XmlDbAdapter
         private void PerformDeleteAndRaiseEvents(string path, CPathExpression pathExpr, 
             IDataSourceNode data, string[] ignoreWarnings,
             DeleteHandler delHand, Schema.ComplexType ctype, 
-            bool preEvent, bool doDelete, bool postEvent, bool deleteBecauseOfMove, IDataSourceSequence idList)
+            bool preEvent, bool doDelete, bool postEvent, bool deleteBecauseOfMove, IDataSourceSequence idList, bool noEvents)
         {
             if (doDelete && checkPermissions)
             {
@@ -602,8 +623,8 @@ namespace XmlDbAdapter
             if (preEvent)
             {
                 //If the record was deleted as part of a move, and the delete is in the path of the movept, don't fire the event
-                if (Miscellaneous.ActionSender.DeletingPath == null || (Miscellaneous.ActionSender.DeletingPath != null &&
-                    !path.StartsWith(Miscellaneous.ActionSender.DeletingPath)))
+                if (!noEvents && (Miscellaneous.ActionSender.DeletingPath == null || (Miscellaneous.ActionSender.DeletingPath != null &&
+                    !path.StartsWith(Miscellaneous.ActionSender.DeletingPath))))
                 {
                     ret = RaiseEvent(ignoreWarnings, ctype.DeleteEvent, ctype.Name, pathExpr, data, ref evdata);
                     if (ret != null && !ret.Successful)
@@ -629,8 +650,8 @@ namespace XmlDbAdapter
 
             if (postEvent)
             {
-                if (Miscellaneous.ActionSender.DeletingPath == null || (Miscellaneous.ActionSender.DeletingPath != null
-                    && !path.StartsWith(Miscellaneous.ActionSender.DeletingPath)))
+                if (!noEvents && (Miscellaneous.ActionSender.DeletingPath == null || (Miscellaneous.ActionSender.DeletingPath != null
+                    && !path.StartsWith(Miscellaneous.ActionSender.DeletingPath))))
                 {
                     ret = RaiseEvent(ignoreWarnings, ctype.PostDeleteEvent, ctype.Name, pathExpr, data, ref evdata);
                     if (ret != null && !ret.Successful)
@@ -994,7 +1015,8 @@ namespace XmlDbAdapter
         {
             Insert,
             Update,
-            Delete
+            Delete,
+            Replace
         }
 
         /// <summary>
@@ -1078,11 +1100,27 @@ namespace XmlDbAdapter
         /// entry writes the whole node text.
         /// </summary>
         public StringBuilder MarshalTransaction(TransactionOperations op, CPathExpression path, IDataSourceNode node,
+            bool deep, string ctype)
+        {
+            return MarshalTransaction(op, path, node, deep, ctype, null, null);
+        }
+
+        public StringBuilder MarshalTransaction(TransactionOperations op, CPathExpression path, IDataSourceNode node,
             bool deep, string ctype, string[] ignoreWarnings)
+        {
+            return MarshalTransaction(op, path, node, deep, ctype, ignoreWarnings, null);
+        }
+
+        /// <summary>
+        /// As above, with overrideUser (when not null) written as the block's user instead of the
+        /// acting user.
+        /// </summary>
+        public StringBuilder MarshalTransaction(TransactionOperations op, CPathExpression path, IDataSourceNode node,
+            bool deep, string ctype, string[] ignoreWarnings, string overrideUser)
         {
             StringBuilder update = new StringBuilder();
 
-            update.Append("<Txn Date=\"" + DateTime.Now.ToString() + "\" User=\"" + Miscellaneous.ActionSender.UserName + "\">\r\n");
+            update.Append("<Txn Date=\"" + DateTime.Now.ToString() + "\" User=\"" + (overrideUser ?? Miscellaneous.ActionSender.UserName) + "\">\r\n");
             update.Append("\t<Machine>" + Environment.MachineName + "</Machine>\r\n");
 
             update.Append("\t<Op>" + op.ToString() + "</Op>\r\n");
@@ -1160,6 +1198,16 @@ namespace XmlDbAdapter
         /// </summary>
         public IDataSourceNode LoadTransactionStream(IQuerySourceSession sess, List<string> errors, StreamReader reader, bool merge, CPathExpression contextPath,
             bool failOnFirstError, bool justReplaceIDs, Dictionary<string,string> idReplacements)
+        {
+            return LoadTransactionStream(sess, errors, reader, merge, contextPath, failOnFirstError, justReplaceIDs, idReplacements, true, false);
+        }
+
+        /// <summary>
+        /// As above; uniqueKeys decorates clashing unique keys of top-level inserts (GetUniqueKey),
+        /// and fireEvents raises the business events of each replayed operation.
+        /// </summary>
+        public IDataSourceNode LoadTransactionStream(IQuerySourceSession sess, List<string> errors, StreamReader reader, bool merge, CPathExpression contextPath,
+            bool failOnFirstError, bool justReplaceIDs, Dictionary<string,string> idReplacements, bool uniqueKeys, bool fireEvents)
         {
             // In collect mode Insert only records IDs, Update only reshapes data, and Delete is
             // skipped, so the database is untouched.
@@ -1309,9 +1357,8 @@ namespace XmlDbAdapter
                             UpdateDetails ud = new UpdateDetails();
                             ud.IsDeep = deep;
                             ud.Merge = merge;
-                            // Events are off for replayed operations, so business events are not
-                            // raised again while the log is applied.
-                            ud.FireEvents = false; //events already set as needed when involving transaction load
+                            // Events are off for replayed operations unless the caller asks for them.
+                            ud.FireEvents = fireEvents; //events already set as needed when involving transaction load
 
                             QuerySource qs = sess.StartSession();
                          
@@ -1378,7 +1425,7 @@ namespace XmlDbAdapter
 
 
                                         //make sure keys are unique - or they will try to overwrite
-                                        if (corigPath.Path.Length == pth.Path.Length) //only do so for primary, not for children
+                                        if (uniqueKeys && corigPath.Path.Length == pth.Path.Length) //only do so for primary, not for children
                                         {
                                             GetUniqueKey(qs, path, data, ud);
                                         }

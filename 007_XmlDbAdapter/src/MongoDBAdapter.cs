@@ -609,7 +609,7 @@ namespace XmlDbAdapter
 				}
 
 				// File Data
-				helper.ProcessFileRequests(response.Result, requestDetails);
+				helper.ProcessFileRequests(response.Result as IDataSource, requestDetails);
 			}
 
 			private bool RunQuery(CPathExpression path, QuerySource.QueryRequestDetails requestDetails, string txnID, bool inTxn, out QuerySource.QueryResponse response, out XmlSequence output,out ZenriNex.Schema.ElementField lastField)
@@ -1172,7 +1172,7 @@ namespace XmlDbAdapter
 					}
 					else
 					{
-						XmlInfoSet.SetDefaults(node);
+						XmlInfoSet.SetDefaults((IDataSourceNode)node);
 					}
 
 					BsonDocument bson = NodeToBSON(node as IDataSourceNode, null);
@@ -1183,6 +1183,8 @@ namespace XmlDbAdapter
 					realTxnID = GetCurrentTxn(out txnStartDate, ((IProvidesSchema)node).SchemaElementName);
 					if (realTxnID != null)
 						AddInsertTransactionFields(txnStartDate,realTxnID, bson);
+					else
+						bson.Add("__Committed", true);	// no transaction: the row is committed data at once
 
 					path.AppendPredicate("ID", node.GetChildData("ID"));
 

@@ -45,6 +45,7 @@ namespace XmlDbAdapter
 		public bool SupportsHasRows;
 		public bool SupportsDeepQuery;
 		public bool SupportsScalarSubQueries;
+		public bool SupportsVarCharMax;
 		public bool SupportsCaseInSelect = true;
 		public bool RequiresServer = true;
 		public SQLFlavors SQLFlavor = SQLFlavors.SQLServer;

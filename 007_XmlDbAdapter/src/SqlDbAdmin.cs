@@ -17,6 +17,7 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Drawing;
 using AppSharp.XAML;
+using Utility = Radeo.Utilities.Utility;
 
 namespace XmlDbAdapter
 {

@@ -19,6 +19,7 @@ using System.Windows.Forms;
 using AppSharp.XAML;
 using ZenriNex;
 using Schema = ZenriNex.Schema;
+using Utility = Radeo.Utilities.Utility;
 
 namespace XmlDbAdapter
 {
@@ -1113,7 +1114,7 @@ namespace XmlDbAdapter
 				catch (Exception ex)
 				{
 					host.ReportError(this, "RunSql", "Error Running SQL", ex.Message + ": '" + q0 + "'",
-					                 ex.ToString(), true);
+					                 ex.ToString(), true, null);
 					throw;
 				}
 			}
@@ -1375,9 +1376,9 @@ namespace XmlDbAdapter
 								AddSql(sql, "set identity_insert [tmp_" + tbl.Name + "] off");
 							}
 
-							// drop old table
+							// drop old table (constraint checks exist only where foreign keys do)
 							AddSql(sql,
-							       "ALTER TABLE [" + tbl.Name + "] NOCHECK CONSTRAINT all; drop table [" + tbl.Name +
+							       (Adapter.GetSupportedFeatures().SupportsForeignKeys ? "ALTER TABLE [" + tbl.Name + "] NOCHECK CONSTRAINT all; " : "") + "drop table [" + tbl.Name +
 							       "]");
 							AddSql(sql, "exec sp_rename 'tmp_" + tbl.Name + "', '" + tbl.Name + "'");
 							// The duplicate removal only works with the last unique index found
@@ -1701,7 +1702,7 @@ namespace XmlDbAdapter
 					                 "Unable to process the foreign link for field " + field.Name + " of " +
 					                 field.Parent.Name +
 					                 ": " +
-					                 ex.Message, true);
+					                 ex.Message, true, null);
 				}
 			}
 		}

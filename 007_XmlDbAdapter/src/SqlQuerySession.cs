@@ -798,7 +798,7 @@ namespace XmlDbAdapter
                 response.Result = RunSql(sql, isSequence, requestDetails.StartingAtRow, sqlParams, subqueries);
             }
             RemoveRecIDs(response.Result as IDataSource);
-            owner.helper.ProcessFileRequests(response.Result, requestDetails);
+            owner.helper.ProcessFileRequests(response.Result as IDataSource, requestDetails);
         }
 
         void RemoveRecIDs(IDataSource node)

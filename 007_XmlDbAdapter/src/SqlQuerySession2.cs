@@ -848,7 +848,7 @@ namespace XmlDbAdapter {
                 RemoveRecIDs(response.Result as IDataSource);
             }
             if (this.currentType.HasFiles) {
-                owner.helper.ProcessFileRequests(response.Result, requestDetails);
+                owner.helper.ProcessFileRequests(response.Result as IDataSource, requestDetails);
             }
 		}
 

@@ -12,6 +12,7 @@ using ZenriNex;
 using AppSharp.XAML;
 using calrora;
 using calrora.Rtf;
+using Utility = Radeo.Utilities.Utility;
 
 namespace XmlDbAdapter 
 {
@@ -1065,8 +1066,17 @@ namespace XmlDbAdapter
 
 		public QuerySource StartSession()
 		{
-			return new XmlFileQuery(this);
+			XmlFileQuery query = new XmlFileQuery(this);
+			query.CopyData = !OptimizeQueries;
+			return query;
 		}
+
+		/// <summary>
+		/// When set, sessions return the stored records themselves instead of copies, which makes
+		/// queries on a store that is only read faster. Off by default.
+		/// </summary>
+		[NonSerialized]
+		public bool OptimizeQueries;
 
 		#endregion
 
@@ -1098,8 +1108,7 @@ namespace XmlDbAdapter
 
 		/// <summary>
 		/// The host timer takes seconds, so the default of 3 minutes becomes 180. User overrides
-		/// act on the form timer instead; its Interval is in milliseconds and is set directly from
-		/// AutoSaveMinutes.
+		/// act on the form timer instead; its Interval is in milliseconds.
 		/// </summary>
 		private void SetUpAutoSave()
 		{ 
@@ -1116,7 +1125,7 @@ namespace XmlDbAdapter
 				}
 				if (userSettings.AutoSaveMinutesOverride) 
 				{
-					this.autoSaveTimer.Interval = (int)userSettings.AutoSaveMinutes;
+					this.autoSaveTimer.Interval = (int)(userSettings.AutoSaveMinutes * 60 * 1000);
 				}
 
 			}
@@ -1156,7 +1165,6 @@ namespace XmlDbAdapter
 			}
 			set {
 				this.userSettings = (XmlFileDbUserSettings)value;
-				this.userSettings = new XmlFileDbUserSettings();
 
 				this.SetUpAutoSave();
 			}

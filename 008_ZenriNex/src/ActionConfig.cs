@@ -28,7 +28,7 @@ namespace ZenriNex
 
         public enum MenuTypes
         {
-            InPlaceEdit = 0, Action = 1
+            InPlaceEdit = 0, Action = 1, Field = 2
         }
 
         public EditorItemValue[] Values;

@@ -744,7 +744,7 @@ namespace ZenriNex
 
 		public enum GroupAggregateType 
 		{
-			Sum, Last, First
+			Sum, Last, First, Average, General = Last
 		}
 
 		internal static object GetGroupVal(object val)

@@ -11,6 +11,12 @@ namespace ZenriNex
 		Action = 3,
 		Report = 4,
 		Tutorial = 5,
-		General = 6
+		General = 6,
+		Location = 7,
+		Notice = 8,
+		Task = 9,
+		View = 10,
+		Dont = 11,
+		RecordList = List
 	}	
 }

@@ -297,6 +297,26 @@ namespace ZenriNex
             this.Path = (CPathItem[])al.ToArray(typeof(CPathItem));
         }
 
+        public enum DupType
+        {
+            Allow,
+            Disallow
+        }
+
+        public void AppendPredicate(string field, string op, object val, DupType duplicates)
+        {
+            AppendPredicate(field, op, val, duplicates == DupType.Allow);
+        }
+
+        /// <summary>
+        /// Drops every filter but the ID filters from every step.
+        /// </summary>
+        public void LeaveOnlyIDPredicates()
+        {
+            foreach (CPathItem item in Path)
+                item.LeaveOnlyIDPredicates();
+        }
+
         public void AppendPredicate(string field, object val)
         {
             AppendPredicate(field, "=", val);
@@ -786,7 +806,7 @@ namespace ZenriNex
             return ctype;
         }
 
-        public bool FindPredicateField(string predField, out string op)
+        public bool FindPredicateField(string predField, ref string op)
         {
             CPathItem cpi = this.GetLastPathItem();
             op = "=";

@@ -19,7 +19,7 @@ namespace ZenriNex
 		[Order(2)]
 		public CPathPredicateSubRefItem SubRef;
 
-		[OneOf("=", "==", "!=", "<>", "<=", ">=", "<", ">", "LIKE", "NOTLIKE")]
+		[OneOf("=", "==", "!=", "<>", "<=", ">=", "<", ">", "like", "notlike")]
 		[Order(3)]
 		public string Comparator = "=";
 
@@ -31,6 +31,21 @@ namespace ZenriNex
 		/// The value RHS came to when the path was expanded against a context; null until then.
 		/// </summary>
 		public object EvaluatedRHS;
+
+		/// <summary>
+		/// The operator in its one form for each meaning: "==" as "=", "&lt;&gt;" as "!=".
+		/// </summary>
+		public string InternalComp
+		{
+			get
+			{
+				if (Comparator == "==")
+					return "=";
+				if (Comparator == "<>")
+					return "!=";
+				return Comparator;
+			}
+		}
 
 		/// <summary>
 		/// With useEvaluated, the value as compared: the expanded value when there is one, and a
@@ -58,7 +73,9 @@ namespace ZenriNex
 			if (SubRef != null)
 				lhs += "/" + SubRef.LHS;
 			object val = useEvaluatedRHS && EvaluatedRHS != null ? EvaluatedRHS : RHS;
-			return lhs + Comparator + FormatValue(val);
+			// A word operator such as LIKE needs spaces to read back.
+			string op = Comparator != null && Comparator.Length > 0 && char.IsLetter(Comparator[0]) ? " " + Comparator + " " : Comparator;
+			return lhs + op + FormatValue(val);
 		}
 
 		/// <summary>

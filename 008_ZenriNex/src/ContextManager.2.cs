@@ -26,7 +26,8 @@ namespace ZenriNex
         }
         public enum RefType
         {
-            Schema, ComplexType, Element
+            Schema, ComplexType, Element,
+            SchemaOnly = Schema, SchemaComplexType = ComplexType, SchemaField = Element
         }
     }
 

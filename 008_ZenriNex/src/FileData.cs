@@ -70,6 +70,16 @@ using System.Windows.Forms;
 
 		string delayedFile = null;
 
+		/// <summary>
+		/// The length of the content in bytes; 0 when there is none.
+		/// </summary>
+		public long Size {
+			get {
+				byte[] data = Bytes;
+				return data == null ? 0 : data.Length;
+			}
+		}
+
 		string ICelFileStream.SuggestedName { get { return FileName; } }
 
 		byte[] ICelFileStream.GetData(int maxSize, ref long position) {

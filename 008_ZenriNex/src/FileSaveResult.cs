@@ -7,6 +7,7 @@ namespace ZenriNex
 		/// </summary>
 		SaveSucceeded,
 		SaveFailed,
-		MustSaveAs
+		MustSaveAs,
+		Success = SaveSucceeded
 	}
 }

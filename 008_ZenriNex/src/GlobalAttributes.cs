@@ -40,10 +40,25 @@ namespace ZenriNex
 
             public bool IsPrimary;
 
+            /// <summary>
+            /// Set for reports of a whole list, clear for reports of one record.
+            /// </summary>
+            public bool ForList = false;
+
+            /// <summary>
+            /// The roles, each followed by '|', of which the user must hold one to run the report.
+            /// </summary>
+            public string RequiredRoles;
+
             public string Script;
             public bool Evaluate_Obsolete(IDataSourceNode lastRow)
             {
                 return TypeServices.Action.Evaluate_Obsolete(lastRow, Condition);
+            }
+
+            public bool VerifyUserRoles()
+            {
+                return TypeServices.VerifyUserRoles(RequiredRoles);
             }
 
             public string SmallIcon = null;
@@ -68,6 +83,19 @@ namespace ZenriNex
 
             public string Script;
             public string ScriptInputType;
+
+            public string RequiredRoles;
+            public bool QuickAccess = false;
+
+            /// <summary>
+            /// The action opens on the current page instead of navigating away.
+            /// </summary>
+            public bool SamePage = false;
+
+            public bool VerifyUserRoles()
+            {
+                return TypeServices.VerifyUserRoles(RequiredRoles);
+            }
 
             public string SmallIcon = null;
 
@@ -132,5 +160,35 @@ namespace ZenriNex
 
         public Report[] Reports = new Report[] { };
         public Action[] Actions = new Action[] { };
+
+        /// <summary>
+        /// True when no roles are required, no user is acting, the user is an administrator, or the
+        /// user is in one of the '|'-separated roles.
+        /// </summary>
+        public static bool VerifyUserRoles(string requiredRoles)
+        {
+            if (string.IsNullOrEmpty(requiredRoles) || ActionSender == null)
+                return true;
+            Radeo.Utilities.UserManager.User user = ActionSender.User;
+            if (user == null || user.IsAdmin)
+                return true;
+            string[] groups = user.GetGroups();
+            foreach (string role in requiredRoles.Split('|'))
+                if (role != "" && Array.IndexOf(groups, role) >= 0)
+                    return true;
+            return false;
+        }
+
+        /// <summary>
+        /// Readies the services when the host loads them for ctype: conditions are compiled again
+        /// on first use.
+        /// </summary>
+        public void Processing(IQueryEngineHost host, ComplexType ctype)
+        {
+            foreach (Report report in Reports)
+                report.ConditionPCode = null;
+            foreach (Action action in Actions)
+                action.ConditionPCode = null;
+        }
 	}
 }

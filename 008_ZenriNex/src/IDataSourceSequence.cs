@@ -18,6 +18,10 @@ namespace ZenriNex
 		IDataSource Find(string field, object val);
 		
 		void Remove(IDataSourceNode item);
+		/// <summary>
+		/// Inserts the item at a one-based position.
+		/// </summary>
+		void InsertAt(IDataSourceNode item, int index);
 		void RemoveAt(int index);
 	}
 }

@@ -241,6 +241,13 @@ namespace ZenriNex
 		void EditObject(object obj, string fieldName);
 		
 		ISystemExtensibility Extensibility { get; }
+
+		AccountManager AccountManager { get; }
+		/// <summary>
+		/// Timing of scripts and queries; callers lock on it while they read the profile.
+		/// </summary>
+		ProfilerSettings Profiler { get; }
+		void ClearDebugTraceLog();
 		
 		IFileManager FileManager { get; }
 		string DataFilename { get; }

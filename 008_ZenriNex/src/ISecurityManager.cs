@@ -22,6 +22,11 @@ namespace ZenriNex
 		/// Returns false for a failed check; a failed login should then be passed to FlagBadLogin.
 		/// </summary>
 		bool ValidateUser(string userName, string password, out Radeo.Utilities.UserManager.User user);
+		/// <summary>
+		/// As ValidateUser, also giving the reason for a refusal; uiLogin is set for an interactive
+		/// sign-in.
+		/// </summary>
+		bool ValidateUserEx(string userName, string password, out Radeo.Utilities.UserManager.User user, out string errorMessage, bool uiLogin);
 		void FlagBadLogin(Radeo.Utilities.UserManager.User user);
 	}
 }

@@ -73,7 +73,10 @@ namespace ZenriNex
                     Daily,
                     Weekly,
                     Monthly,
-                    Annually
+                    Annually,
+                    Days = Daily,
+                    Weeks = Weekly,
+                    MonthBased = Monthly
                 }
 
                 public bool IsTimeSeries = false;
@@ -92,7 +95,9 @@ namespace ZenriNex
                 {
                     Average,
                     LastInPeriod,
-                    Sum
+                    Sum,
+                    Raw = Sum,
+                    Value = LastInPeriod
                 }
 
                 public AggregateFunction Aggregate = AggregateFunction.Average;
@@ -208,6 +213,14 @@ namespace ZenriNex
 
             public QueryRequestDetails()
             {
+            }
+
+            /// <summary>
+            /// A copy of the request; its arrays, lists and settings objects are shared with this one.
+            /// </summary>
+            public QueryRequestDetails Clone()
+            {
+                return (QueryRequestDetails)MemberwiseClone();
             }
 
             /// <summary>

@@ -1628,6 +1628,9 @@ namespace ZenriNex
 			private BusinessEventImpl validateEvent;
 			private BusinessEventImpl prepareEvent;
 			private BusinessEventImpl dragDropEvent;
+			private BusinessEventImpl submittedEvent;
+			private BusinessEventImpl approvedEvent;
+			private BusinessEventImpl rejectedEvent;
 
 			[PropertyNonSerialized]
 			public string ExpansionIndColumn
@@ -1756,10 +1759,10 @@ namespace ZenriNex
 			public CalendarConfig CalendarData = null;
 
 			[ContainsType(typeof(CustomViewData))]
-			public ArrayList CustomViews = null;
+			public List<CustomViewData> CustomViews = null;
 
 			[ContainsType(typeof(HelpPage))]
-			public ArrayList HelpPages = null;
+			public List<HelpPage> HelpPages = null;
 
 			private string expIndColCache = null;
 			private bool hasExpIndColCache = false;
@@ -1777,6 +1780,177 @@ namespace ZenriNex
 			public KeyFieldConfig PrimaryKey = new KeyFieldConfig();
 			public bool LiveUpdates = false;
 			public TypeFeatures Features = null;
+
+			public bool AutoSubmit = false;
+			public bool Embedded = false;
+			public bool IsTransient = false;
+			public bool SetCurrLoc = false;
+			public bool ShowCountFilter = false;
+			public bool ShowTotalLine = false;
+			public bool DoNotSearchIndex = false;
+			public int FormHorizFields = 0;
+			public FormLayoutStyles FormLayoutStyle = FormLayoutStyles.Default;
+			public string ThumbnailField = null;
+			public string DigitalSignatureField = null;
+			public string AssignmentEmailSubject = null;
+			public string AssignmentEmailBody = null;
+
+			[System.ComponentModel.Description("The workflows of the type, each followed by '|'")]
+			public string WorkflowList = null;
+
+			[System.ComponentModel.Description("The route of the type's flow, as JSON")]
+			public string FTRoute = null;
+
+			[System.ComponentModel.Description("The settings of the type's flow, as JSON")]
+			public string FTConfig = null;
+
+			public string DefaultFilterName = null;
+
+			/// <summary>
+			/// The preset filters as "name[*role@role...]|field^op^value^special^...|" for each
+			/// filter: a name, the roles for which it applies by default, then its criteria.
+			/// </summary>
+			public string PresetFilters = null;
+
+			[ContainsType(typeof(TypeServices.Action))]
+			public ArrayList InlineActions = null;
+
+			[NonSerialized]
+			public bool KnownHasCounterFields = false;
+			[NonSerialized]
+			public List<string> CounterFields = null;
+			[NonSerialized]
+			public List<string> EncryptedFields = null;
+			[NonSerialized]
+			public Dictionary<string, bool> BoolFieldsWithDefaults = null;
+
+			[PropertyNonSerialized]
+			public bool HasFiles
+			{
+				get
+				{
+					foreach (ElementField field in Fields.Values)
+						if (field.SpecialField == ElementField.SpecialFieldOptions.FileAttachment)
+							return true;
+					return false;
+				}
+			}
+
+			/// <summary>
+			/// The child views whose type is this same type, as ChildViews lists them.
+			/// </summary>
+			[PropertyNonSerialized]
+			public ElementField[] SameChildViews
+			{
+				get
+				{
+					List<ElementField> views = new List<ElementField>();
+					foreach (ElementField view in ChildViews)
+						if (view.ComplexType == Name)
+							views.Add(view);
+					return views.ToArray();
+				}
+			}
+
+			public ElementField[] GetNonPrimitiveFields()
+			{
+				List<ElementField> fields = new List<ElementField>();
+				foreach (ElementField field in GetSortedFields())
+					if (!field.IsTypePrimitive)
+						fields.Add(field);
+				return fields.ToArray();
+			}
+
+			/// <summary>
+			/// The name of the first field, in position order, marked as the preview field, or null.
+			/// </summary>
+			public string GetPreviewField()
+			{
+				foreach (ElementField field in GetSortedFields())
+					if (field.IsPreviewField)
+						return field.Name;
+				return null;
+			}
+
+			/// <summary>
+			/// A reference to every field of the type: values as they are, child lists as counts.
+			/// </summary>
+			public FieldReference[] GetFieldReferenceList()
+			{
+				List<FieldReference> refs = new List<FieldReference>();
+				foreach (ElementField field in GetSortedFields())
+				{
+					FieldReference fref = new FieldReference(Name, field.Name);
+					if (!field.IsTypePrimitive)
+						fref.AggregateType = AggregateType.Count;
+					refs.Add(fref);
+				}
+				return refs.ToArray();
+			}
+
+			string[] GetPresetFilterEntries()
+			{
+				if (string.IsNullOrEmpty(PresetFilters))
+					return new string[0];
+				return PresetFilters.Split('|');
+			}
+
+			public int GetPresetFilterCount()
+			{
+				return GetPresetFilterEntries().Length / 2;
+			}
+
+			public string GetPresetFilterName(int index)
+			{
+				return GetPresetFilterEntries()[index * 2].Split('*')[0];
+			}
+
+			/// <summary>
+			/// True when the filter applies by default to a role the acting user holds.
+			/// </summary>
+			public bool HasPresetFilterRoles(int index)
+			{
+				string[] nameAndRoles = GetPresetFilterEntries()[index * 2].Split('*');
+				if (nameAndRoles.Length < 2 || nameAndRoles[1] == "")
+					return false;
+				Radeo.Utilities.Utility.ActionState sender = Radeo.Utilities.Utility.ActionSender;
+				if (sender == null || sender.User == null)
+					return false;
+				List<string> groups = new List<string>(sender.User.GetGroups());
+				foreach (string role in nameAndRoles[1].Split('@'))
+					if (groups.Contains(role))
+						return true;
+				return false;
+			}
+
+			/// <summary>
+			/// The criteria of the filter as a predicate; the special value, when given, is the
+			/// value compared with.
+			/// </summary>
+			public CPathPredicate GetPresetFilterCriteria(int index)
+			{
+				CPathPredicate pred = new CPathPredicate();
+				string[] parts = GetPresetFilterEntries()[index * 2 + 1].Split('^');
+				for (int i = 0; i + 3 < parts.Length; i += 4)
+				{
+					string value = string.IsNullOrEmpty(parts[i + 3]) ? parts[i + 2] : parts[i + 3];
+					pred.AddPredicate(parts[i], parts[i + 1].Trim(), value, true);
+				}
+				return pred;
+			}
+
+			/// <summary>
+			/// Asks the list or record messages event for the path and reports each message as a
+			/// warning.
+			/// </summary>
+			public void ProcessMessages(IQueryEngineHost host, CPathExpression path)
+			{
+				string[] messages = GetMessages(host, path);
+				if (messages == null)
+					return;
+				foreach (string message in messages)
+					host.ReportError(this, "Messages", GetTitle(), message, false, null);
+			}
 
 			[NonSerialized]
 			public DupHashtable Permissions = null;
@@ -2110,6 +2284,48 @@ namespace ZenriNex
 			}
 
 			[PropertyNonSerialized]
+			public BusinessEventImpl SubmittedEvent
+			{
+				get
+				{
+					if (submittedEvent != null)
+						return submittedEvent;
+					submittedEvent = new BusinessEventImpl();
+					submittedEvent.Init(Schema.GetSystemSchema(), "Submitted" + Name, false, this, true, true);
+					submittedEvent.DragDropEvent = false;
+					return submittedEvent;
+				}
+			}
+
+			[PropertyNonSerialized]
+			public BusinessEventImpl ApprovedEvent
+			{
+				get
+				{
+					if (approvedEvent != null)
+						return approvedEvent;
+					approvedEvent = new BusinessEventImpl();
+					approvedEvent.Init(Schema.GetSystemSchema(), "Approved" + Name, false, this, true, true);
+					approvedEvent.DragDropEvent = false;
+					return approvedEvent;
+				}
+			}
+
+			[PropertyNonSerialized]
+			public BusinessEventImpl RejectedEvent
+			{
+				get
+				{
+					if (rejectedEvent != null)
+						return rejectedEvent;
+					rejectedEvent = new BusinessEventImpl();
+					rejectedEvent.Init(Schema.GetSystemSchema(), "Rejected" + Name, false, this, true, true);
+					rejectedEvent.DragDropEvent = false;
+					return rejectedEvent;
+				}
+			}
+
+			[PropertyNonSerialized]
 			public BusinessEventImpl DragDropEvent
 			{
 				get
@@ -2272,6 +2488,10 @@ namespace ZenriNex
 				public string Title;
 				public string ViewData;
 				public string Language;
+				/// <summary>
+				/// The page the help is for; null for every page.
+				/// </summary>
+				public string Type;
 			}
 
 			[Serializable]
@@ -2394,6 +2614,13 @@ namespace ZenriNex
 				ShowingBackLinksToParent = 1,
 				AllDescendents = 2,
 				Hierarchy = 3,
+			}
+
+			public enum FormLayoutStyles
+			{
+				Default = 0,
+				SideLabelsSingleCol = 1,
+				Table = 2,
 			}
 		}
 

@@ -652,6 +652,8 @@ namespace ZenriNex
 							{
 								fid.ComplexType = tname;
 								fid.FieldType = Schema.ElementField.ElementFieldType.ComplexType;
+								// A complex field keeps the default value type, as other fields do.
+								fid.PrimitiveDataType = typeof(string);
 							}
 						}
 

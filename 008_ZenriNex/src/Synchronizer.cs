@@ -44,6 +44,11 @@ namespace ZenriNex
             public Dictionary<string, Filter> Filters;
             public Dictionary<string, List<SortColumn>> Sort;
 
+            /// <summary>
+            /// When set, only the child lists named here are followed.
+            /// </summary>
+            public List<string> QuickFilter;
+
             public bool TransferLongListsWithoutFilters = true;
             public bool TransferShortListsWithoutFilters = true;
 

@@ -104,6 +104,34 @@ namespace ZenriNex
 			}
 		}
 
+		/// <summary>
+		/// True when the exception, or one it wraps, is an abort request, a cancelled post or a thread
+		/// abort, which must not be swallowed.
+		/// </summary>
+		public static bool CheckForAbortException(Exception ex)
+		{
+			for (Exception e = ex; e != null; e = e.InnerException)
+				if (e is CeliumAbortRequest || e is ThreadAbortException || e is OperationCanceledException)
+					return true;
+			return false;
+		}
+
+		/// <summary>
+		/// A deep copy of a serializable object, made by serializing it and reading it back.
+		/// </summary>
+		public static object Clone(object obj)
+		{
+			if (obj == null)
+				return null;
+			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+			using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+			{
+				formatter.Serialize(ms, obj);
+				ms.Position = 0;
+				return formatter.Deserialize(ms);
+			}
+		}
+
 		public static bool CheckForDeadlock(Exception ex)
 		{
 			if(ex is CelDeadlockException)

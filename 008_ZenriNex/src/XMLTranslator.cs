@@ -47,7 +47,14 @@ namespace ZenriNex
 
 			ExpressionEngine engine = new ExpressionEngine();
 			engine.Tag = input;
-			engine.PluginProperties = delegate(ExpressionEngine e, string name) { return compiler_PropertyGetter(name); };
+			engine.PluginProperties = delegate(ExpressionEngine e, string name)
+			{
+				// The engine calls methods given as MethodInfo; the functions come as MemberInfo.
+				object val = compiler_PropertyGetter(name);
+				if (val is System.Reflection.MemberInfo[] && !(val is System.Reflection.MethodInfo[]))
+					val = Array.ConvertAll((System.Reflection.MemberInfo[])val, m => (System.Reflection.MethodInfo)m);
+				return val;
+			};
 			engine.DataSource = delegate(ExpressionEngine e, string name) { return input == null ? null : input.GetChildData(name); };
 
 			foreach (XmlElement el in GetEntries(translationText))

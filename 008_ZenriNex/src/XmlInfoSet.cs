@@ -1429,6 +1429,20 @@ namespace ZenriNex
     }
 
     /// <summary>
+    /// With includeDefaultValues, each schema field that is unset but has a default is written
+    /// with that default; the node itself is left unchanged.
+    /// </summary>
+    public string Render (bool includeFileData, bool includeDefaultValues)
+    {
+      if (!includeDefaultValues || Schema == null)
+        return Render (includeFileData);
+      XmlInfoSet copy = (XmlInfoSet) Clone ();
+      foreach (DictionaryEntry de in GetDefaults (this, false))
+        copy.InternalLookup [de.Key] = de.Value;
+      return copy.Render (includeFileData);
+    }
+
+    /// <summary>
     /// Sequences are flattened, so each of their items appears as a separate value.
     /// </summary>
     public System.Collections.ICollection Values
@@ -1646,6 +1660,27 @@ namespace ZenriNex
           }
         }
       }
+    }
+
+    /// <summary>
+    /// A copy of this node whose text values keep only printable characters, tabs and line
+    /// breaks.
+    /// </summary>
+    public XmlInfoSet RemoveNonPrintables ()
+    {
+      XmlInfoSet copy = (XmlInfoSet) Clone ();
+      foreach (DictionaryEntry de in InternalLookup)
+      {
+        string str = de.Value as string;
+        if (str == null)
+          continue;
+        System.Text.StringBuilder sb = new System.Text.StringBuilder ();
+        foreach (char c in str)
+          if (!char.IsControl (c) || c == '\t' || c == '\r' || c == '\n')
+            sb.Append (c);
+        copy.InternalLookup [de.Key] = sb.ToString ();
+      }
+      return copy;
     }
 
     public static IDataSourceNode FromDictionary (IDictionary parameters)

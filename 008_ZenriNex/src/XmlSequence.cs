@@ -104,6 +104,9 @@ namespace ZenriNex
         public void InsertOneBase(int index, IDataSourceNode node) {
             this.Insert(index - 1, node);
         }
+        public void InsertAt(IDataSourceNode node, int index) {
+            InsertOneBase(index, node);
+        }
         /// <summary>
         /// This hides ArrayList.RemoveAt rather than overriding it. Calls through an ArrayList or
         /// IList reference therefore record no deleted key. The row is read before removal so its
@@ -536,7 +539,7 @@ namespace ZenriNex
         /// Dates are written without a time zone. The indent rises for each entry so nested values
         /// sit one level deeper.
         /// </summary>
-        private static void ToJSONNode(int indent, IDataSourceNode node, StringBuilder str, Dictionary<string, string> subst) {
+        public static void ToJSONNode(int indent, IDataSourceNode node, StringBuilder str, Dictionary<string, string> subst) {
             str.Append("".PadLeft(indent * 4) + "{\r\n");
             foreach (DictionaryEntry entry in node.GetDictionaryEnumerable()) {
                 indent++;
@@ -598,6 +601,34 @@ namespace ZenriNex
         public static object FromJSON(string json) {
             AppSharp.XAML.Tokenizer tokens = new AppSharp.XAML.Tokenizer(json);
             return GetJSONNode(tokens);
+        }
+        /// <summary>
+        /// As FromJSON; with a type, the record (or each record of a sequence) is typed by it, its
+        /// values converted to the field types.
+        /// </summary>
+        public static object FromJSON(string json, Schema.ComplexType type) {
+            object ret = FromJSON(json);
+            ApplyJSONType(ret, type);
+            return ret;
+        }
+        public static object FromJSONSequence(string json, Schema.ComplexType type) {
+            object ret = FromJSONSequence(json);
+            ApplyJSONType(ret, type);
+            return ret;
+        }
+        private static void ApplyJSONType(object data, Schema.ComplexType type) {
+            if (type == null)
+                return;
+            if (data is XmlInfoSet)
+                ((XmlInfoSet)data).ApplySchema(type, true, true, true);
+            else if (data is XmlSequence) {
+                XmlSequence seq = (XmlSequence)data;
+                foreach (object o in seq)
+                    if (o is XmlInfoSet)
+                        ((XmlInfoSet)o).ApplySchema(type, true, true, true);
+                seq.Schema = type.OwnerSchema;
+                seq.SchemaElementName = type.Name;
+            }
         }
         public static object FromJSONSequence(string json) {
             AppSharp.XAML.Tokenizer tokens = new AppSharp.XAML.Tokenizer(json);

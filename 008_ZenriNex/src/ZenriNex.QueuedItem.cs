@@ -4,12 +4,6 @@ using System.Windows.Forms;
 using Radeo.Utilities;
 using System.Diagnostics;
 
-	public interface IQueuedItemHost {
-		void QueuedItemFireFinishedOnUIThread(QueuedItem owner);
-		void QueuedItemFireFailedOnUIThread(QueuedItem queuedItem, Exception ex, string status);
-		void QueuedItemStatusUpdate(QueuedItem queuedItem, string msg, double perc);
-	}
-
 	/// <summary>
 	/// Runs Target.MethodName(Parameters) on a new thread. Outside server mode, status, finish and
 	/// failure reach owner through SafeInvokeHelper.Invoke, so owner must then be a Control.

@@ -22,6 +22,8 @@ namespace System.Data.SqlServerCe
 		static readonly Regex createIndex = new Regex(@"^\s*create\s+(unique\s+)?(clustered\s+|nonclustered\s+)?index\s+" + Name + @"\s+on\s+" + Name, Opts);
 		static readonly Regex identityColumn = new Regex(@"(\[[^\]]+\])\s+\w+(\s*\(\s*\d+\s*(,\s*\d+\s*)?\))?\s+identity(\s*\(\s*-?\d+\s*,\s*-?\d+\s*\))?", Opts);
 		static readonly Regex tableHint = new Regex(@"\bwith\s*\((\s*(nolock|rowlock|xlock|updlock|holdlock|readpast|paglock|pagelock|tablock|tablockx|readcommitted|readuncommitted|repeatableread|serializable|fastfirstrow)\s*,?)+\s*\)", Opts);
+		static readonly Regex deleteWithoutFrom = new Regex(@"^(\s*)delete\s+(?!from\b)", Opts);
+		static readonly Regex guidCast = new Regex(@"\bcast\s*\(\s*(\x01\d+\x01|@\w+|\[[^\]]+\]\.\[[^\]]+\]|[\w.\[\]]+)\s+as\s+uniqueidentifier\s*\)", Opts);
 		static readonly Regex top = new Regex(@"\bselect(\s+distinct)?\s+top\s*(\(\s*(\d+)\s*\)|(\d+))", Opts);
 
 		/// <summary>The SQLite text for one SQL CE command ("" for a statement SQLite has no need of).</summary>
@@ -53,8 +55,10 @@ namespace System.Data.SqlServerCe
 			else if ((m = createIndex.Match(code)).Success)
 				code = "CREATE " + m.Groups[1].Value + "INDEX " + IndexName(m.Groups[4].Value, m.Groups[3].Value) + " ON " + m.Groups[4].Value + code.Substring(m.Index + m.Length);
 
+			code = deleteWithoutFrom.Replace(code, "$1DELETE FROM ");	// FROM is optional in SQL CE only
 			code = identityColumn.Replace(code, "$1 INTEGER PRIMARY KEY AUTOINCREMENT");
 			code = tableHint.Replace(code, " ");
+			code = guidCast.Replace(code, "$1");	// GUIDs are kept as their text; SQLite would cast it to a number
 			code = Regex.Replace(code, @"@@identity\b", "last_insert_rowid()", Opts);
 			code = Regex.Replace(code, @"\bgetdate\s*\(\s*\)", "datetime('now','localtime')", Opts);
 			code = MoveTopToLimit(code);

@@ -28,7 +28,6 @@ namespace AppSharp.XAML
 		public class Tag
 		{
 			public object Object;
-			public string Name;
 		}
 
 		/// <summary>What to read: compiled bytes, where to find types, and the document's root for derivations.</summary>
@@ -38,7 +37,6 @@ namespace AppSharp.XAML
 			public Module[] modules;
 			public object root;
 			public string[] prefixes;
-			public object holder;
 		}
 
 		/// <summary>An object read with DerivedFrom set, and the root of the document it is in.</summary>
@@ -148,7 +146,7 @@ namespace AppSharp.XAML
 
 		public Tag Instantiate(InstantiateParams parms)
 		{
-			return Read(ReadTokens(parms.buffer, true), parms.modules, parms.holder, parms.prefixes, parms.root);
+			return Read(ReadTokens(parms.buffer, true), parms.modules, null, parms.prefixes, parms.root);
 		}
 
 		Tag Read(Tokenizer tokens, Module[] modules, object holder, string[] prefixes, object root)
@@ -188,7 +186,6 @@ namespace AppSharp.XAML
 
 			Tag tag = new Tag();
 			tag.Object = result;
-			tag.Name = node.Name;
 			return tag;
 		}
 
@@ -720,6 +717,8 @@ namespace AppSharp.XAML
 			if (val is Color)
 			{
 				Color c = (Color)val;
+				if (c.IsEmpty)
+					return "";
 				if (c.IsNamedColor)
 					return c.Name;
 				return c.A == 255 ? ColorTranslator.ToHtml(c) : c.A + ", " + c.R + ", " + c.G + ", " + c.B;

@@ -589,14 +589,5 @@ namespace AppSharp.XAML
 		{
 			return data != null && data.Length >= 4 && BitConverter.ToInt32(data, 0) == StreamMagic;
 		}
-
-		/// <summary>The tokens as a list of strings.</summary>
-		public ArrayList ToArrayList()
-		{
-			ArrayList ret = new ArrayList();
-			foreach (Token t in tokens)
-				ret.Add(t.Text);
-			return ret;
-		}
 	}
 }

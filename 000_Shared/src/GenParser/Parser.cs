@@ -73,8 +73,8 @@ namespace GenParser
 		}
 
 		/// <summary>
-		/// Parses from the tokenizer's bookmark as an instance of rootType and leaves the bookmark
-		/// on the first token not taken.
+		/// Parses the tokens after the tokenizer's bookmark as an instance of rootType and leaves
+		/// the bookmark on the last token taken.
 		/// </summary>
 		public object ParseFrom(Type rootType, AppSharp.XAML.Tokenizer tokens)
 		{
@@ -85,7 +85,7 @@ namespace GenParser
 			// grammar failed on a token further on than the parse got, the text has an error there.
 			if (end < Tokens.Count && furthest >= end && furthest < Tokens.Count)
 				throw MakeError();
-			tokens.Bookmark = Tokens.TokenizerIndex(end);
+			tokens.Bookmark = Tokens.TokenizerIndex(end) - 1;
 			return ret;
 		}
 

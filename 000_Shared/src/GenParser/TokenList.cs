@@ -122,15 +122,15 @@ namespace GenParser
 		}
 
 		/// <summary>
-		/// Takes the tokens from the tokenizer's bookmark to its end.
+		/// Takes the tokens after the tokenizer's bookmark (the index of the last token it gave).
 		/// </summary>
 		public static TokenList FromTokenizer(AppSharp.XAML.Tokenizer tokens)
 		{
 			TokenList list = new TokenList();
 			list.tokenizer = tokens;
-			list.tokenizerStart = tokens.Bookmark;
+			list.tokenizerStart = tokens.Bookmark + 1;
 
-			for (int i = tokens.Bookmark; i < tokens.Length; i++)
+			for (int i = list.tokenizerStart; i < tokens.Length; i++)
 			{
 				string text = tokens[i];
 				if (text == null)
@@ -138,8 +138,10 @@ namespace GenParser
 				Token tok = new Token();
 				tok.Text = text;
 				tok.Start = i;
-				tok.Line = 1;
-				tok.Column = i + 1;
+				int line = tokens.GetTokenLine(i);
+				int offset = tokens.GetTokenPosition(i);
+				tok.Line = line > 0 ? line : 1;
+				tok.Column = offset >= 0 ? offset + 1 : i + 1;
 				tok.SpaceBefore = false;
 				if (text.Length == 0)
 					tok.Kind = TokenKind.Symbol;
@@ -147,10 +149,10 @@ namespace GenParser
 					tok.Kind = TokenKind.String;
 				else if (char.IsDigit(text[0]))
 					tok.Kind = TokenKind.Number;
-				else if (text.Length == 1 && !IsNameChar(text[0]))
-					tok.Kind = TokenKind.Symbol;
-				else
+				else if (IsNameChar(text[0]) || (text.Length > 1 && (text[0] == '#' || text[0] == '&' || text[0] == '@') && IsNameChar(text[1])))
 					tok.Kind = TokenKind.Word;
+				else
+					tok.Kind = TokenKind.Symbol;
 				list.Items.Add(tok);
 			}
 
@@ -183,7 +185,7 @@ namespace GenParser
 		}
 
 		/// <summary>
-		/// The tokenizer's own index for a position in this list.
+		/// The tokenizer's own index of the token at a position in this list.
 		/// </summary>
 		public int TokenizerIndex(int pos)
 		{

@@ -17,21 +17,6 @@ namespace Radeo.Utilities
 			Value = value;
 		}
 
-		public Base64Binary(string base64)
-		{
-			Value = base64 == null ? null : Convert.FromBase64String(base64);
-		}
-
-		public static implicit operator byte[](Base64Binary b)
-		{
-			return b == null ? null : b.Value;
-		}
-
-		public static implicit operator Base64Binary(byte[] b)
-		{
-			return b == null ? null : new Base64Binary(b);
-		}
-
 		public override string ToString()
 		{
 			return Value == null ? "" : Convert.ToBase64String(Value);

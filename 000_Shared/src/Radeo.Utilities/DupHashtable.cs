@@ -57,6 +57,17 @@ namespace Radeo.Utilities
 			items.Remove(key);
 		}
 
+		/// <summary>Removes one value from under the key; the key goes when its last value does.</summary>
+		public void Remove(object key, object value)
+		{
+			ArrayList list = items[key] as ArrayList;
+			if (list == null)
+				return;
+			list.Remove(value);
+			if (list.Count == 0)
+				items.Remove(key);
+		}
+
 		public void Clear()
 		{
 			items.Clear();

@@ -15,8 +15,8 @@ namespace Radeo.Utilities
 		public bool IsAsp;
 		/// <summary>The application root folder when hosted in ASP.NET.</summary>
 		public string AspRootFolder;
-		/// <summary>The host name (and path) the web server is reached at.</summary>
-		public string WebServer;
+		/// <summary>The host name (and port and path) the web server is reached at; the server sets it when it starts.</summary>
+		public string WebServer = "localhost";
 		public LoggingSettings Logging = new LoggingSettings();
 		/// <summary>Query results shared by all sessions, guarded by GlobalCacheLock.</summary>
 		public Dictionary<string, CacheItem> GlobalCache = new Dictionary<string, CacheItem>();

@@ -17,14 +17,8 @@ namespace Radeo.Utilities
 			public delegate void ErrorHandler(Exception ex);
 			public event ErrorHandler Error;
 
-			public Thread Thread;
-			public object Result;
-			public Exception Exception;
-			public bool Finished;
-
 			internal void FireError(Exception ex)
 			{
-				Exception = ex;
 				if (Error != null)
 					Error(ex);
 			}
@@ -128,17 +122,12 @@ namespace Radeo.Utilities
 		{
 			try
 			{
-				status.Result = Call(target, methodName, args);
-				return status.Result;
+				return Call(target, methodName, args);
 			}
 			catch (Exception e)
 			{
 				status.FireError(e);
 				return null;
-			}
-			finally
-			{
-				status.Finished = true;
 			}
 		}
 
@@ -151,7 +140,6 @@ namespace Radeo.Utilities
 				InvokeMethodOnThisThread(status, target, methodName, args);
 			});
 			t.IsBackground = true;
-			status.Thread = t;
 			t.Start();
 			return status;
 		}
@@ -171,17 +159,13 @@ namespace Radeo.Utilities
 			try
 			{
 				if (ctl != null)
-					status.Result = InvokeOnGUIThread(ctl, true, target, methodName, args);
+					InvokeOnGUIThread(ctl, true, target, methodName, args);
 				else
-					status.Result = Call(target, methodName, args);
+					Call(target, methodName, args);
 			}
 			catch (Exception e)
 			{
 				status.FireError(e);
-			}
-			finally
-			{
-				status.Finished = true;
 			}
 		}
 	}

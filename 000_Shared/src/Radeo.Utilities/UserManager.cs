@@ -12,8 +12,6 @@ namespace Radeo.Utilities
 		{
 			public string UserName;
 			public string Password;
-			public string FullName;
-			public string EMail;
 			public bool IsAdmin;
 			/// <summary>Comma-separated names of the groups the user belongs to.</summary>
 			public string GroupNames = "";

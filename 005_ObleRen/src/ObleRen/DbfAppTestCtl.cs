@@ -570,8 +570,8 @@ namespace ObleRen
                         Type[] objects = new Type[]
                                              {
                                                  typeof(ObleRen.DbfAppTestCtl),
-                                                 typeof(ControlLib.BrowserCtl),
-                                                 typeof(GenParser.GrammarEntry),
+                                                 typeof(ControlLib.TextBoxCtl),
+                                                 typeof(GenParser.Parser),
                                                  typeof(calrora.BetterListBox),
                                                  typeof(Radeo.Utilities.AutoGrowArray),
                                                  typeof(ZenriNex.ActionConfig),

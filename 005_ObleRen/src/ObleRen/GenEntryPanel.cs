@@ -198,7 +198,7 @@ namespace ObleRen
 			IQuerySourceSession iss = (IQuerySourceSession)args.ObjectSource;
 			QuerySource qs = iss.StartSession();
 			
-			object result = host.RunSnapshotQuery(qs, CPathExpression.Compile(args.Path), null);
+			object result = host.RunSnapshotQuery(qs, CPathExpression.Compile(args.Path), (FieldReference[])null);
 
 			IDataSourceNode dataNode = null;
 

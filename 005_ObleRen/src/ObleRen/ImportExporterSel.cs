@@ -66,7 +66,7 @@ namespace ObleRen
 			this.config = config;
 			this.host = host;
 
-            scheduledItems = ((Workspace.Workspace)host).UserSettings.ScheduledItems;
+            scheduledItems = ((Workspace)host).UserSettings.ScheduledItems;
 
             foreach (UserOptionsConfig.ScheduledItem item in scheduledItems)
             {
@@ -616,7 +616,7 @@ namespace ObleRen
             // A new job starts due now and bound to the current user file by name only, without
             // its directory. When no file is open, SpecificFile is left unset.
             item.NextDate = DateTime.Now;
-            string filename = ((Workspace.Workspace)host).UserFilename;
+            string filename = ((Workspace)host).UserFilename;
             if (filename != null)
             {
                 item.SpecificFile = System.IO.Path.GetFileName(filename);
@@ -676,7 +676,7 @@ namespace ObleRen
             // The schedule list is written back to the user settings only here. The other tabs'
             // Close buttons close the form without storing new, edited or deleted jobs.
             ArrayList array = new ArrayList(scheduleList.Items);
-            ((Workspace.Workspace)host).UserSettings.ScheduledItems = (UserOptionsConfig.ScheduledItem[])array.ToArray(typeof(UserOptionsConfig.ScheduledItem));
+            ((Workspace)host).UserSettings.ScheduledItems = (UserOptionsConfig.ScheduledItem[])array.ToArray(typeof(UserOptionsConfig.ScheduledItem));
             this.Close();
         }
 

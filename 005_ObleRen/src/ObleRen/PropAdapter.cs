@@ -153,9 +153,9 @@ namespace ObleRen
 				if (! brAtt.Browsable)
 					return false;
 			}
-			if (prop.GetCustomAttributes(typeof(PropertyNonSerialized), true).Length != 0)
+			if (prop.GetCustomAttributes(typeof(PropertyNonSerializedAttribute), true).Length != 0)
 			{
-				PropertyNonSerialized brAtt = (PropertyNonSerialized)prop.GetCustomAttributes(typeof(PropertyNonSerialized), true)[0];
+				PropertyNonSerializedAttribute brAtt = (PropertyNonSerializedAttribute)prop.GetCustomAttributes(typeof(PropertyNonSerializedAttribute), true)[0];
 				if (!brAtt.StillBrowse)
 					return false;
 			}

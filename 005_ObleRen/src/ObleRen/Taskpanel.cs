@@ -207,7 +207,7 @@ namespace ObleRen
 									{
 										// A failing command is reported through the host rather
 										// than thrown out of the click handler.
-										host.ReportError(this, item, "Error while invoking " + item, e.Message, e.ToString(), true);
+										host.ReportError(this, item, "Error while invoking " + item, e.Message, e.ToString(), true, null);
 									}
 									break;
 								}

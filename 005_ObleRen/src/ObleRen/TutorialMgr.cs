@@ -1565,11 +1565,11 @@ namespace ObleRen
 
         
 
-        public enum DirectionType { StayHere, GoForwards,GoBackwards };
-        public enum StageTypes { ViewRecord, ViewList, CreateNewItem, ChangeItem, DeleteItem, RunTask, RunReport,Information, QuickEntryItem };
+        public enum DirectionType { StayHere, GoForwards,GoBackwards, NextButton = GoForwards, PrevButton = GoBackwards };
+        public enum StageTypes { ViewRecord, ViewList, CreateNewItem, ChangeItem, DeleteItem, RunTask, RunReport,Information, QuickEntryItem, OpenPendAction = RunTask, Find = ViewRecord, ShowMessage = Information };
         public enum CrudType { Create, Update, Delete, ActionCommit };
 
-        public enum HomeControlType { NoChange, SetAsRoot, ClearRoot }
+        public enum HomeControlType { NoChange, SetAsRoot, ClearRoot, Inline = NoChange }
         #endregion
     }
 }

@@ -228,7 +228,8 @@ namespace ObleRen
 			Text = 1,
 			Word12 = 2,
 			CSV = 3,
-			HTMLTemplate = HTML
+			HTMLTemplate = HTML,
+			csharp = Text
 		}
 	}
 

@@ -361,10 +361,10 @@ namespace ObleRen
 			int max = 0;
 			foreach (DataRowView row in view)
 			{
-				int t;
-				int h;
-				int i;
-				AlertList.GetRowLocation(row.Row, out t, out h, out i);
+				int t = 0;
+				int h = 0;
+				int i = 0;
+				AlertList.GetRowLocation(row.Row, ref t, ref h, ref i);
 				if (t + h > max)
 					max = t + h;
 			}

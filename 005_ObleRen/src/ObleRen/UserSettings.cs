@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 using calrora.Splitter;
-using Microsoft.Win32;
 
 using Radeo.Utilities;
 using ZenriNex;

@@ -483,7 +483,7 @@ namespace ObleRen
 		public SelectedColumn [] GetSelectedColumns(QueryView view, ref QueryView.RowFormatter [] selRowFormatters, string nodePath, ref bool allowPreview)
 		{
 			bool dummy = false;
-			return view.GetSelectedColumns(nodePath, ref dummy);
+			return view.GetSelectedColumns(nodePath, out dummy);
 		}
 
 		public SortColumn [] GetSelectedSort(QueryView view)

@@ -408,7 +408,7 @@ namespace ObleRen
                     // The stored payload has the form "elementName|$$|actionID|$$|<Root>…</Root>".
                     // Clearing the XmlInfoSet name first changes how the node is rendered inside
                     // Root.
-                    newinfo[settings.XMLField] = node.SchemaElementName + "|$$|" + actionID + "|$$|" + "<Root>" + ((IProvidesSchema)node).Render(true) + "</Root>";
+                    newinfo[settings.XMLField] = node.SchemaElementName + "|$$|" + actionID + "|$$|" + "<Root>" + node.Render(true) + "</Root>";
                 }
                 else
                 {
@@ -539,7 +539,7 @@ namespace ObleRen
                     {
                         CPathExpression newExpr = cpath.Clone();
                         newExpr.AddPath(field.Name);
-                        IDataSource dSVal = host.RunSnapshotQuery(qry.StartSession(), newExpr, null);
+                        IDataSource dSVal = host.RunSnapshotQuery(qry.StartSession(), newExpr, (FieldReference[])null);
                         node.InternalSet(field.Name, dSVal);
                     }
 

@@ -745,7 +745,7 @@ namespace ObleRen
 		private void ForeignObjectDragOver(object sender, SplitterCtl.ForeignControlDragOverArgs args)
 		{
 			//get info for hte control, add a RunningPane to move it about the workspace
-			RunningPane pane = AddControl(args.Control, args.Name, args.SmallIcon, args.Title);
+			RunningPane pane = AddControl((Control)args.Control, args.Name, args.SmallIcon, args.Title);
 			args.RunningPane = pane;
 			args.Added = true;
 		}
@@ -784,7 +784,7 @@ namespace ObleRen
 		}
 		#endregion
 		#region favorites
-		public void Init(Celium root)
+		public void Init(ServiceTemplateTree.Celium root)
 		{
 			TemplateRoot = root;
 			CaptionCY = 20;

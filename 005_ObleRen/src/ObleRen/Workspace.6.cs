@@ -487,7 +487,7 @@ namespace ObleRen
 
                             string listPath = "/" + node.Name;
 
-                            UpdateDetails lsargs = new UpdateDetails();
+                            ZenriNex.UpdateDetails lsargs = new ZenriNex.UpdateDetails();
 
                             lsargs.IsDeep = true;
 
@@ -521,7 +521,7 @@ namespace ObleRen
 
                                 string listPath = "/" + node.Name;
 
-                                UpdateDetails lsargs = new UpdateDetails();
+                                ZenriNex.UpdateDetails lsargs = new ZenriNex.UpdateDetails();
 
                                 lsargs.IsDeep = true;
 

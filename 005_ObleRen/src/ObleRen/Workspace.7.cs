@@ -860,6 +860,18 @@ namespace ObleRen
             {
                 get { return Version; }
             }
+
+            [PropertyNonSerialized]
+            bool IVersionInformation.RunsInHostedEnvironment
+            {
+                get { return RunsInHostedEnvironment; }
+            }
+
+            [PropertyNonSerialized]
+            bool IVersionInformation.IsMultiTenancy
+            {
+                get { return IsMultiTenancy; }
+            }
             #endregion
 
             #region IAppDescription Members

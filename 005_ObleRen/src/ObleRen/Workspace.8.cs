@@ -766,7 +766,8 @@ namespace ObleRen
 			WindowsForms,
 			HTMLStandard,
 			HTMLMobile,
-			WPF
+			WPF,
+			DesktopBrowser = HTMLStandard
 		}
 		public enum ThemeEffectStyle
 		{

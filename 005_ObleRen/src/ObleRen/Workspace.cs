@@ -369,7 +369,7 @@ namespace ObleRen
 						IDataSourceNode previous = null;
 						bool oldRow = false;
 
-						IDataSourceNode node = RunSnapshotQuery(defaultQuerySource.StartSession(), path, null) as IDataSourceNode;
+						IDataSourceNode node = RunSnapshotQuery(defaultQuerySource.StartSession(), path, (FieldReference[])null) as IDataSourceNode;
 						if (node == null)
 							node = new XmlInfoSet(schema, typeName);
 						bool processSeq = false;

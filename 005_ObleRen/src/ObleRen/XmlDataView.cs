@@ -1032,6 +1032,17 @@ namespace ObleRen
 			}
 		}
 
+		/// <summary>
+		/// The schema of the source a view reads, and the view's type name in it; a layout's parent
+		/// row gives the context for sources written against the context.
+		/// </summary>
+		internal static void GetSchemaForQuery(ProcessedLayoutForType layout, QueryView view, IQueryEngineHost host, out Schema schema, out string elementName)
+		{
+			elementName = null;
+			ContextPathItem[] context = (layout == null || layout.ParentRow == null) ? null : TableForSequence.GenerateContextPath(layout.ParentRow);
+			schema = new QueryClient(host).GetSchemaForQueryView(host, view, context, ref elementName);
+		}
+
 		public static void AddInPlaceEditMenuItems(ArrayList rows, ProcessedLayoutForType layout, QueryView view, Menu menu, MenuConfig config)
 		{
 			if (rows.Count == 0)

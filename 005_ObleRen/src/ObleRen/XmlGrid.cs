@@ -2158,7 +2158,7 @@ namespace ObleRen {
 			for (;activeHyperlinkResolve.Index < activeHyperlinkResolve.Path.Path.Length; activeHyperlinkResolve.Index++) {
 				ProcessedLayoutForType layout = null;
 				CPathItem item = activeHyperlinkResolve.Path.Path[activeHyperlinkResolve.Index];
-				string value = item.Predicate.GetValue(null);
+				object value = item.Predicate.GetValue(null);
 				if (activeHyperlinkResolve.Index == 0) {
 					list.ClearSelection();
 					layout = MainLayout;
@@ -2255,7 +2255,7 @@ namespace ObleRen {
 			bool localOptions = false;
 			// When there is no saved config, the view's own columns are used. Formatter overrides
 			// are matched by ID and keep the view's defaults otherwise.
-			if (cfg == null) return view.GetSelectedColumns(nodePath, ref localOptions);
+			if (cfg == null) return view.GetSelectedColumns(nodePath, out localOptions);
 			return cfg.SelectedColumns;
 		}
 

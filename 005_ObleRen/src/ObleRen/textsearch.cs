@@ -333,7 +333,7 @@ namespace ObleRen
 			DBStore.DatabaseSchema = ResultsSchema;
 			DBStore.FireUpdates = true;
 			DBStore.RootType = FieldConstants.SearchResultRoot;
-			DBStore.FinishedSetup(host);
+			DBStore.FinishedSetup((IServiceProvider)host);
 			DBStore.OnLoadComplete(host);
 			DBStore.NewFile(false);
 
@@ -415,7 +415,7 @@ namespace ObleRen
 				// Controls were disabled by UIStartSearch, so they are re-enabled on every exit
 				// path.
 				Radeo.Utilities.SafeInvokeHelper.Invoke(this, "EnableControls");
-				host.ReportError(this, "Search", "Error in search expression", e.Message, true);
+				host.ReportError(this, "Search", "Error in search expression", e.Message, true, null);
 				return;
 			}
 			// The searcher calls back into AppendResult for each hit. si is passed by reference
@@ -458,7 +458,7 @@ namespace ObleRen
 				return;
 			}
 			ZenriNex.QueuedItem q = host.QueueOperation(ZenriNex.OperationType.DatabaseQuery, "Searching...", this, "StartSearch", startIndex, item);
-			q.Status("Searching...");
+			q.Status("Searching...", 0);
 			q.Start();
 		}
 
@@ -511,7 +511,7 @@ namespace ObleRen
 			xis[FieldConstants.ItemTypeSchema] = item.ItemType.OwnerSchema.Uri;
 			xis[FieldConstants.Path] = item.Path;
 			xis[FieldConstants.PercentageMatch] = item.PercentageMatch;
-			qs.InsertAction.ExecuteInsert(@"/" + FieldConstants.Results, xis);
+			qs.InsertAction.ExecuteInsert(@"/" + FieldConstants.Results, xis, null, false, null);
 		}
 
 		public void ResultsComplete(object cookie)
@@ -572,7 +572,7 @@ namespace ObleRen
 					}
 				}
 			}
-			host.ReportError(this, "OpeningItem", "Item cannot be opened", "The selected item cannot be displayed in an editor", true);
+			host.ReportError(this, "OpeningItem", "Item cannot be opened", "The selected item cannot be displayed in an editor", true, null);
 		}
 
 		private void page1_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)

@@ -52,7 +52,7 @@ namespace ObleRen.BizScript
                     sb.AddReference("x", (Variable as IDataSourceSequence).Schema);
                     typedInput = new XmlInfoSet(sb, "ListHolder");
                     
-                    ((IDataSource)typedInput)["__List"] = Variable as IDataSourceSequence;
+                    ((XmlInfoSet)typedInput)["__List"] = Variable as IDataSourceSequence;
                     // The path is rewritten in place to start at "__List", and the top-level
                     // predicate moves onto that step. A repeated Evaluate sees "__List" already
                     // first and does not insert it again.
@@ -122,9 +122,9 @@ namespace ObleRen.BizScript
                 List<Schema.ElementField> path2 = new List<Schema.ElementField>();
                 bool isYearPath = false;
                 Schema.ElementField leafField = null;
-                Schema.ComplexType ctype = path.GetCType(typedInput.Schema, ref leafField, path2,
+                Schema.ComplexType ctype = path.GetCType(typedInput.Schema, out leafField, path2,
                                                          typedInput.Schema.FindElement(
-                                                             typedInput.SchemaElementName), ref isYearPath, null);
+                                                             typedInput.SchemaElementName), out isYearPath, null);
                 // GetCType flags a path that crosses a foreign link. The link value is then read
                 // from the first field, the linked row is loaded, and the leaf is read from that
                 // row instead of the current record.

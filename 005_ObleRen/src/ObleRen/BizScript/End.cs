@@ -50,7 +50,7 @@ namespace ObleRen.BizScript
 				// level lower.
 				queryExprs.CurrentProgramState.BlockLevel--;
 				
-				if (queryExprs.CurrentProgramState.CurrentBlock.BlockType == QueryExpressions.ProgramState.BlockTypes.NoBlock)
+				if (queryExprs.CurrentProgramState.CurrentBlock.BlockType == QueryExpressions.ProgramState.BlockTypes.None)
 					throw new ApplicationException ("END is only valid in a program block");
 				if (type == "if")
 				{

@@ -741,7 +741,7 @@ namespace ObleRen.BizScript
 
                             //Set the Main Script - but ensure that the cache is the same for compiled scripts
                             object s = QueryExpressions.MainScriptCache;
-                            InvokeRes resu = appMe.ExecuteScript(appMe.Host, script, input,
+                            QueryExpressions resu = appMe.ExecuteScript(appMe.Host, script, input,
                                 path == null ? null : path.ToString(), (string[])appMe.Warnings.IgnoredWarnings.ToArray(typeof(string)), ref errMsg, ref prog, new object[] { }, null, ref s);
                             QueryExpressions.MainScriptCache.pCodeCache = (s as QueryExpressions.ScriptCache).pCodeCache;
                             QueryExpressions.MainScriptCache.pCodeCacheLock = (s as QueryExpressions.ScriptCache).pCodeCacheLock;

@@ -87,6 +87,67 @@ namespace ObleRen.BizScript
 		public class InsertCommand : QueryCodeInstructionBase
 		{
 			/// <summary>
+			/// Pops the record, the target (a path, or the name of a list variable for "into") and
+			/// the mode; the record goes in with the records below it, and afterwards carries the
+			/// path it was stored at.
+			/// </summary>
+			public override void Execute(Stack stack, OperatingContext context)
+			{
+				QueryExpressions program = (QueryExpressions)context.Application;
+				object val = IndexableStack.ProcessValue(stack.Pop());
+				object target = stack.Pop();
+				string mode = stack.Pop().ToString();
+
+				if (val is Query)
+					val = ((Query)val).Evaluate(program.Node, program);
+				if (val is IDataSourceSequence && ((IDataSourceSequence)val).Count == 1)
+					val = ((IDataSourceSequence)val).ItemAt(1);
+				IDataSourceNode node = val as IDataSourceNode;
+				if (node == null)
+					throw new ApplicationException("Only a RECORD can be inserted");
+				if (mode == "new")
+					SetNewIDs(node);
+
+				if (target is string)
+				{
+					IDataSourceSequence list = program.CurrentProgramState.Vars.ContainsKey((string)target) ? program.CurrentProgramState.Vars[(string)target] as IDataSourceSequence : null;
+					if (list == null)
+						throw new ApplicationException("Can only INSERT INTO a list variable");
+					list.Add(node);
+					return;
+				}
+
+				if (target is Query)
+					target = ((Query)target).Evaluate(program.Node, program);
+				CPathExpression path = target as CPathExpression;
+				if (path == null)
+					throw new ApplicationException("INSERT must be given a PATH");
+				if (context.DiscoverReferences)
+				{
+					program.RegisterPath(path);
+					return;
+				}
+
+				ZenriNex.UpdateDetails ud = new ZenriNex.UpdateDetails();
+				ud.IsDeep = true;
+				ud.FireEvents = mode != "noevents";
+
+				IQuerySourceSession s = program.Host.Resolve(((Workspace)program.Host).ProjConfig.DefaultDatabase) as IQuerySourceSession;
+				path = path.Clone();
+				path.EnsurePathHasKeys(program.Host, s, true, true);
+				ActionReturn ar = s.StartSession().InsertAction.ExecuteInsert(path.ToString(), node,
+					(string[])program.Warnings.IgnoredWarnings.ToArray(typeof(string)), false, ud);
+				if (ar != null && !ar.Successful)
+					throw ar;
+
+				if (node.GetChildData("ID") != null)
+				{
+					path.GetLastPathItem().GetPredicate().AddPredicate("ID", node.GetChildData("ID"));
+					node.Path = path.ToString();
+				}
+			}
+
+			/// <summary>
 			/// Gives the node and every nested node and list item a new GUID ID, depth first; a
 			/// null node is ignored.
 			/// </summary>

@@ -171,6 +171,16 @@ namespace ObleRen.BizScript
 				// The request config is cloned so the changes below do not alter the shared
 				// compiled configuration.
 				qrd = qrd.Clone ();
+				// "with links from <path>" left the path in ForeignField: its type and link field.
+				if (qrd.GetBackLinks && qrd.ForeignTable == null && qrd.ForeignField != null) {
+					Schema s;
+					string eName;
+					currSes.GetQueryResultSchema (out s, out eName);
+					CPathExpression linkPath = CPathExpression.Compile (qrd.ForeignField);
+					qrd.ForeignField = linkPath.GetLastPathItem ().Name;
+					linkPath.RemoveLastPathItem ();
+					qrd.ForeignTable = linkPath.GetCType (s);
+				}
 				if(descendentsType != null) {
 					qrd.GetDescendents = true;
 					qrd.GetDescendentsType = descendentsType;
@@ -191,10 +201,10 @@ namespace ObleRen.BizScript
 						double end = (double)stack.Pop ();
 						double start = (double)stack.Pop ();
 						
-						// The range is zero-based and half-open, while the request is one-based.
-						// For example, start 10 and end 30 give StartingAtRow 11 and RowsToReturn
+						// The range is zero-based and half-open, as the request's StartingAtRow is.
+						// For example, start 10 and end 30 give StartingAtRow 10 and RowsToReturn
 						// 20.
-						qrd.StartingAtRow = (int)start + 1;
+						qrd.StartingAtRow = (int)start;
 						qrd.RowsToReturn = (int)(end - start);
 					}
 					else if (stack.Peek() is Proximity)

@@ -105,7 +105,7 @@ namespace ObleRen.BizScript
 					{
 						// A new session is started for each ID-predicated step, and the query
 						// fetches the record so its key value can be read.
-						IDataSourceNode rec = host.RunSnapshotQueryNode(querySession.StartSession(), expPath);
+						IDataSourceNode rec = host.RunSnapshotQueryNode(querySession.StartSession(), expPath, null);
 						string nonIdPred = null;
 						Schema.ComplexType etype = schema.FindElement(f.ComplexType);
 						if (etype == null)
@@ -697,7 +697,7 @@ namespace ObleRen.BizScript
 
 					// A path argument is resolved to its record. A node argument is used as given,
 					// and anything else leads to "notfound.aspx".
-					node = exps.Host.RunSnapshotQueryNode(querySession.StartSession(), (CPathExpression) item);
+					node = exps.Host.RunSnapshotQueryNode(querySession.StartSession(), (CPathExpression) item, null);
 					itemLocation = item as CPathExpression;
 				}
 
@@ -849,7 +849,7 @@ namespace ObleRen.BizScript
 					Schema schema2; string et2;
 					query2.GetQueryResultSchema(out schema2, out et2);
 					IDataSourceNode boundnode = o.Host.RunSnapshotQueryNode(query2.StartSession(),
-						path);
+						path, null);
 					title = XmlInfoSet.GetTitle(boundnode);
 				}
 

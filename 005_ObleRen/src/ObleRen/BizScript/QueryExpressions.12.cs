@@ -306,7 +306,7 @@ namespace ObleRen.BizScript
 					Schema.ComplexType linkType;
 					field.GetForeignLinkTable(queryExpressions.Host , session, field.ForeignLink, new Hashtable(),
 						out path, out linkType, schema, documentID,
-						queryExpressions.ContextPath.ToString(), true);
+						queryExpressions.ContextPath.ToString(), true, null);
 					{
 						if (linkType != null)
 						{
@@ -955,7 +955,7 @@ namespace ObleRen.BizScript
 					(queryEngineHost.Resolve(((Workspace)queryEngineHost).ProjConfig.DefaultDatabase) as 
 						IQuerySourceSession).StartSession(), 
 					CPathExpression.Compile(selectedHolidaySchedule + "/Schedule[Date=\"" +
-					date.Date.ToString() + "\"]"), null) as IDataSourceNode;
+					date.Date.ToString() + "\"]"), (QuerySource.QueryRequestDetails)null) as IDataSourceNode;
 
 				if (nd == null)
 				{

@@ -185,7 +185,7 @@ namespace ObleRen.BizScript
                 }
                 // Starting at Double.MinValue lets any real value replace it. hasValue, not the
                 // start value, decides whether null is returned.
-                double t = Double.MinValue;
+                double t = double.MinValue;
                 foreach (IDataSourceNode i in seq as IDataSourceSequence)
                 {
                     if (i.GetChildData(field) != null)
@@ -256,7 +256,7 @@ namespace ObleRen.BizScript
                 }
                 // Double.MaxValue is the start so that any value is smaller. hasValue decides
                 // between a number and null.
-                double t = Double.MaxValue;
+                double t = double.MaxValue;
                 foreach (IDataSourceNode i in seq as IDataSourceSequence)
                 {
                     if (i.GetChildData(field) != null)
@@ -878,16 +878,6 @@ namespace ObleRen.BizScript
                 }
             }
 
-            public enum CardType
-            {
-                MasterCard,
-                BankCard,
-                Visa,
-                AmericanExpress,
-                Discover,
-                DinersClub,
-                JCB
-            }
             [StructLayout(LayoutKind.Sequential)]
             public struct SystemTime
             {

@@ -410,7 +410,7 @@ namespace ObleRen.BizScript
                 HtmlTable htmlTable = (HtmlTable)table;
 
                 XmlSequence seq = new XmlSequence();
-                List<string> strs = builder.ToHtml(htmlTable);
+                string[] strs = builder.ToHtml(htmlTable);
                 foreach (string str in strs)
                 {
                     seq.Add(str);
@@ -581,7 +581,7 @@ namespace ObleRen.BizScript
                 // The transaction is committed before the abort is thrown, so work done so far is
                 // kept and not rolled back.
                 Radeo.Utilities.Utility.CommitTxnAndContinue();
-                throw new CyvovexAbortRequest();  // break other layers
+                throw new CeliumAbortRequest();  // break other layers
             }
         
             // --
@@ -966,7 +966,7 @@ namespace ObleRen.BizScript
                 QueryExpressions qe = (QueryExpressions)application;
                 string db_name = ((Workspace)((QueryExpressions)application).Host).ProjConfig.DefaultDatabase;
                 IQuerySourceSession session = qe.Host.Resolve(db_name) as IQuerySourceSession;
-                IDataSourceSequence seq = qe.Host.RunSnapshotQuerySequence(session.StartSession(), path, new FieldReference("ID"));
+                IDataSourceSequence seq = qe.Host.RunSnapshotQuerySequence(session.StartSession(), path, new FieldReference[] { new FieldReference("ID") });
                 // An empty result returns null and never throws, so callers must handle a null
                 // path.
                 if (seq == null || ((ICollection)seq).Count == 0) return null;

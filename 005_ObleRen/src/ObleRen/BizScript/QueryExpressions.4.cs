@@ -10,6 +10,7 @@ using Utility = Radeo.Utilities.Utility;
 
 namespace ObleRen.BizScript
 {
+    using UpdateDetails = ZenriNex.UpdateDetails;
     public partial class QueryExpressions : ISupportsSaxda, IPathRegistration
     {
         public partial class Functions

@@ -13,6 +13,7 @@ using Utility = Radeo.Utilities.Utility;
 
 namespace ObleRen.BizScript
 {
+    using UpdateDetails = ZenriNex.UpdateDetails;
     public partial class QueryExpressions : ISupportsSaxda, IPathRegistration
     {
         public partial class Functions
@@ -982,7 +983,7 @@ namespace ObleRen.BizScript
                     {
                         // Each of the user's roles is tried in turn until one matches. A null role
                         // adds no predicate and so matches any assignment row.
-                        string[] roles = GetUserRoles(application);
+                        XmlSequence roles = GetUserRoles(application);
                         foreach (string role in roles)
                         {
                             CPathExpression tmpPath = path.Clone();

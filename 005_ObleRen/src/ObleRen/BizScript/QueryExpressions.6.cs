@@ -12,6 +12,7 @@ using Utility = Radeo.Utilities.Utility;
 
 namespace ObleRen.BizScript
 {
+    using UpdateDetails = ZenriNex.UpdateDetails;
 	public partial class QueryExpressions : ISupportsSaxda, IPathRegistration
     {
         #region Registration
@@ -976,7 +977,7 @@ namespace ObleRen.BizScript
                 // Validation runs in a separate instance sharing the host, so the caller's program
                 // state is not affected. The result and error text are not passed back to the
                 // script.
-                bool validated = newQE.ValidateScript(newQE.Host, Utility.RemoveQuotes(script), null, null, new string[]{}, ref error, new object[] { });
+                newQE.ValidateScript(newQE.Host, Utility.RemoveQuotes(script), null, null, new string[]{}, ref error, new object[] { });
             }
 
             public static void ValidateExpression(object application, string expression)
@@ -991,7 +992,7 @@ namespace ObleRen.BizScript
                 string error = "";
                 // The expression is wrapped as "return <expr>" so that it is checked as a
                 // statement. The whole script form instead uses RemoveQuotes.
-                bool validated = newQE.ValidateScript(newQE.Host, "return " + Utility.RemoveDoubleQuotes(expression), null, null, new string[] { }, ref error, new object[] { });
+                newQE.ValidateScript(newQE.Host, "return " + Utility.RemoveDoubleQuotes(expression), null, null, new string[] { }, ref error, new object[] { });
             }
 
             public static void SendMessage(object application, IDataSourceSequence emailList, string subject, string htmlBody, IDataSourceSequence attachments)

@@ -213,8 +213,8 @@ namespace ObleRen.BizScript
 		        over = Utility.RemoveDoubleQuotes(over);
                 QueryExpressions qe = (QueryExpressions)application;
 
-                qe.Host.DebugTrace("Internal", "Web server: " + QueryExpressions.GetInternalWebServerName(application));
-                if (!QueryExpressions.IsHosted(application))
+                qe.Host.DebugTrace("Internal", "Web server: " + GetInternalWebServerName(application));
+                if (!IsHosted(application))
                     return "http://localhost:8945";
 
                 string ws = GetInternalWebServerName(application);
@@ -541,7 +541,7 @@ namespace ObleRen.BizScript
                     }
                 }
 
-                return Double.Parse(n);
+                return double.Parse(n);
             }
 
 

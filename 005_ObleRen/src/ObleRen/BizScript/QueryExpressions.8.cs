@@ -20,6 +20,7 @@ using Utility = Radeo.Utilities.Utility;
 
 namespace ObleRen.BizScript
 {
+    using UpdateDetails = ZenriNex.UpdateDetails;
 	public partial class QueryExpressions : ISupportsSaxda, GenParser.ExpressionEngine.IPathRegistration
 	{
 		public partial class Functions

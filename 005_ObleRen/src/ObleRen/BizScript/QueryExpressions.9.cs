@@ -13,6 +13,7 @@ namespace ObleRen.BizScript
     using System.Threading;
     using System.Web;
     using System.Xml.Schema;
+    using DbfSupport;
     using GenParser;
     using GenParser.ExpressionEngine;
     using static GenParser.Parser;
@@ -22,7 +23,6 @@ namespace ObleRen.BizScript
     using static ZenriNex.Schema.ComplexType;
     using static ZenriNex.Schema.ElementField;
     using XmlDbAdapter;
-    using static ZenriNex.GenericReport;
     using Utility = Radeo.Utilities.Utility;
 
     public partial class QueryExpressions : ISupportsSaxda, IPathRegistration

@@ -816,7 +816,7 @@ namespace ObleRen.BizScript
                         Boolean foreign = false;
                         List<ZenriNex.Schema.ElementField> junctionFields = new List<ZenriNex.Schema.ElementField>();
 
-                        ZenriNex.Schema.ComplexType ct = path.GetCType(schema, ref field, junctionFields, schema.Root, ref foreign, parameters);
+                        ZenriNex.Schema.ComplexType ct = path.GetCType(schema, out field, junctionFields, schema.Root, out foreign, parameters);
 
                         if (ct != null)
                         {

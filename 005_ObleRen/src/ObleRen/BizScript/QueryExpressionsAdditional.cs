@@ -102,7 +102,7 @@ namespace ObleRen.BizScript
                                 seq.Remove(o);
                                 if (node.GetChildData("ChatAddress") != null)
                                 {
-                                    ChatInterface ir = new ChatInterface();
+                                    WebViewServer.ChatInterface ir = new WebViewServer.ChatInterface();
                                     ir.Host = myapp.Host;
                                     Workspace w = myapp.Host as Workspace;
                                     WebViewServer.WebViewServer ws = (WebViewServer.WebViewServer)myapp.Host.Resolve("WebServer");
@@ -130,7 +130,7 @@ namespace ObleRen.BizScript
 
                 string from = null;
 
-                IDataSourceNode config = p.Host.RunSnapshotQuery(sess.StartSession(), CPathExpression.Compile("/StandingData"), null) as IDataSourceNode;
+                IDataSourceNode config = p.Host.RunSnapshotQuery(sess.StartSession(), CPathExpression.Compile("/StandingData"), (QuerySource.QueryRequestDetails)null) as IDataSourceNode;
 
                 if (config == null)
                 {

@@ -23,6 +23,7 @@ namespace ObleRen.BizScript
         public string Open = "(";
 
         [Order(3)]
+        [Optional]
         [ListSeparator(",")]
         public FieldPair[] Fields;
 
@@ -36,7 +37,9 @@ namespace ObleRen.BizScript
 		public void Compile(CodeStream context)
 		{
 			// Each pair pushes name then value, followed by the pair count; RecordCommand pops
-			// them in reverse, so field order on the stack must match.
+			// them in reverse, so field order on the stack must match. "record ()" has no pairs.
+			if (Fields == null)
+				Fields = new FieldPair[0];
 			foreach (FieldPair fp in Fields)
 			{
 				context.AddPostFix(fp.Field);

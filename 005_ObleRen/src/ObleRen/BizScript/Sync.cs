@@ -105,9 +105,9 @@ namespace ObleRen.BizScript
                 }
 
                 IDataSourceSequence sourceSeq = app.Host.RunSnapshotQuery(
-                    targetDB.StartSession(), sourcePath, null) as IDataSourceSequence;
+                    targetDB.StartSession(), sourcePath, (QuerySource.QueryRequestDetails)null) as IDataSourceSequence;
                 IDataSourceSequence targetSeq = app.Host.RunSnapshotQuery(
-                    targetDB.StartSession(), targetPath, null) as IDataSourceSequence;
+                    targetDB.StartSession(), targetPath, (QuerySource.QueryRequestDetails)null) as IDataSourceSequence;
 
                 XmlSequence.SetPaths(sourcePath, sourceSeq);
                 XmlSequence.SetPaths(targetPath, targetSeq);

@@ -1,10 +1,8 @@
 using GenParser;
 using GenParser.ExpressionEngine;
 using ZenriNex;
-using ZenriNex.Hosting;
 using static ZenriNex.QuerySource;
 using static ZenriNex.Schema;
-using ZenriNex.Utilities;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,6 +13,7 @@ using WebViewServer;
 
 namespace ObleRen.BizScript
 {
+    using UpdateDetails = ZenriNex.UpdateDetails;
     public class TestMgr
     {
         /// <summary>

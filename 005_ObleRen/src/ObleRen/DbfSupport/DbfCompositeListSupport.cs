@@ -41,7 +41,7 @@ namespace ObleRen.DbfSupport
 				p.RemoveLastPathItem();
 				p.AddPath(src.RootField);
 
-                IDataSource iq = host.RunSnapshotQuery(iq_source_session.StartSession(), p, null);
+                IDataSource iq = host.RunSnapshotQuery(iq_source_session.StartSession(), p, (FieldReference[])null);
 				IDataSourceSequence iq_seq = iq as IDataSourceSequence;
 				// A single-node result is wrapped so that every source is handled as a sequence.
 				if (iq_seq == null)
@@ -62,7 +62,7 @@ namespace ObleRen.DbfSupport
 
 						ComplexType ct2 = q.GetCType(schema);
 
-						IDataSource iq_2o = host.RunSnapshotQuery(iq_source_session.StartSession(), q, null);
+						IDataSource iq_2o = host.RunSnapshotQuery(iq_source_session.StartSession(), q, (FieldReference[])null);
 						IDataSourceSequence iq_seq2 = iq_2o as IDataSourceSequence;
 						if (iq_seq2 == null)
 						{

@@ -82,7 +82,7 @@ namespace ObleRen.DbfSupport
                                 CPathExpression sst = CPathExpression.Compile(path);
                                 sst.RemoveLastPathItem();
 
-                                string docTitle = XmlInfoSet.GetTitle(ih.RunSnapshotQuery(qs, sst, null) as IDataSourceNode);
+                                string docTitle = XmlInfoSet.GetTitle(ih.RunSnapshotQuery(qs, sst, (FieldReference[])null) as IDataSourceNode);
 
                                 xisTg[ef2 .Name] = Schema.MakeForeignLinkField(docTitle, sst.ToString());
 								try

@@ -1,0 +1,89 @@
+using System;
+using System.Drawing;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Windows.Forms;
+using calrora;
+using ControlLib;
+using ZenriNex;
+using Xunit;
+
+namespace Tests.CalroraControllib
+{
+	public class ControlLibJobs
+	{
+		/// <summary>
+		/// The edit host a form gives its editors; it records what the editors report.
+		/// </summary>
+		private class EditHost : IEditControlHost
+		{
+			public string DirtyField;
+			public void DirtyChanged(string id, bool dirty) { if (dirty) DirtyField = id; }
+			public IQueryEngineHost QueryHost { get { return null; } }
+			public string GetFieldCaption(string fieldID) { return fieldID; }
+			public Font BoldFont { get { return SystemFonts.DefaultFont; } }
+			public Font RegularFont { get { return SystemFonts.DefaultFont; } }
+			public void CommitChanges() { }
+			public IDataSourceNode GetEditingNode() { return null; }
+		}
+
+		/// <summary>
+		/// A query engine host whose only service is the picture library the editors ask for.
+		/// </summary>
+		private class PictureHost : RealProxy
+		{
+			private ImageLookup pictures = new ImageLookup();
+
+			public PictureHost() : base(typeof(IQueryEngineHost)) { }
+
+			public override IMessage Invoke(IMessage msg)
+			{
+				IMethodCallMessage call = (IMethodCallMessage)msg;
+				if (call.MethodName != "GetPictureLibrary")
+					throw new NotSupportedException(call.MethodName);
+				return new ReturnMessage(pictures, null, 0, call.LogicalCallContext, call);
+			}
+		}
+
+		[Fact]
+		public void FilterPageCommitsTheFilterTheUserAdds()
+		{
+			Schema schema = Schema.CreateSimpleSchema("Task", "Title", typeof(string), "Done", typeof(bool));
+			IQueryEngineHost host = (IQueryEngineHost)new PictureHost().GetTransparentProxy();
+			Form form = new Form();
+			FilterCtl filter = new FilterCtl();
+			form.Controls.Add(filter);
+			form.Show();
+			try
+			{
+				filter.Init(host, schema.FindElement("Task"), new FilterDef[0]);
+				// The field list is sorted, so "Done" comes first and gets a check box editor.
+				((IEditControl)filter.CurrentCtl).Value = true;
+				((Button)filter.Controls["AddButton"]).PerformClick();
+
+				FilterDef def = Assert.Single(filter.Filters);
+				Assert.Equal("Done", def.Field);
+				Assert.Equal("=", def.Operator);
+				Assert.Equal(true, def.Value);
+			}
+			finally
+			{
+				form.Dispose();
+			}
+		}
+
+		[Fact]
+		public void DateEditorTakesAndGivesBackADateAndTime()
+		{
+			EditHost host = new EditHost();
+			IEditControl editor = new DateTimeCtl();
+			editor.Init("Due", null, new ImageLookup(), host);
+			DateTime due = new DateTime(2024, 5, 6, 14, 30, 0);
+
+			editor.Value = due;
+
+			Assert.Equal(due, editor.Value);
+			Assert.Null(host.DirtyField);
+		}
+	}
+}
