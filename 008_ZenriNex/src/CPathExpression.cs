@@ -422,6 +422,9 @@ namespace ZenriNex
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
+            if (Dot != null)
+                sb.Append(Dot.ToString());
+
             if (Pred != null)
                 sb.Append(Pred.ToString());
 
@@ -679,6 +682,9 @@ namespace ZenriNex
 
             Parser pp = new Parser(typeof(CPathExpression), path, true);
             CPathExpression ret = (CPathExpression)pp.Root;
+            // A path without a leading specifier has the empty Dot the fast parsers give it.
+            if (ret.Dot == null)
+                ret.Dot = "";
             return ret;
         }
 
@@ -881,6 +887,11 @@ namespace ZenriNex
         [Optional]
         [Order(5)]
         public CSourcePathAltSource Source;
+
+        public override string ToString()
+        {
+            return Dollar + Row + Slash + Field + (Source == null ? "" : Source.Comma + string.Join(".", Source.SchemaSource));
+        }
 
         public static string Compile(string str, ContextPathItem[] pidl)
         {

@@ -32,6 +32,8 @@ namespace Tests.ZenriNexJobs
 
 			Assert.Equal("/Book[Title like \"D*\",Pages>=100]", clone.ToString());
 			Assert.Equal("like", clone.Path[0].Predicate.Items[0].Comparator);
+			Assert.Equal("context(Book)/Author", CPathExpression.Compile("context(Book)/Author").Clone().ToString());
+			Assert.Equal("&p/Book[ID=\"b1\"]", CPathExpression.Compile("&p/Book[ID=\"b1\"]").Clone().ToString());
 		}
 
 		[Fact]
