@@ -31,6 +31,8 @@ namespace DbfServer
 				QueryExpressions.Functions.RunPlugin(tmpq, args[2].Substring(1), null, null);
 				return 0;
 			}
+			// The application folder holds the page templates, as DbfAppTestCtl sets it for a hosted application.
+			appMgr.ViewManager.BaseFolderOverride = args[1];
 			appMgr.ViewManager.WebServerPort = int.Parse(args[2]);
 			appMgr.ViewManager.StartServer();
 			Console.WriteLine("dbfserver: serving " + args[1] + " on port " + args[2]);

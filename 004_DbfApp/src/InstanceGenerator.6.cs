@@ -10,7 +10,9 @@ namespace DbfApp
 	/// <summary>
 	/// The Designer's own model as the code generator writes it into InstanceGenerator: the
 	/// schema (one restriction per dropdown list and one complex type per type of the model,
-	/// below the root type "Database"), and the workspace controls that serve it.
+	/// below the root type "Database", with the workflow message, reminder and report
+	/// subscription types that the generator adds for the AlleRix plugin), and the workspace
+	/// controls that serve it.
 	/// </summary>
 	public partial class InstanceGenerator
 	{
@@ -211,6 +213,7 @@ namespace DbfApp
 			new string[] { "OperatorTypes", "MultiplyBy", "DivideBy", "Add", "Minus" },
 			new string[] { "PermissionType", "Allow", "Deny" },
 			new string[] { "ReleaseTypes", "EarlyPreview", "BetaTest", "FinalRelease" },
+			new string[] { "ReminderType", "DataEntry", "Review" },
 			new string[] { "ReportAggregates", "None", "Total", "Average", "Count", "Group", "Max", "Min" },
 			new string[] { "ReportDefaultFilterComparators", "Equals", "NotEquals", "GreaterThan", "LessThan", "GreaterThanEquals", "LessThanEquals" },
 			new string[] { "ReportDefaultFilterSpecialValues", "None", "Today", "TodayMinusDays", "TodayPlusDays", "RetrieveAll" },
@@ -222,11 +225,14 @@ namespace DbfApp
 			new string[] { "SampleForms", "Placeholder" },
 			new string[] { "SequenceTypes", "SingleItem", "ShortList", "LongList" },
 			new string[] { "SortType", "None", "Ascending", "Descending" },
+			new string[] { "WorkflowState", "PendingReview", "Accepted", "Rejected", "Canceled", "Notice" },
 			new string[] { "_AddReport_FieldDefinitionReportOn_DD", "List", "Record" },
 			new string[] { "_BulkSet_FieldDefinitionAlignment_DD", "Left", "Right", "Center" },
 			new string[] { "_DBF_Application_Reports", "Application_RecentChangeHistory" },
 			new string[] { "_DBF_Applications_Notifications", "NewRelease" },
 			new string[] { "_DBF_ReportSubFreq", "Daily", "EveryWeek", "EveryTwoWeeks", "EveryMonth", "EveryThreeMonths", "EverySixMonths", "EveryYear" },
+			new string[] { "_DBF_StandingDataUserGroup_Reports", "StandingDataUserGroup_ApprovalWorkflow" },
+			new string[] { "_DBF__Reports", "_testrep" },
 			new string[] { "_Permissions", "Developer", "ReadOnly" },
 		};
 
@@ -415,7 +421,7 @@ namespace DbfApp
 			new string[] { "BL__InstallSampleApp", "SampleApp:%SampleApp_DD", "ID" },
 			new string[] { "AdhocReportConfigRenderScript", "Script", "_CreatedBy", "_CreatedDate:DateTime", "_ModifiedBy", "_ModifiedDate:DateTime", "ID" },
 			new string[] { "BL__FieldDefinitionBulkSet", "ChangeDataType:bool", "NewDataType:%DataTypes", "ChangeMandatory:bool", "Mandatory:bool", "ChangeCalculated:bool", "Calculated:bool", "ChangeDisplayLevel:bool", "DisplayLevel:%DisplayWhenType", "ChangeHidden:bool", "Hidden:bool", "ChangeUnique:bool", "Unique:bool", "ChangeSort:bool", "SortKey:%SortType", "ChangeHideUnset:bool", "HideIfUnset:bool", "ChangeAlignment:bool", "Alignment:%_BulkSet_FieldDefinitionAlignment_DD", "ID" },
-			new string[] { "StandingData", "AppsRoot", "ScriptHistoryRoot", "ExcludeFormTrackForms:bool", "FormTrackServer", "FormTrackXmlDate:DateTime", "FTUsers:StandingDataFTUsers*", "FTUserGroups:StandingDataFTUserGroups*", "FTEmployeeTitles:StandingDataFTEmployeeTitles*", "IsRF:bool", "WebServerName", "EMailServer", "EMailLogin", "EMailPassword", "FromEMail", "RequiresLogin:bool", "SessionTimeout", "ChatBotName", "MSBotAppID", "MSBotAppSecret", "HolidaySchedules:StandingDataHolidaySchedules*", "EmailTemplate:StandingDataEmailTemplate", "SystemJobSchedule:StandingDataSystemJobSchedule*", "UserGroup:StandingDataUserGroup*", "GlobalBookmarks:Bookmark*", "_CreatedBy", "_CreatedDate:DateTime", "_ModifiedBy", "_ModifiedDate:DateTime", "ScheduledReports:StandingDataScheduledReports*", "ID" },
+			new string[] { "StandingData", "AppsRoot", "ScriptHistoryRoot", "ExcludeFormTrackForms:bool", "FormTrackServer", "FormTrackXmlDate:DateTime", "FTUsers:StandingDataFTUsers*", "FTUserGroups:StandingDataFTUserGroups*", "FTEmployeeTitles:StandingDataFTEmployeeTitles*", "IsRF:bool", "WebServerName", "EMailServer", "EMailLogin", "EMailPassword", "FromEMail", "RequiresLogin:bool", "SessionTimeout", "ChatBotName", "MSBotAppID", "MSBotAppSecret", "HolidaySchedules:StandingDataHolidaySchedules*", "EmailTemplate:StandingDataEmailTemplate", "SystemJobSchedule:StandingDataSystemJobSchedule*", "UserGroup:StandingDataUserGroup*", "GlobalBookmarks:Bookmark*", "_CreatedBy", "_CreatedDate:DateTime", "_ModifiedBy", "_ModifiedDate:DateTime", "ScheduledReports:StandingDataScheduledReports*", "ID", "PendingReminders:PendingReminders*", "ReportSubscriptions:StandingDataReportSubscriptions*" },
 			new string[] { "StandingDataEmailTemplate", "HTMLTemplate", "_CreatedBy", "_CreatedDate:DateTime", "_ModifiedBy", "_ModifiedDate:DateTime", "ID" },
 			new string[] { "StandingDataFTEmployeeTitles", "Name", "_CreatedBy", "_CreatedDate:DateTime", "_ModifiedBy", "_ModifiedDate:DateTime", "ID" },
 			new string[] { "StandingDataFTUserGroups", "Name", "_CreatedBy", "_CreatedDate:DateTime", "_ModifiedBy", "_ModifiedDate:DateTime", "ID" },
@@ -428,8 +434,8 @@ namespace DbfApp
 			new string[] { "TasksImportSkeema", "Filename", "_CreatedBy", "_CreatedDate:DateTime", "_ModifiedBy", "_ModifiedDate:DateTime", "ID" },
 			new string[] { "ApplicationMultiTenancyOptions", "LabelSingular", "LabelPlural", "ForceFilterByDefault:bool", "SetOrgUnitsOnInsert:bool", "HideOrgUnitActions:bool", "_CreatedBy", "_CreatedDate:DateTime", "_ModifiedBy", "_ModifiedDate:DateTime", "ID" },
 			new string[] { "BL__ToDoListAssign", "Static", "User", "Role:%_Permissions", "Notes", "More:BL__ToDoListAssignMore*", "RemoveMyAssignment:bool", "RemoveUserAssignment:bool", "KeepVisibleToMe:bool", "OnlyMakeVisible:bool", "ID" },
-			new string[] { "UserArea", "UserID", "Password", "LastName", "FirstName", "Department", "Title", "EMail", "TelExtension", "CellPhone", "Responsibilities", "Backup", "Supervisor", "Guest:bool", "Admin:bool", "PowerUser:bool", "Notes", "CurrentToDoListItem", "TimezoneOffset:double", "Roles:UserAreaRoles*", "PublicKeyCertificate:#File", "ResetPW", "DelegateTo", "DelegateExpires:DateTime", "ChatAddress", "ChatName", "ChatState", "ChatChannel", "ChatAuthentication", "Bookmarks:Bookmark*", "_CreatedBy", "_CreatedDate:DateTime", "_ModifiedBy", "_ModifiedDate:DateTime", "ID" },
-			new string[] { "StandingDataUserGroup", "Name", "Description", "SubGroup:StandingDataUserGroup*", "UserList:StandingDataUserGroupUserList*", "Bookmarks:Bookmark*", "_CreatedBy", "_CreatedDate:DateTime", "_ModifiedBy", "_ModifiedDate:DateTime", "ID" },
+			new string[] { "UserArea", "UserID", "Password", "LastName", "FirstName", "Department", "Title", "EMail", "TelExtension", "CellPhone", "Responsibilities", "Backup", "Supervisor", "Guest:bool", "Admin:bool", "PowerUser:bool", "Notes", "CurrentToDoListItem", "TimezoneOffset:double", "Roles:UserAreaRoles*", "PublicKeyCertificate:#File", "ResetPW", "DelegateTo", "DelegateExpires:DateTime", "ChatAddress", "ChatName", "ChatState", "ChatChannel", "ChatAuthentication", "Bookmarks:Bookmark*", "_CreatedBy", "_CreatedDate:DateTime", "_ModifiedBy", "_ModifiedDate:DateTime", "ID", "FullName" },
+			new string[] { "StandingDataUserGroup", "Name", "Description", "SubGroup:StandingDataUserGroup*", "UserList:StandingDataUserGroupUserList*", "Bookmarks:Bookmark*", "_CreatedBy", "_CreatedDate:DateTime", "_ModifiedBy", "_ModifiedDate:DateTime", "ID", "_Locked:bool", "WorkflowMessages:StandingDataUserGroupWorkflowMessages*", "WorkflowGovernance:WorkflowGovernance*", "ReportSubscriptions:StandingDataUserGroupReportSubscriptions*" },
 			new string[] { "FieldDefinitionRequiredRoles", "Role", "Secure:bool", "_CreatedBy", "_CreatedDate:DateTime", "_ModifiedBy", "_ModifiedDate:DateTime", "ID" },
 			new string[] { "BL__ApplicationsRemindMeLater", "Static", "User", "Role:%_Permissions", "Date:DateTime", "Notes", "ID" },
 			new string[] { "BL__ToDoListAssignMore", "User", "Role:%_Permissions", "Notes", "ID" },
@@ -446,6 +452,17 @@ namespace DbfApp
 			new string[] { "UserAreaRoles", "RoleID:%_Permissions", "Pos:double", "ReceiveEMails:bool", "_CreatedBy", "_CreatedDate:DateTime", "_ModifiedBy", "_ModifiedDate:DateTime", "ID" },
 			new string[] { "ActionInputTypesPublishConfig", "Changes", "ToDoItem", "ReleaseDate:DateTime", "Server", "Patch:bool", "Delay:double", "_CreatedBy", "_CreatedDate:DateTime", "_ModifiedBy", "_ModifiedDate:DateTime", "ID" },
 			new string[] { "ActionInputTypesNewCalcField", "NewName", "Field1", "Operator:%OperatorTypes", "Field2", "_CreatedBy", "_CreatedDate:DateTime", "_ModifiedBy", "_ModifiedDate:DateTime", "ID" },
+			new string[] { "BLWorkflowMessagesAccept", "EnteredBy", "EnteredWhen", "Notes", "ID" },
+			new string[] { "BLWorkflowMessagesReject", "EnteredBy", "EnteredWhen", "Explanation", "ID" },
+			new string[] { "BLWorkflowMessagesCancel", "EnteredBy", "EnteredWhen", "Explanation", "ID" },
+			new string[] { "PendingReminders", "Type:%ReminderType", "Path", "DueDate:DateTime", "SendEmailDate:DateTime", "TimesChecked:double", "SubFieldName", "InternalID", "_ModifiedDate:DateTime", "_ModifiedBy", "_CreatedDate:DateTime", "_CreatedBy", "ID" },
+			new string[] { "StandingDataReportSubscriptions", "User", "ReportType:%_DBF__Reports", "LanguageCode", "Frequency:%_DBF_ReportSubFreq", "TimeOfDay", "PreferredDate:int", "HolidaySchedule", "PendingReport", "StoreArchive:bool", "Archive:StandingDataReportSubscriptionsArchive*", "ID" },
+			new string[] { "StandingDataReportSubscriptionsArchive", "Date:DateTime", "File:#File", "ID" },
+			new string[] { "StandingDataUserGroupWorkflowMessages", "State:%WorkflowState", "DateSent:DateTime", "Originator", "Subject", "Operation", "MessageID:double", "Body", "UserNotes", "TargetPath", "XmlData", "AcceptedBy", "AcceptedDate:DateTime", "ReviewedBy", "TransactionID", "LastEMailedDate:DateTime", "FileAttachments:StandingDataUserGroupWorkflowMessagesFileAttachments*", "_ModifiedDate:DateTime", "_ModifiedBy", "_CreatedDate:DateTime", "_CreatedBy", "ID" },
+			new string[] { "StandingDataUserGroupWorkflowMessagesFileAttachments", "File:#File", "_ModifiedDate:DateTime", "_ModifiedBy", "_CreatedDate:DateTime", "_CreatedBy", "ID" },
+			new string[] { "WorkflowGovernance", "Created:DateTime", "Path", "Condition", "OnlyForMemberInitiated:bool", "Notes", "_ModifiedDate:DateTime", "_ModifiedBy", "_CreatedDate:DateTime", "_CreatedBy", "ID" },
+			new string[] { "StandingDataUserGroupReportSubscriptions", "User", "ReportType:%_DBF_StandingDataUserGroup_Reports", "LanguageCode", "Frequency:%_DBF_ReportSubFreq", "TimeOfDay", "PreferredDate:int", "HolidaySchedule", "PendingReport", "StoreArchive:bool", "Archive:StandingDataUserGroupReportSubscriptionsArchive*", "ID" },
+			new string[] { "StandingDataUserGroupReportSubscriptionsArchive", "Date:DateTime", "File:#File", "ID" },
 		};
 	}
 }

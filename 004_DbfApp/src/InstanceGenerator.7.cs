@@ -13,8 +13,9 @@ namespace DbfApp
 	{
 		/// <summary>
 		/// The Designer's workspace controls, in the order the code generator lists them: its code
-		/// adapter (Code_DbfSupportMod), the model holding the schema, the in-memory XML store
-		/// "SqlAdapter" and the web server. The Designer's own actions are registered first.
+		/// adapters (its own code, Code_DbfSupportMod, and the AlleRix plugin, Code_AlleRix), the
+		/// model holding the schema, the in-memory XML store "SqlAdapter" and the web server. The
+		/// Designer's own actions are registered first.
 		/// </summary>
 		public System.Windows.Forms.Control[] CreateWorkspaceControls(IQueryEngineHost host, Schema schema)
 		{
@@ -22,6 +23,9 @@ namespace DbfApp
 			{ object p = ((ObleRen.Workspace)host).AddTypeService(false, DesignerSchemaUri, "Application", "Publish", "Code_DbfSupportMod.SelectedMethods.PublishApplication", true, "", true, false, "ActionInputTypesPublishConfig", null); }
 			{ object p = ((ObleRen.Workspace)host).AddTypeService(false, DesignerSchemaUri, "Application", "Import Spreadsheet Structure", "Code_DbfSupportMod.SelectedMethods.ImportFromSpreadsheetDataTopLevel", true, "", false, false, "ActionInputTypesImportSpreadsheetStructure", null); }
 			{ object p = ((ObleRen.Workspace)host).AddTypeService(false, DesignerSchemaUri, "Application", "Submit .Net Code Module", "Code_DbfSupportMod.SelectedMethods.SubmitDotNetCodeModule", true, "", false, false, "ActionInputTypesSubmitCodeModule", null); }
+			{ object p = ((ObleRen.Workspace)host).AddTypeService(false, DesignerSchemaUri, "StandingDataUserGroupWorkflowMessages", "Accept", "Code_AlleRix.SelectedMethods.ProcessWorkflowMessageAccept", true, "State=PendingReview", true, false, "BLWorkflowMessagesAccept", "00000000"); }
+			{ object p = ((ObleRen.Workspace)host).AddTypeService(false, DesignerSchemaUri, "StandingDataUserGroupWorkflowMessages", "Reject", "Code_AlleRix.SelectedMethods.ProcessWorkflowMessageReject", true, "State=PendingReview", true, false, "BLWorkflowMessagesReject", "00020017"); }
+			{ object p = ((ObleRen.Workspace)host).AddTypeService(false, DesignerSchemaUri, "StandingDataUserGroupWorkflowMessages", "Cancel", "Code_AlleRix.SelectedMethods.ProcessWorkflowCancelMessage", true, "State=PendingReview", true, false, "BLWorkflowMessagesCancel", "00010008"); }
 			{ object p = ((ObleRen.Workspace)host).AddTypeService(false, DesignerSchemaUri, "ApplicationServer", "Set Default Data", "Code_DbfSupportMod.SelectedMethods.ImportDefaultDatabase", true, "", false, false, "ActionInputTypesSetDefaultData", null); }
 
 			ObleRen.CodeAdapter code1 = new ObleRen.CodeAdapter();
@@ -49,6 +53,16 @@ namespace DbfApp
 			AddDesignerMethod(code1, "DbfCode", "CodeGen", "PublishApplication", true, true, false, "ActionInputTypesPublishConfig");
 			AddDesignerMethod(code1, "DbfCode", "Importers", "ImportFromSpreadsheetDataTopLevel", true, true, false, "ActionInputTypesImportSpreadsheetStructure");
 			AddDesignerMethod(code1, "DbfCode", "Importers", "ImportSkeemaFile", true, true, false, "TasksImportSkeema");
+
+			ObleRen.CodeAdapter code2 = new ObleRen.CodeAdapter();
+			code2.Name = "Code_AlleRix";
+			code2.SchemaUri = DesignerSchemaUri;
+			AddDesignerMethod(code2, "AlleRix", "ReportSubs", "CheckAllPendingReports", false, false, false, null);
+			AddDesignerMethod(code2, "AlleRix", "Reminders", "CheckAllReminders", false, false, false, null);
+			AddDesignerMethod(code2, "AlleRix", "Workflow", "ProcessNewWorkflowMessage", true, true, false, "StandingDataUserGroupWorkflowMessages");
+			AddDesignerMethod(code2, "AlleRix", "Workflow", "ProcessWorkflowMessageAccept", true, true, true, "BLWorkflowMessagesAccept");
+			AddDesignerMethod(code2, "AlleRix", "Workflow", "ProcessWorkflowMessageReject", true, true, true, "BLWorkflowMessagesReject");
+			AddDesignerMethod(code2, "AlleRix", "Workflow", "ProcessWorkflowCancelMessage", true, true, true, "BLWorkflowMessagesCancel");
 
 			ObleRen.CustomSchema model = new ObleRen.CustomSchema();
 			model.Name = "Model";
@@ -87,6 +101,8 @@ namespace DbfApp
 			List<System.Windows.Forms.Control> list = new List<System.Windows.Forms.Control>();
 			list.Add(code1);
 			initObjects.Add(code1);
+			list.Add(code2);
+			initObjects.Add(code2);
 			list.Add(model);
 			initObjects.Add(model);
 			list.Add(sqlAdapter);

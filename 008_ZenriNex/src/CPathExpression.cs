@@ -420,9 +420,14 @@ namespace ZenriNex
 
         public string ToString(bool useEvaluatedRHS)
         {
+            return ToString(useEvaluatedRHS, true);
+        }
+
+        string ToString(bool useEvaluatedRHS, bool withDot)
+        {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-            if (Dot != null)
+            if (Dot != null && withDot)
                 sb.Append(Dot.ToString());
 
             if (Pred != null)
@@ -690,13 +695,14 @@ namespace ZenriNex
 
         /// <summary>
         /// Deep copy made by writing the expression out and parsing it again. This keeps the RHS as
-        /// written and carries DescendentsQuery over by hand.
+        /// written and carries the leading specifier (Dot) and DescendentsQuery over by hand.
         /// </summary>
         public CPathExpression Clone()
         {
-            string path = this.ToString();
+            string path = this.ToString(false, false);
 
             CPathExpression ret = CPathExpression.Compile(path);
+            ret.Dot = this.Dot;
             ret.DescendentsQuery = this.DescendentsQuery;
             return ret;
         }

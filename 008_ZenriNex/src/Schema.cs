@@ -1785,7 +1785,7 @@ namespace ZenriNex
 			public bool Embedded = false;
 			public bool IsTransient = false;
 			public bool SetCurrLoc = false;
-			public bool ShowCountFilter = false;
+			public string ShowCountFilter = null;
 			public bool ShowTotalLine = false;
 			public bool DoNotSearchIndex = false;
 			public int FormHorizFields = 0;

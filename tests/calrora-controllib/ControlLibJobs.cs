@@ -85,5 +85,17 @@ namespace Tests.CalroraControllib
 			Assert.Equal(due, editor.Value);
 			Assert.Null(host.DirtyField);
 		}
+
+		[Fact]
+		public void DateEditorGivenNoDateSwitchesTheDateOff()
+		{
+			IEditControl editor = new DateTimeCtl();
+			editor.Init("Due", null, new ImageLookup(), new EditHost());
+
+			editor.Value = Radeo.Utilities.Utility.NullDate;
+
+			Assert.Equal(Radeo.Utilities.Utility.NullDate, editor.Value);
+			Assert.False(editor.Enabled);
+		}
 	}
 }

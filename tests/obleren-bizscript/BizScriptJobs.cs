@@ -12,16 +12,19 @@ using ZenriNex;
 
 namespace Tests.BizScript
 {
-	// BizScript as the program runs it: Workspace.RunScript over the workspace's default store
-	// (an XmlFileDb named "SqlAdapter" holding People, Users and StandingData with its
-	// notification subscriptions), and QueryExpressions.Evaluate for expressions.
+	// BizScript as the program runs it: Workspace.RunScript, on the workspace ApplicationManager
+	// creates, over its default store (an XmlFileDb named "SqlAdapter" holding People, Users and
+	// StandingData with its notification subscriptions), and QueryExpressions.Evaluate for
+	// expressions.
 	public class BizScriptJobs
 	{
-		readonly Workspace ws = new Workspace();
+		readonly Workspace ws = (Workspace)new ApplicationManager(null, null, null, null, false).Engine;
 		readonly XmlFileDb db = new XmlFileDb();
 
 		public BizScriptJobs()
 		{
+			// A name of its own, so the settings of a real installation are not touched.
+			ws.ProjConfig.ShortName = "obleren-bizscript-test-" + Guid.NewGuid().ToString("N");
 			Schema schema = Schema.CreateSimpleSchema("Root", "ID", typeof(string), "People", "Person", "Users", "User", "StandingData", "SD");
 			schema.CreateSimpleComplexType("Person", "ID", typeof(string), "Name", typeof(string), "Age", typeof(int));
 			schema.CreateSimpleComplexType("User", "ID", typeof(string), "EMail", typeof(string), "FullName", typeof(string));

@@ -136,6 +136,26 @@ namespace Tests.SharedGenParser
 		}
 
 		[Fact]
+		public void SubstitutedTypesPutTheHostGrammarIntoExpressions()
+		{
+			// As QueryExpressions.SetUpExpressionEngine sets them up: BizScript operands (#var
+			// paths, load, record ...) stand where the engine's grammar has Number.
+			ExpressionEngine engine = new ExpressionEngine();
+			engine.TypeSubstitutions.Add(typeof(Number), typeof(ExpressionPath));
+			engine.TypeSubstitutions.Add(typeof(CPathRowFieldReference), typeof(Expression));
+			engine.TypeSubstitutions.Add(typeof(PathContinuation), typeof(PathContinuationSequence));
+			QueryExpressions program = new QueryExpressions();
+			program.CurrentProgramState.Vars.Add("total", 40.0);
+			engine.Application = program;
+			engine.PluginProperties = QueryExpressions.Execute;
+
+			foreach (string line in new[] { "var #x = #total / 8", "set #x = #x * (2 + 1)", "return #x - 1" })
+				engine.Execute(engine.Compile(line, typeof(BizScriptStatement), Languages.Expression));
+
+			Assert.Equal(14.0, program.ReturnValue);
+		}
+
+		[Fact]
 		public void AnOperatorOnTheWrongValueIsARuntimeError()
 		{
 			ExpressionEngine engine = new ExpressionEngine();

@@ -469,6 +469,14 @@ namespace AppSharp.XAML
 			pos++;
 		}
 
+		/// <summary>Takes the next tokens, which must be the expected ones in order; empty items are ignored.</summary>
+		public void MustBe(params string[] expected)
+		{
+			foreach (string e in expected)
+				if (!string.IsNullOrEmpty(e))
+					MustBe(e);
+		}
+
 		/// <summary>Takes tokens up to and including the next one that is term, or to the end.</summary>
 		public void SkipToNext(string term)
 		{

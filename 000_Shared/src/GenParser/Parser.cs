@@ -37,10 +37,11 @@ namespace GenParser
 		public Hashtable TypeSubstitutions;
 
 		/// <summary>
-		/// Bound on the steps one parse may take, so that input that does not match cannot keep
-		/// the backtracking busy for long.
+		/// Bound on the steps one parse may take (plus StepsPerToken for each token), so that
+		/// input that does not match cannot keep the backtracking busy for long.
 		/// </summary>
 		public int MaxSteps = 2000000;
+		public int StepsPerToken = 100;
 
 		internal TokenList Tokens;
 		int furthest;
@@ -152,7 +153,7 @@ namespace GenParser
 
 		void Step()
 		{
-			if (++steps > MaxSteps)
+			if (++steps > MaxSteps && steps > (long)StepsPerToken * Tokens.Count)
 				throw new ParserException("The text is too complex to parse", furthest < 0 || furthest >= Tokens.Count ? 0 : Tokens[furthest].Line, furthest < 0 || furthest >= Tokens.Count ? 0 : Tokens[furthest].Column);
 		}
 

@@ -93,6 +93,7 @@ public class WebServer: ICeliumCloseNotification, ICeliumClient
           
             try {
                 ListenerV6= new Socket (System.Net.Sockets.AddressFamily.InterNetworkV6, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp );
+                ListenerV6.DualMode = false; // IPv4 has its own listener below; a dual-mode socket would take its port
                 ListenerV6.Bind (new IPEndPoint (System.Net.IPAddress.IPv6Any, portNumber) );
             }
             catch (Exception ex) {

@@ -312,7 +312,7 @@ namespace WebViewServer
 						try
 						{
 							IDataSourceNode data = host.RunSnapshotQuery(session.StartSession(), iCPath, details) as IDataSourceNode;
-							StringBuilder strb = helper.MarshalTransaction(XmlDbAdapter.Helper.TransactionOperations.insert, path, data, false, info.SchemaElementName);
+							StringBuilder strb = helper.MarshalTransaction(XmlDbAdapter.Helper.TransactionOperations.Insert, path, data, false, info.SchemaElementName);
 							writer.Write(strb.ToString());
 							foreach (Schema.ElementField field in info.Schema.FindElement(info.SchemaElementName))
 							{
@@ -364,7 +364,7 @@ namespace WebViewServer
                 CPathExpression cpath = CPathExpression.Compile(node.Path);
                 cpath.GetLastPathItem().ClearPredicates();
                 XmlDbAdapter.Helper helper = new XmlDbAdapter.Helper(host, true, true, true, true, null);
-                StringBuilder builder = helper.MarshalTransaction(XmlDbAdapter.Helper.TransactionOperations.insert, cpath, node, false, node.SchemaElementName);
+                StringBuilder builder = helper.MarshalTransaction(XmlDbAdapter.Helper.TransactionOperations.Insert, cpath, node, false, node.SchemaElementName);
                 byte[] buffer = GetEncoding().GetBytes(builder.ToString());
                 fs.Write(buffer, 0, buffer.Length);
                 foreach (DictionaryEntry entry in node.GetDictionaryEnumerable())
@@ -640,7 +640,7 @@ namespace WebViewServer
                 if (!(e is ActionReturn) || ((e as ActionReturn) != null && !(e as ActionReturn).Successful))
                 { 
                     host.DebugTrace(verb, e.ToString());
-                    host.ReportError(this, verb, "Error performing operation", e.Message, true);
+                    host.ReportError(this, verb, "Error performing operation", e.Message, true, null);
                 }
             }
 			return "OK";

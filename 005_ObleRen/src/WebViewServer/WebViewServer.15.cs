@@ -851,7 +851,7 @@ namespace WebViewServer
 			// starting with "=" names a field whose value is read directly as the badge. Anything
 			// else is appended as an XPath predicate.
 			if(countconditions.Contains("%USER%"))
-				countconditions = countconditions.Replace("%USER%", Utility.ActionSender.User != null && Utility.ActionSender.User.RecordData != null && Utility.ActionSender.User.RecordData.Path != null ? Utility.ActionSender.User.RecordData.Path.Replace("\"","\\\"") : "");
+				countconditions = countconditions.Replace("%USER%", Utility.ActionSender.User != null && Utility.ActionSender.User.RecordData != null && ((IDataSourceNode)Utility.ActionSender.User.RecordData).Path != null ? ((IDataSourceNode)Utility.ActionSender.User.RecordData).Path.Replace("\"","\\\"") : "");
 
 			if(countconditions != "*" && !countconditions.StartsWith("="))
 				newxpath = newxpath+(newxpath.EndsWith("]")?"=":"[")+countconditions+"]";

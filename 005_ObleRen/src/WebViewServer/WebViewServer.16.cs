@@ -546,7 +546,7 @@ namespace WebViewServer
                 bool isGuest = false;
                 if (Utility.ActionSender.User != null && Utility.ActionSender.User.RecordData != null) {
                     //check if this is a guest user
-                    IDataSourceNode child = Utility.ActionSender.User.RecordData;
+                    IDataSourceNode child = (IDataSourceNode)Utility.ActionSender.User.RecordData;
 
                     if (child.Path != "" && child.Path != null) {
                         isGuest = (bool)ZenriNex.Utility.ChangeType(child.GetChildData(((Workspace)host).ProjConfig.UsersDatabase.GuestField), typeof(bool));

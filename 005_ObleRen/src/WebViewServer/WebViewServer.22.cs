@@ -462,9 +462,10 @@ namespace WebViewServer
 		/// shown as given.
 		/// </summary>
 		public static string ApplyDefaultFormatting(IQueryEngineHost host, ElementField field, object val, ref string extraAttrs, bool allowLinks, ref bool dontTouchValue,
-			bool applyFormatString, IDataSourceNode row, DbfRequestParams parameters, bool forEdit, string rowPath, string fieldID, string origURI)
+			bool applyFormatString, IDataSourceNode row, DbfRequestParams parameters, bool forEdit, ObleRen.BizScript.QueryExpressions exprs, IDataSourceNode node, string origURI)
 		{
 			dontTouchValue = false;
+			string rowPath = (node ?? row) != null ? (node ?? row).Path : null;
 			if (val == null || val == DBNull.Value)
 				return "";
 			string format = applyFormatString && field != null && !string.IsNullOrEmpty(field.FormatString) ? field.FormatString : null;

@@ -318,8 +318,7 @@ namespace WebViewServer
 			path = xpath;
 
 			bool changed;
-			if (!CreateNodeFromPostData(xpath, parameters, ctype, ignoreWarnings, out iset, out changed, true, isNew ? FormMode.New : FormMode.Edit, true, false))
-				return "";
+			CreateNodeFromPostData(xpath, parameters, ctype, ignoreWarnings, out iset, out changed, true, isNew ? FormMode.New : FormMode.Edit, true, false);
 
 			FormStatus status = GetFormStatus(ins, parameters.Lookup, true, "commit");
 			ActionReturn ret;

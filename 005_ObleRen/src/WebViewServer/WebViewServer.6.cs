@@ -434,7 +434,7 @@ namespace WebViewServer
 			catch (System.Exception ex)
 			{
 				host.DebugTrace("EnsureVisible", "Error with visible condition: " + ex.ToString());
-				host.ReportError(this, "Internal Error", "There was a problem with the visibility condition", "The visibility condition '" + condition + "' for " + itemName + " caused an error: " + ex.Message);
+				host.ReportError(this, "Internal Error", "There was a problem with the visibility condition", "The visibility condition '" + condition + "' for " + itemName + " caused an error: " + ex.Message, true, null);
 				return false;
 			}
 		}

@@ -94,12 +94,10 @@ namespace ObleRen.BizScript
 			public override void Execute(Stack stack, OperatingContext context)
 			{
 				QueryExpressions program = (QueryExpressions)context.Application;
-				object val = IndexableStack.ProcessValue(stack.Pop());
+				object val = StackOps.Value(stack.Pop(), program);
 				object target = stack.Pop();
 				string mode = stack.Pop().ToString();
 
-				if (val is Query)
-					val = ((Query)val).Evaluate(program.Node, program);
 				if (val is IDataSourceSequence && ((IDataSourceSequence)val).Count == 1)
 					val = ((IDataSourceSequence)val).ItemAt(1);
 				IDataSourceNode node = val as IDataSourceNode;
@@ -117,9 +115,7 @@ namespace ObleRen.BizScript
 					return;
 				}
 
-				if (target is Query)
-					target = ((Query)target).Evaluate(program.Node, program);
-				CPathExpression path = target as CPathExpression;
+				CPathExpression path = StackOps.Path(target, program);
 				if (path == null)
 					throw new ApplicationException("INSERT must be given a PATH");
 				if (context.DiscoverReferences)

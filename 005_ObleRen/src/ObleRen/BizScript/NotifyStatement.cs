@@ -51,23 +51,16 @@ namespace ObleRen.BizScript
             public override void Execute(Stack stack, OperatingContext context)
             {
                 QueryExpressions program = (QueryExpressions)context.Application;
-                object desc = IndexableStack.ProcessValue(stack.Pop());
+                object desc = StackOps.Value(stack.Pop(), program);
                 string name = (string)stack.Pop();
-                object data = stack.Pop();
-                object path = IndexableStack.ProcessValue(stack.Pop());
-
-                if (data is Query)
-                    data = ((Query)data).Evaluate(program.Node, program);
-                if (path is Query)
-                    path = ((Query)path).Evaluate(program.Node, program);
-                if (path is string)
-                    path = CPathExpression.Compile((string)path);
-                if (!(path is CPathExpression))
+                object data = StackOps.Value(stack.Pop(), program);
+                CPathExpression path = StackOps.Path(stack.Pop(), program);
+                if (path == null)
                     throw new ApplicationException("NOTIFY must be given the path of the record");
                 if (context.DiscoverReferences)
                     return;
 
-                QueryExpressions.Functions.Notify(program, (CPathExpression)path, data as IDataSourceNode, name, desc == null ? "" : desc.ToString(), null);
+                QueryExpressions.Functions.Notify(program, path, data as IDataSourceNode, name, desc == null ? "" : desc.ToString(), null);
             }
 
             public override int ParamCount

@@ -1,7 +1,6 @@
 using System.Collections;
 using GenParser;
 using GenParser.ExpressionEngine;
-using ZenriNex;
 
 namespace ObleRen.BizScript
 {
@@ -26,10 +25,7 @@ namespace ObleRen.BizScript
             public override void Execute(Stack stack, OperatingContext context)
             {
                 QueryExpressions program = (QueryExpressions)context.Application;
-                object val = IndexableStack.ProcessValue(stack.Pop());
-                if (val is Query)
-                    val = ((Query)val).Evaluate(program.Node, program);
-                program.ReturnValue = val;
+                program.ReturnValue = StackOps.Value(stack.Pop(), program);
                 program.AbortScript = true;
             }
 

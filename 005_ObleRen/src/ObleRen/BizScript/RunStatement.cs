@@ -51,22 +51,16 @@ namespace ObleRen.BizScript
             public override void Execute(Stack stack, OperatingContext context)
             {
                 QueryExpressions program = (QueryExpressions)context.Application;
-                object input = IndexableStack.ProcessValue(stack.Pop());
-                object path = IndexableStack.ProcessValue(stack.Pop());
+                object input = StackOps.Value(stack.Pop(), program);
+                object operand = stack.Pop();
+                CPathExpression path = StackOps.Path(operand, program);
                 object name = stack.Pop();
-
-                if (input is Query)
-                    input = ((Query)input).Evaluate(program.Node, program);
-                if (path is Query)
-                    path = ((Query)path).Evaluate(program.Node, program);
-                if (path is string)
-                    path = CPathExpression.Compile((string)path);
-                if (path != null && !(path is CPathExpression))
+                if (path == null && operand != null)
                     throw new ApplicationException("RUN TASK must be given a path");
 
                 if (context.DiscoverReferences)
                     return;
-                QueryExpressions.Functions.RunTask(program, name == null ? null : name.ToString(), (CPathExpression)path, input as IDataSourceNode);
+                QueryExpressions.Functions.RunTask(program, name == null ? null : name.ToString(), path, input as IDataSourceNode);
             }
 
             public override int ParamCount

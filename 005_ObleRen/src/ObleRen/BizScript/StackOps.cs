@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using ZenriNex;
 
 namespace ObleRen.BizScript
 {
@@ -18,6 +19,25 @@ namespace ObleRen.BizScript
 			if (ret == null)
 				throw new ApplicationException("Expected " + what);
 			return ret;
+		}
+
+		/// <summary>
+		/// The value of an operand: a quoted literal without its quotes, a record or path
+		/// reference (Query) evaluated.
+		/// </summary>
+		public static object Value(object operand, QueryExpressions program)
+		{
+			object val = IndexableStack.ProcessValue(operand);
+			return val is Query ? ((Query)val).Evaluate(program.Node, program) : val;
+		}
+
+		/// <summary>
+		/// A path operand: a path, or a path written as text; null for anything else.
+		/// </summary>
+		public static CPathExpression Path(object operand, QueryExpressions program)
+		{
+			object val = Value(operand, program);
+			return val is string ? CPathExpression.Compile((string)val) : val as CPathExpression;
 		}
 	}
 }
