@@ -2119,7 +2119,6 @@ namespace ControlLib
 
 		private void RestartShapeQuery()
 		{
-			ErrorLabel.Visible = false;
 			// The previous view is closed before the query starts again. Start errors are shown in
 			// ErrorLabel instead of propagating.
 			ShapeQuery.CloseQueryView(queryHost);
@@ -2140,7 +2139,6 @@ namespace ControlLib
 
 		private void RestartBoxQuery()
 		{
-			ErrorLabel.Visible = false;
 			BoxQuery.CloseQueryView(queryHost);
 			if (BoxQuery.Initialized)
 			{
@@ -2157,7 +2155,6 @@ namespace ControlLib
 		}
 		private void RestartRelQuery()
 		{
-			ErrorLabel.Visible = false;
 			RelationQuery.CloseQueryView(queryHost);
 			if (RelationQuery.Initialized)
 			{
@@ -2175,8 +2172,10 @@ namespace ControlLib
 		}
 		private void RestartQuery()
 		{
-			// Boxes are loaded before shapes. The relation query is only restarted in a relational
-			// diagram.
+			// The error label is cleared once for the three queries, so an error from one stays
+			// shown while the next one restarts. Boxes are loaded before shapes. The relation
+			// query is only restarted in a relational diagram.
+			ErrorLabel.Visible = false;
 			RestartBoxQuery();
 			RestartShapeQuery();
 			if (DiagramType == DiagramTypes.Relational)
@@ -2223,6 +2222,7 @@ namespace ControlLib
 
 			if (args.Type == ChangeType.QueryStageChange)
 			{
+				ErrorLabel.Visible = false;
 				RestartShapeQuery();
 			}
 
@@ -2256,6 +2256,7 @@ namespace ControlLib
 
 			if (args.Type == ChangeType.QueryStageChange)
 			{
+				ErrorLabel.Visible = false;
 				RestartBoxQuery();
 			}
 
@@ -2323,6 +2324,7 @@ namespace ControlLib
 
 			if (args.Type == ChangeType.QueryStageChange)
 			{
+				ErrorLabel.Visible = false;
 				RestartRelQuery();
 			}
 

@@ -39,6 +39,8 @@ namespace ControlLib
 				{
 					components.Dispose();
 				}
+				if (timer != null)
+					timer.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -93,8 +95,20 @@ namespace ControlLib
 
 		#region IRestartable Members
 
+		/// <summary>
+		/// Trims the working set once a minute while EnableOptimization is set and the user
+		/// settings do not ask for normal memory use; otherwise the timer is stopped.
+		/// </summary>
 		public void RestartOnPropertyChange(object tag)
-		{	}
+		{
+			if(timer != null)
+			{
+				timer.Dispose();
+				timer = null;
+			}
+			if(EnableOptimization && enableOptimization)
+				timer = new System.Threading.Timer(new TimerCallback(Tick), null, 60000, 60000);
+		}
 
 		#endregion
 

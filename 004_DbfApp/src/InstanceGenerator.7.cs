@@ -31,6 +31,8 @@ namespace DbfApp
 			ObleRen.CodeAdapter code1 = new ObleRen.CodeAdapter();
 			code1.Name = "Code_DbfSupportMod";
 			code1.SchemaUri = DesignerSchemaUri;
+			// the Designer's own modules are loaded from their assemblies (rooted paths are used as they are)
+			code1.AssemblyFile = typeof(DbfCode.DbfSupport).Assembly.Location;
 			AddDesignerMethod(code1, "DbfCode", "DbfSupport", "InLineSetTicklerTypeSource", true, true, false, "FieldDefinitionFeaturesTicklerOptionsTypesToShow");
 			AddDesignerMethod(code1, "DbfCode", "DbfSupport", "ProcessAppNameUpdate", true, true, true, "Application");
 			AddDesignerMethod(code1, "DbfCode", "DbfSupport", "ProcessFieldNameUpdate", true, true, true, "FieldDefinition");
@@ -57,6 +59,7 @@ namespace DbfApp
 			ObleRen.CodeAdapter code2 = new ObleRen.CodeAdapter();
 			code2.Name = "Code_AlleRix";
 			code2.SchemaUri = DesignerSchemaUri;
+			code2.AssemblyFile = typeof(AlleRix.ReportSubs).Assembly.Location;
 			AddDesignerMethod(code2, "AlleRix", "ReportSubs", "CheckAllPendingReports", false, false, false, null);
 			AddDesignerMethod(code2, "AlleRix", "Reminders", "CheckAllReminders", false, false, false, null);
 			AddDesignerMethod(code2, "AlleRix", "Workflow", "ProcessNewWorkflowMessage", true, true, false, "StandingDataUserGroupWorkflowMessages");

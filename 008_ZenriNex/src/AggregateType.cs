@@ -17,13 +17,13 @@ namespace ZenriNex
 		MaxScalar = 9,
 		ReturnAll = 10,
 		Compact = 11,
-		NumberOfReferences = 12,
 
 		// The names the query sessions and scripts use for the same aggregates.
 		NONE = None,
 		Sum = Total,
 		SUM = Total,
 		COUNT = Count,
+		NumberOfReferences = Count,
 		AVG = Average,
 		Min = Minimum,
 		MIN = Minimum,

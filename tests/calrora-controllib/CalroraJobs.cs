@@ -53,7 +53,7 @@ namespace Tests.CalroraControllib
 		/// <summary>
 		/// An image library of one 16-pixel group "Standard" whose sheet holds Help, New and Open.
 		/// </summary>
-		private static ImageLookup NewLibrary()
+		internal static ImageLookup NewLibrary()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "calrora-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);

@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using calrora;
 using ControlLib;
@@ -27,36 +25,17 @@ namespace Tests.CalroraControllib
 			public IDataSourceNode GetEditingNode() { return null; }
 		}
 
-		/// <summary>
-		/// A query engine host whose only service is the picture library the editors ask for.
-		/// </summary>
-		private class PictureHost : RealProxy
-		{
-			private ImageLookup pictures = new ImageLookup();
-
-			public PictureHost() : base(typeof(IQueryEngineHost)) { }
-
-			public override IMessage Invoke(IMessage msg)
-			{
-				IMethodCallMessage call = (IMethodCallMessage)msg;
-				if (call.MethodName != "GetPictureLibrary")
-					throw new NotSupportedException(call.MethodName);
-				return new ReturnMessage(pictures, null, 0, call.LogicalCallContext, call);
-			}
-		}
-
 		[Fact]
 		public void FilterPageCommitsTheFilterTheUserAdds()
 		{
 			Schema schema = Schema.CreateSimpleSchema("Task", "Title", typeof(string), "Done", typeof(bool));
-			IQueryEngineHost host = (IQueryEngineHost)new PictureHost().GetTransparentProxy();
 			Form form = new Form();
 			FilterCtl filter = new FilterCtl();
 			form.Controls.Add(filter);
 			form.Show();
 			try
 			{
-				filter.Init(host, schema.FindElement("Task"), new FilterDef[0]);
+				filter.Init(DiagramJobs.NewHost(), schema.FindElement("Task"), new FilterDef[0]);
 				// The field list is sorted, so "Done" comes first and gets a check box editor.
 				((IEditControl)filter.CurrentCtl).Value = true;
 				((Button)filter.Controls["AddButton"]).PerformClick();

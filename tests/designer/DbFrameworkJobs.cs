@@ -38,5 +38,27 @@ namespace Tests.Designer
 				Assert.NotNull(d.App.Queries.SqlDatabase.SelectSingleStandingData(Root.Path.StandingData()));
 			}
 		}
+
+		[Fact]
+		public void PublishingWritesTheApplicationsConstructionCode()
+		{
+			using (DesignerHost d = new DesignerHost())
+			{
+				string name = "Pub" + Guid.NewGuid().ToString("N").Substring(0, 8);
+				Application app = NewApplication(d, name);
+				PathBuilder.ApplicationPath appPath = Root.Path.Applications(Application.Fields.ID, app.ID);
+				CodeGen gen = new CodeGen();
+				gen.App = d.App;
+
+				gen.PublishApplication(appPath, new ActionInputTypesPublishConfig(d.App));
+
+				string appFiles = Path.Combine(Path.GetDirectoryName(d.Root), name);
+				string code = File.ReadAllText(Path.Combine(appFiles, "App_Code", "construction.cs"));
+				Assert.Contains("public Schema InternalCreateSchema2(IQueryEngineHost host)", code);
+				Assert.Contains("public System.Windows.Forms.Control[] CreateWorkspaceControls(IQueryEngineHost host, Schema schema)", code);
+				Assert.Contains("\"Users\"", code);
+				Directory.Delete(appFiles, true);
+			}
+		}
 	}
 }

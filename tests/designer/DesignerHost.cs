@@ -12,17 +12,28 @@ namespace Tests.Designer
 	// folder of its own, its data in the in-memory XML store "SqlAdapter" (default.xml there).
 	internal sealed class DesignerHost : IDisposable
 	{
+		public readonly string Root;
 		public readonly string Folder;
 		public readonly ApplicationManager Manager;
 		public readonly AppObjects App;
 
 		public DesignerHost()
 		{
-			Folder = Path.Combine(Path.GetTempPath(), "designer_" + Guid.NewGuid().ToString("N"));
+			// Laid out as an installation: the binaries three levels above the application folder
+			// (.../designer_tests/<id>/Files), the applications it makes beside <id>, and the AlleRix
+			// plugin it submits with every published application one level up, as Code_AlleRix.dll.
+			string bin = AppDomain.CurrentDomain.BaseDirectory;
+			Root = Path.Combine(bin, "designer_tests", Guid.NewGuid().ToString("N"));
+			Folder = Path.Combine(Root, "Files");
 			Directory.CreateDirectory(Folder);
+			File.Copy(Path.Combine(bin, "AlleRix.dll"), Path.Combine(Root, "Code_AlleRix.dll"));
 			// QuickApplication gives every new application the folder's default logo.
 			File.WriteAllBytes(Path.Combine(Folder, "defaultlogo.png"), Convert.FromBase64String(
 				"iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+			// The configuration record is there from the start, as the startup job would make it,
+			// so that job (it runs a second after start) has nothing to insert.
+			File.WriteAllText(Path.Combine(Folder, "default.xml"), "<?xml version=\"1.0\" ?>\r\n<Database xmlns=\"" + InstanceGenerator.DesignerSchemaUri +
+				"\"><StandingData><AppsRoot>%APPSPATH%</AppsRoot><WebServerName>http://127.0.0.1</WebServerName><ID>" + Guid.NewGuid() + "</ID></StandingData></Database>");
 			Manager = InstanceGenerator.CreateAppManager(Folder);
 			App = new AppObjects();
 			App.InitializeRepository(Manager.Engine, InstanceGenerator.DesignerSchemaUri);
@@ -37,6 +48,7 @@ namespace Tests.Designer
 		public void Dispose()
 		{
 			Manager.ForceClosure = true;
+			try { Directory.Delete(Root, true); } catch (IOException) { }
 		}
 	}
 }

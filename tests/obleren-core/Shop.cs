@@ -18,14 +18,19 @@ namespace Tests.ObleRenCore
 			"schema version 3 uri shop\n" +
 			"root Shop\n" +
 			"\tItems :Item []\n" +
+			"\tLogs :LogEntry []\n" +
 			"\n" +
 			"type Item\n" +
 			"\tID key\n" +
 			"\tName\n" +
 			"\tAmount :decimal\n" +
+			"\n" +
+			"type LogEntry\n" +
+			"\tID key\n" +
+			"\tText\n" +
 			"\n";
 
-		public static Workspace Open(ApplicationManager mgr, string folder)
+		public static Workspace Open(ApplicationManager mgr, string folder, object[] controls, params Workspace.BusinessRulesConfig.Rule[] rules)
 		{
 			Schema schema = new Schema();
 			schema.LoadSmodl(Smodl, null, true);
@@ -41,20 +46,45 @@ namespace Tests.ObleRenCore
 			ws.ProjConfig.DefaultDatabase = "SqlAdapter";
 			SplitterCtl.Worksheet sheet = new SplitterCtl.Worksheet();
 			sheet.Windows = new ArrayList(new object[] { model, db });
+			sheet.Windows.AddRange(controls);
 			sheet.ApplicationData = ws.ProjConfig;
+			Workspace.BusinessRulesConfig config = new Workspace.BusinessRulesConfig();
+			config.Rules = rules;
+			sheet.BusinessRules = config;
 			Platform.Instance.RunningInServer = true;
 			ws.InteractiveMode = false;
+			// As the generated PostSetup does for every object it creates.
+			schema.FinishedSetup(ws);
 			ws.Open("", sheet, true, false);
 			return ws;
 		}
 
-		public static Workspace Open()
+		// A rule that runs the script on the event named by the path under the model's schema, e.g.
+		// "Item.InsertEvent".
+		public static Workspace.BusinessRulesConfig.Rule Rule(string eventPath, string script, Workspace.BusinessRulesConfig.Rule.AsyncOptions async)
+		{
+			Workspace.BusinessRulesConfig.Rule rule = new Workspace.BusinessRulesConfig.Rule();
+			rule.EventPath = "Model.Schema.ElementDefinitions!" + eventPath;
+			rule.RuleType = Workspace.BusinessRulesConfig.Rule.RuleTypes.BusinessRule;
+			rule.Action = new ActionConfig();
+			rule.Script = script;
+			rule.Async = async;
+			return rule;
+		}
+
+		public static Workspace Open(params Workspace.BusinessRulesConfig.Rule[] rules)
+		{
+			return Open(new object[0], rules);
+		}
+
+		// controls: more workspace objects, each with its Name, as the generated code adds them.
+		public static Workspace Open(object[] controls, params Workspace.BusinessRulesConfig.Rule[] rules)
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "obleren-core-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			ApplicationManager mgr = new ApplicationManager(null, null, null, null, false);
 			((Workspace)mgr.Engine).ProjConfig.ShortName = "obleren-core-test-" + Guid.NewGuid().ToString("N");
-			return Open(mgr, folder);
+			return Open(mgr, folder, controls, rules);
 		}
 	}
 }

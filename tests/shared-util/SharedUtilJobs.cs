@@ -25,7 +25,10 @@ namespace Tests.SharedUtil
 		static Workspace NewWorkspace()
 		{
 			ApplicationManager mgr = new ApplicationManager(null, null, null, null, false);
-			return (Workspace)mgr.Engine;
+			Workspace ws = (Workspace)mgr.Engine;
+			// The test runner has no entry assembly to take the application folder from.
+			ws.AppPathOverride = Path.GetTempPath();
+			return ws;
 		}
 
 		[Fact]
@@ -40,7 +43,7 @@ namespace Tests.SharedUtil
 				ws.Serialize(file);
 
 				Workspace opened = NewWorkspace();
-				Assert.True(opened.Open(file, null, false, false));
+				Assert.True(opened.Open(file, null, false, false), string.Join("\n", opened.DebugTraceLog));
 				Assert.Equal("Orders & \"Invoices\"", opened.ProjConfig.Title);
 				Assert.Equal(7, opened.ProjConfig.FormHorizFields);
 			}
@@ -62,7 +65,7 @@ namespace Tests.SharedUtil
 				Assert.True(Tokenizer.IsTokenStream(File.ReadAllBytes(file)));
 
 				Workspace opened = NewWorkspace();
-				Assert.True(opened.Open(file, null, false, false));
+				Assert.True(opened.Open(file, null, false, false), string.Join("\n", opened.DebugTraceLog));
 				Assert.Equal("Binary", opened.ProjConfig.Title);
 			}
 			finally

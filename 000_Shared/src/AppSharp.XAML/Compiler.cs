@@ -247,12 +247,15 @@ namespace AppSharp.XAML
 				type = FindType(node.Name, parent != null ? parent.GetType() : declared);
 			else
 				type = declared;
-			if (type == null || type == typeof(object) && !isTypeElement)
+			if (type == null)
+				throw new ApplicationException("The type of <" + node.Name + "> is unknown");
+			if (type == typeof(object) && !isTypeElement)
 			{
+				// a member of type object holding text
 				if (node.GetAttribute("Value") != null || (node.Children.Count == 0 && node.Text != null))
 					type = typeof(string);
 				else
-					throw new ApplicationException("The type of <" + node.Name + "> is unknown");
+					throw new ApplicationException("The member <" + node.Name + "> needs a Class attribute");
 			}
 
 			if (SaveHelper.IsTextType(type))
@@ -531,7 +534,7 @@ namespace AppSharp.XAML
 		Type FindType(string name, Type context)
 		{
 			name = System.Xml.XmlConvert.DecodeName(name);
-			for (Type c = context; c != null && c != typeof(object); c = c.DeclaringType ?? NextBase(c))
+			for (Type c = context; c != null && c != typeof(object); c = c.DeclaringType)
 			{
 				for (Type b = c; b != null && b != typeof(object); b = b.BaseType)
 				{
@@ -541,8 +544,6 @@ namespace AppSharp.XAML
 					if (b.Name == name)
 						return b;
 				}
-				if (c.DeclaringType == null)
-					break;
 			}
 			foreach (string p in prefixes)
 			{
@@ -577,11 +578,6 @@ namespace AppSharp.XAML
 						return t;
 				}
 			}
-			return null;
-		}
-
-		static Type NextBase(Type c)
-		{
 			return null;
 		}
 

@@ -170,9 +170,11 @@ namespace AppSharp.XAML
 					}
 					if (val == null || val is Delegate)
 						continue;
-					if (OptimalOutput && IsDefault(mi, val))
+					if (OptimalOutput && (IsDefault(mi, val) || IsTextType(val.GetType()) && EqualsNewInstance(type, mi, val)))
 						continue;
 					if (!IsFrameworkMemberToWrite(mi, obj))
+						continue;
+					if (!CanBeRead(val) || (val is System.Windows.Forms.Control && !written.ContainsKey(val)))
 						continue;
 					Type mtype = MemberType(mi);
 					bool asClass = mi.GetCustomAttributes(typeof(SerializeAsClassAttribute), true).Length > 0;
@@ -280,9 +282,60 @@ namespace AppSharp.XAML
 			return (string)Compiler.Coerce(val, typeof(string), true);
 		}
 
+		/// <summary>
+		/// False for a value the Compiler could not make again: an object of a class without a
+		/// parameterless constructor. (A control held by a member is written only when the
+		/// document holds it already, as a reference: otherwise it is a link to a live object
+		/// outside the document, such as the host, which its owner finds again when loaded.)
+		/// </summary>
+		static bool CanBeRead(object val)
+		{
+			Type t = val.GetType();
+			if (t.IsValueType || t.IsArray || IsTextType(t))
+				return true;
+			return t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
+		}
+
 		static bool IsLocalizable(MemberInfo mi)
 		{
 			return mi.GetCustomAttributes(typeof(Radeo.Utilities.XamlLocalizableAttribute), true).Length > 0;
+		}
+
+		static Dictionary<Type, object> newInstances = new Dictionary<Type, object>();
+
+		/// <summary>True when a new object of the type (not a component) has this value in the member already.</summary>
+		static bool EqualsNewInstance(Type type, MemberInfo mi, object val)
+		{
+			object fresh;
+			lock (newInstances)
+			{
+				if (!newInstances.TryGetValue(type, out fresh))
+				{
+					fresh = null;
+					if (!typeof(IComponent).IsAssignableFrom(type) && !type.IsAbstract
+						&& type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+					{
+						try
+						{
+							fresh = Activator.CreateInstance(type, true);
+						}
+						catch (Exception)
+						{
+						}
+					}
+					newInstances[type] = fresh;
+				}
+			}
+			if (fresh == null)
+				return false;
+			try
+			{
+				return Equals(GetValue(mi, fresh), val);
+			}
+			catch (Exception)
+			{
+				return false;
+			}
 		}
 
 		static bool IsDefault(MemberInfo mi, object val)

@@ -7,6 +7,5 @@ namespace Radeo.Utilities
 		string ProxyPort { get; }
 		string ProxyUserName { get; }
 		string ProxyPassword { get; }
-		string ProxyPacConfig { get; }
 	}
 }

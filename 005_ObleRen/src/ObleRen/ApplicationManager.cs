@@ -103,6 +103,12 @@ namespace ObleRen
 				NewTitle(this, config.Title);
 		}
 
+		/// <summary>The worksheet (or its bytes) that Load opens, when it is built after construction.</summary>
+		public void SetStartupData(object data)
+		{
+			startupData = data;
+		}
+
 		/// <summary>
 		/// Opens the worksheet, then sets the frame's title, menu and colours, and checks expiry.
 		/// </summary>

@@ -521,8 +521,9 @@ namespace ObleRen
                     {
                         if (importExport == ImportExportType.Import)
                         {
-                            // Queue an operation at the background priority
-                            activeProcess = host.QueueOperation(opType, "Importing Data", this, "StartImport", new object[] { sess, host, localQuery, lpath, parameters, !processDataAfter, ctype, deep, report, schedItem });
+                            // Queue an operation at the background priority; the arguments line
+                            // up with StartImport's, the session's merge flag being requiresMerge.
+                            activeProcess = host.QueueOperation(opType, "Importing Data", this, "StartImport", new object[] { sess, host, localQuery, lpath, ctype, deep, report, schedItem });
                             activeProcess.Failed += new QueuedItem.FailedEventHandler(activeProcess_Failed);
                             activeProcess.Start();
                         }

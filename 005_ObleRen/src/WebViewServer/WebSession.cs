@@ -70,6 +70,13 @@ namespace WebViewServer
 			catch (Exception ex)
 			{
 				host.Log("Web session error: " + ex.Message);
+				try
+				{
+					Write(500, "text/plain", Encoding.UTF8.GetBytes("ERR:" + ex.Message), null, null, false, false);
+				}
+				catch (Exception)
+				{
+				}
 			}
 			finally
 			{

@@ -358,7 +358,7 @@ namespace WebViewServer
 			status.RemainingInPost = 100;
 			status.LastUpdated = DateTime.Now;
 			string from = parameters.GetField(DbfRequestParams.Field.From);
-			redirectURL = from != null ? TextMerger.FromURISafe(from) : CreateURLForXPath(xpath, true, parameters).ToUrl();
+			redirectURL = from != null ? TextMerger.FromURISafe(from) : CreateURLForXPath(xpath, true, new DbfRequestParams()).ToUrl();
 			if (lastRecordedTxn != null)
 				lastRecordedTxn.Response = "";
 			return "";
@@ -376,12 +376,15 @@ namespace WebViewServer
 				throw new ApplicationException("Only a single record can be deleted");
 			path = xpath;
 			IQuerySourceSession session = host.Resolve(GetDefaultDatabase()) as IQuerySourceSession;
-			ActionReturn ret = session.StartSession().DeleteAction.ExecuteDelete(cpath.GetLastPathItem().Name, xpath, new string[0], false, null);
+			ZenriNex.Schema sch;
+			string rootName;
+			session.GetQueryResultSchema(out sch, out rootName);
+			ActionReturn ret = session.StartSession().DeleteAction.ExecuteDelete(cpath.GetCType(sch).Name, xpath, new string[0], false, null);
 			if (ret != null && !ret.Successful)
 				return "ERR:" + ret.ToString();
 			cpath.GetLastPathItem().ClearPredicates();
 			string from = parameters.GetField(DbfRequestParams.Field.From);
-			redirectURL = from != null ? TextMerger.FromURISafe(from) : CreateURLForXPath(cpath.ToString(), true, parameters).ToUrl();
+			redirectURL = from != null ? TextMerger.FromURISafe(from) : CreateURLForXPath(cpath.ToString(), true, new DbfRequestParams()).ToUrl();
 			return "";
 		}
 

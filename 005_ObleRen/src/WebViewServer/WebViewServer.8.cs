@@ -194,6 +194,7 @@ namespace WebViewServer
 				{
 					GetDataAsTSV(ins, out dataType, additionalHeaders, originalURI, out strArr, parameters, out format,
 													 vconfig);
+					shouldReturn = true;
 				}
 			else if (pageName == "SYSTEMCHECK")
 			{

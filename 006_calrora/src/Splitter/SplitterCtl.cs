@@ -67,9 +67,17 @@ namespace calrora.Splitter
 		private System.Windows.Forms.Timer timerResize;
 		private System.ComponentModel.IContainer components;
 
-		[DllImport("user32", EntryPoint="GetFocus")]
-
-        public static extern int GetFocus();
+		/// <summary>
+		/// Handle of the focused control, found down the active form's active controls (user32's
+		/// GetFocus does not exist under Mono); 0 when no form is active.
+		/// </summary>
+        public static int GetFocus()
+        {
+			Control focused = Form.ActiveForm;
+			while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null)
+				focused = ((ContainerControl)focused).ActiveControl;
+			return focused == null ? 0 : (int)focused.Handle;
+        }
 
         void ControlResizeHandler (object sender , EventArgs args)
 		{
