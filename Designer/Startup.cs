@@ -22,6 +22,9 @@ namespace Designer
 			Application.EnableVisualStyles();
 			ApplicationManager mgr = new ApplicationManager(null, null, null, args, false);
 			Workspace workspace = (Workspace)mgr.Engine;
+			// The picture library the panes, menus and lists draw their icons from (images/ beside the program).
+			string images = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "images");
+			workspace.PicLookup = new calrora.ImageLookup(Path.Combine(images, "images.xml"), images + Path.DirectorySeparatorChar);
 			DbfApp.InstanceGenerator gen = new DbfApp.InstanceGenerator();
 			Schema schema = gen.CreateSchema(workspace);
 			Workspace.ProjectConfig config = gen.CreateProjectConfig();
