@@ -20,8 +20,19 @@ namespace Designer
 		static void Main(string[] args)
 		{
 			Application.EnableVisualStyles();
+			Application.Run(CreateFrame(args, null));
+		}
+
+		/// <summary>
+		/// The main window with the Designer's worksheet handed to its manager; its Load opens the
+		/// worksheet. appPath is the application folder (its store, default.xml), null for the
+		/// program's folder.
+		/// </summary>
+		public static AppFrame CreateFrame(string[] args, string appPath)
+		{
 			ApplicationManager mgr = new ApplicationManager(null, null, null, args, false);
 			Workspace workspace = (Workspace)mgr.Engine;
+			workspace.AppPathOverride = appPath;
 			// The picture library the panes, menus and lists draw their icons from (images/ beside the program).
 			string images = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "images");
 			workspace.PicLookup = new calrora.ImageLookup(Path.Combine(images, "images.xml"), images + Path.DirectorySeparatorChar);
@@ -43,7 +54,7 @@ namespace Designer
 
 			AppFrame frame = new AppFrame();
 			frame.Init(mgr);
-			Application.Run(frame);
+			return frame;
 		}
 
 		public int CompareTo(object obj)

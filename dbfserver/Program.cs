@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
+using System.IO;
 using System.Threading;
 using ObleRen;
 using ObleRen.BizScript;
@@ -8,10 +10,13 @@ using Radeo.Utilities;
 namespace DbfServer
 {
 	/// <summary>
-	/// The web program: dbfserver "&lt;bin&gt;" "&lt;appFolder&gt;" &lt;port&gt; builds the Designer
-	/// (DbfApp.InstanceGenerator) on the application folder and serves it on the port until it is
-	/// stopped (Ctrl-C), then closes it, which saves its store. A "*command" in place of the port runs
-	/// that command once as a plugin, as DbfAppTestCtl does for a hosted application.
+	/// The web program: dbfserver "&lt;bin&gt;" "&lt;appFolder&gt;" &lt;port&gt; serves an application folder on
+	/// the port until it is stopped (Ctrl-C), then closes it, which saves its store. An application
+	/// folder holds Files/ (the store, the page templates) and, for an application the Designer
+	/// published, App_Code/construction.cs, which DbfAppTestCtl's loader compiles and starts, as DbfAppMon
+	/// starts each published application. A folder without App_Code is the Designer itself
+	/// (DbfApp.InstanceGenerator). A "*command" in place of the port runs that command once as a
+	/// plugin, as DbfAppTestCtl does for a hosted application.
 	/// </summary>
 	public static class Program
 	{
@@ -24,7 +29,7 @@ namespace DbfServer
 			}
 			if (args[2].StartsWith("*"))
 			{
-				ApplicationManager appMgr = DbfApp.InstanceGenerator.CreateAppManager(args[1]);
+				ApplicationManager appMgr = DbfApp.InstanceGenerator.CreateAppManager(Path.Combine(args[1], "Files"));
 				QueryExpressions tmpq = new QueryExpressions();
 				tmpq.Host = appMgr.ViewManager.host;
 				Utility.ActionSender.FormStatus = new FormStatus();
@@ -32,7 +37,7 @@ namespace DbfServer
 				QueryExpressions.Functions.RunPlugin(tmpq, args[2].Substring(1), null, null);
 				return 0;
 			}
-			ApplicationManager server = Start(args[1], int.Parse(args[2]));
+			object server = Start(args[1], int.Parse(args[2]));
 			Console.WriteLine("dbfserver: serving " + args[1] + " on port " + args[2]);
 			ManualResetEvent stop = new ManualResetEvent(false);
 			Console.CancelKeyPress += delegate(object sender, ConsoleCancelEventArgs e) { e.Cancel = true; stop.Set(); };
@@ -42,21 +47,37 @@ namespace DbfServer
 		}
 
 		/// <summary>
-		/// Builds the Designer on appFolder and starts its web server on port, as DbfAppTestCtl does
-		/// for a hosted application (the application folder also holds the page templates).
+		/// Starts the application of appFolder on port and gives what Stop closes: a published
+		/// application through DbfAppTestCtl's loader (it serves a starting page until the first
+		/// request, then compiles App_Code/construction.cs and starts the application's own server), or
+		/// the Designer's ApplicationManager, started as DbfAppTestCtl starts a loaded application (the
+		/// Files folder holds the store and the page templates).
 		/// </summary>
-		public static ApplicationManager Start(string appFolder, int port)
+		public static object Start(string appFolder, int port)
 		{
-			ApplicationManager appMgr = DbfApp.InstanceGenerator.CreateAppManager(appFolder);
-			appMgr.ViewManager.BaseFolderOverride = appFolder;
+			if (File.Exists(Path.Combine(Path.Combine(appFolder, "App_Code"), "construction.cs")))
+			{
+				IComparable loader = new DbfAppTestCtl.AssemblyLoader();
+				ThreadPool.QueueUserWorkItem(delegate { loader.CompareTo(new DictionaryEntry(appFolder + "|", port)); });
+				return loader;
+			}
+			string binaryFolder = Path.Combine(appFolder, "Files");
+			ApplicationManager appMgr = DbfApp.InstanceGenerator.CreateAppManager(binaryFolder);
+			appMgr.ViewManager.BaseFolderOverride = binaryFolder;
 			appMgr.ViewManager.WebServerPort = port;
 			appMgr.ViewManager.StartServer();
 			return appMgr;
 		}
 
-		/// <summary>Closes the application (its store saves to default.xml) and the web server.</summary>
-		public static void Stop(ApplicationManager appMgr)
+		/// <summary>Closes the application (its store saves) and its web server.</summary>
+		public static void Stop(object server)
 		{
+			ApplicationManager appMgr = server as ApplicationManager;
+			if (appMgr == null)
+			{
+				((IComparable)server).CompareTo("CLOSE");
+				return;
+			}
 			appMgr.Closing(new CancelEventArgs());
 			appMgr.WebServer.Close();
 		}

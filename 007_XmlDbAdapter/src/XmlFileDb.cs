@@ -576,7 +576,7 @@ namespace XmlDbAdapter
 		/// handler exists. The method returns null when the node passes validation or when its type
 		/// is not in the schema.
 		/// </summary>
-		public ActionReturn ValidateNode(XmlInfoSet oldData, IDataSourceNode node, string[] ignoredWarnings, bool updateInsert)
+		public ActionReturn ValidateNode(XmlInfoSet oldData, IDataSourceNode node, CPathExpression path, string[] ignoredWarnings, bool updateInsert)
 		{
 			Schema.ComplexType ctype = ((IProvidesSchema)node).Schema.FindElement(((IProvidesSchema)node).SchemaElementName);
 			if (ctype == null) return null;
@@ -596,7 +596,7 @@ namespace XmlDbAdapter
 
 			IDataSource data = node;
 
-			ret = this.RaiseEvent(ignoredWarnings,ctype.ValidateEvent, ((IProvidesSchema)node).SchemaElementName, (CPathExpression)null,null, ref data);
+			ret = this.RaiseEvent(ignoredWarnings,ctype.ValidateEvent, ((IProvidesSchema)node).SchemaElementName, path,null, ref data);
 			if (ret != null) 
 			{
 				if (!ret.Successful) return ret;
@@ -1520,7 +1520,7 @@ namespace XmlDbAdapter
 
 							if (this.EnableValidation) 
 							{
-								ActionReturn ar = this.Owner.ValidateUpdates ? this.Owner.ValidateNode(__oldData, update, ignoreWarnings, true) : null;
+								ActionReturn ar = this.Owner.ValidateUpdates ? this.Owner.ValidateNode(__oldData, update, CPathExpression.Compile(activePath), ignoreWarnings, true) : null;
 								if (ar != null) return ar;
 							}
 
@@ -1662,7 +1662,7 @@ namespace XmlDbAdapter
 
 							if (this.EnableValidation) 
 							{
-								ActionReturn ar = this.Owner.ValidateUpdates ? this.Owner.ValidateNode(null, __data, ignoreWarnings, false) : null;
+								ActionReturn ar = this.Owner.ValidateUpdates ? this.Owner.ValidateNode(null, __data, CPathExpression.Compile(activePath), ignoreWarnings, false) : null;
 								if (ar != null) 
 								{
 									return ar;

@@ -84,6 +84,11 @@ namespace ZenriNex
 			ExpressionEngine ee = new ExpressionEngine();
 			ee.PluginProperties += new ExpressionEngine.PropertyGetDelegate(PropGet);
 			ee.Tag = parameters;
+			if (compiledExpressionText != Expression)
+			{
+				compiledExpression = ee.Compile(Expression, typeof(GenParser.ExpressionEngine.Expression), Languages.Expression);
+				compiledExpressionText = Expression;
+			}
 			return ee.Execute(compiledExpression);
 		}
 

@@ -1464,6 +1464,8 @@ namespace ZenriNex
 				Left = 0,
 				Center = 1,
 				Right = 2,
+				// the generated code writes the Designer's "Default" (no alignment chosen), which shows as Left
+				Default = Left,
 			}
 
 			public enum DisplayVariationType

@@ -348,11 +348,12 @@ namespace ZenriNex
                     if (data is INodeChanges)
                     {
                         INodeChanges nodeChanges = (INodeChanges)data;
-                        if (nodeChanges.TrackChanges)
+                        if (nodeChanges.TrackChanges && onlyChanges)
                         {
                             isNew = nodeChanges.IsNewNode;
-                            // Once change tracking is on, only the changed fields are written, and
-                            // isNew comes from the node rather than from the merge check.
+                            // When only changes are transferred and the node tracks them, only the
+                            // changed fields are written, and isNew comes from the node rather than
+                            // from the merge check.
                             data = nodeChanges.GetChanges(false);
                         }
                     }

@@ -1365,7 +1365,7 @@ namespace ZenriNex
             {
               // Coercion to the schema type happens only when the key is new. Values appended to
               // an existing sequence are stored as given.
-              if (val != null && val.GetType () != ef.PrimitiveDataType)
+              if (val != null && !(val is FileData) && val.GetType () != ef.PrimitiveDataType)
               {
                 try
                 {

@@ -31,13 +31,26 @@ namespace Tests.Designer
 			File.WriteAllBytes(Path.Combine(Folder, "defaultlogo.png"), Convert.FromBase64String(
 				"iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
 			// The configuration record is there from the start, as the startup job would make it,
-			// so that job (it runs a second after start) has nothing to insert.
+			// so that job (it runs a second after start) has nothing to insert; so is the Designer's
+			// administrator, who the tests log in as.
 			File.WriteAllText(Path.Combine(Folder, "default.xml"), "<?xml version=\"1.0\" ?>\r\n<Database xmlns=\"" + InstanceGenerator.DesignerSchemaUri +
-				"\"><StandingData><AppsRoot>%APPSPATH%</AppsRoot><WebServerName>http://127.0.0.1</WebServerName><ID>" + Guid.NewGuid() + "</ID></StandingData></Database>");
+				"\"><StandingData><AppsRoot>%APPSPATH%</AppsRoot><WebServerName>http://127.0.0.1</WebServerName><ID>" + Guid.NewGuid() + "</ID></StandingData>" +
+				"<Users><UserID>admin</UserID><Password>admin</Password><FullName>Administrator</FullName><EMail>admin@example.com</EMail><Admin>true</Admin><ID>" + Guid.NewGuid() + "</ID></Users></Database>");
 			Manager = InstanceGenerator.CreateAppManager(Folder);
 			App = new AppObjects();
 			App.InitializeRepository(Manager.Engine, InstanceGenerator.DesignerSchemaUri);
-			Utility.ActionSender.UserName = "admin";
+			LogIn("admin", "admin");
+		}
+
+		/// <summary>The current thread acts as this user, as the web server sets it for a request.</summary>
+		public void LogIn(string userName, string password)
+		{
+			Radeo.Utilities.UserManager.User user;
+			string error;
+			if (!Workspace.GetSecurityManager().ValidateUserEx(userName, password, out user, out error, true))
+				throw new InvalidOperationException("Cannot log in as " + userName + ": " + error);
+			Utility.ActionSender.User = user;
+			Utility.ActionSender.UserName = user.UserName;
 		}
 
 		public Workspace Workspace

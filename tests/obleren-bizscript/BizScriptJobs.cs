@@ -18,13 +18,10 @@ namespace Tests.BizScript
 	// expressions.
 	public class BizScriptJobs
 	{
-		readonly Workspace ws = (Workspace)new ApplicationManager(null, null, null, null, false).Engine;
-		readonly XmlFileDb db = new XmlFileDb();
+		readonly Workspace ws;
 
 		public BizScriptJobs()
 		{
-			// A name of its own, so the settings of a real installation are not touched.
-			ws.ProjConfig.ShortName = "obleren-bizscript-test-" + Guid.NewGuid().ToString("N");
 			Schema schema = Schema.CreateSimpleSchema("Root", "ID", typeof(string), "People", "Person", "Users", "User", "StandingData", "SD");
 			schema.CreateSimpleComplexType("Person", "ID", typeof(string), "Name", typeof(string), "Age", typeof(int));
 			schema.CreateSimpleComplexType("User", "ID", typeof(string), "EMail", typeof(string), "FullName", typeof(string));
@@ -33,21 +30,7 @@ namespace Tests.BizScript
 			schema.Root.FindField("People").Sequence = true;
 			schema.Root.FindField("Users").Sequence = true;
 			schema.FindElement("SD").FindField("Notifications").Sequence = true;
-			foreach (string type in new string[] { "Root", "Person", "User", "SD", "Subscription" })
-			{
-				schema.FindElement(type).PrimaryKey.Field1 = "ID";
-				schema.FindElement(type).FindField("ID").DefaultValue = "=Guid.NewGuid()";
-			}
-			schema.Uri = "urn:bizscript-tests";
-
-			string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			db.Name = "SqlAdapter";
-			db.DatabaseSchema = schema;
-			db.LoadFileWhenDone = Path.Combine(folder, "default.xml");
-			ws.Controls.Add(db);
-			ws.ProjConfig.DefaultDatabase = "SqlAdapter";
-			db.OnLoadComplete(ws);
+			ws = NewWorkspace(schema, "Root", "Person", "User", "SD", "Subscription");
 
 			Workspace.ProjectConfig.ScriptLibraryPlugin lib = new Workspace.ProjectConfig.ScriptLibraryPlugin();
 			lib.Name = "Lib";
@@ -59,6 +42,32 @@ namespace Tests.BizScript
 
 			Run("insert record (Name=\"Ada\", Age=36) for &root/People at &root/People\n" +
 				"insert record (Name=\"Bob\", Age=41) for &root/People at &root/People");
+		}
+
+		// A workspace as ApplicationManager creates it, whose default store is an XmlFileDb named
+		// "SqlAdapter" on the schema; the given types are keyed by an ID that defaults to a new GUID.
+		internal static Workspace NewWorkspace(Schema schema, params string[] keyedTypes)
+		{
+			foreach (string type in keyedTypes)
+			{
+				schema.FindElement(type).PrimaryKey.Field1 = "ID";
+				schema.FindElement(type).FindField("ID").DefaultValue = "=Guid.NewGuid()";
+			}
+			schema.Uri = "urn:bizscript-tests";
+
+			Workspace ws = (Workspace)new ApplicationManager(null, null, null, null, false).Engine;
+			// A name of its own, so the settings of a real installation are not touched.
+			ws.ProjConfig.ShortName = "obleren-bizscript-test-" + Guid.NewGuid().ToString("N");
+			XmlFileDb db = new XmlFileDb();
+			db.Name = "SqlAdapter";
+			db.DatabaseSchema = schema;
+			string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			db.LoadFileWhenDone = Path.Combine(folder, "default.xml");
+			ws.Controls.Add(db);
+			ws.ProjConfig.DefaultDatabase = "SqlAdapter";
+			db.OnLoadComplete(ws);
+			return ws;
 		}
 
 		object Run(string script)

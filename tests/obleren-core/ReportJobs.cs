@@ -39,7 +39,8 @@ namespace Tests.ObleRenCore
 			ReportFileDef def = new ReportFileDef();
 			def.Title = "Stock list";
 			def.ReportFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".htm");
-			File.WriteAllText(def.ReportFile, "<ul>$Root$<li>~Name~</li>$end$</ul>");
+			// The workspace's reports are version 3: blocks are script expressions over #input.
+			File.WriteAllText(def.ReportFile, "<ul>$=#input/Root$<li>~Name~</li>$end$</ul>");
 			reports.ReportFiles = new[] { def };
 			Workspace ws = Shop.Open(new object[] { reports });
 			string log = "";

@@ -10,6 +10,14 @@ namespace Tests.ObleRenCore
 	// Jobs that read the whole store of an opened application: full-text search, import/export.
 	public class SearchAndExportJobs
 	{
+		static List<string> Values(Workspace ws, string field)
+		{
+			List<string> values = new List<string>();
+			foreach (IDataSourceNode node in ws.RunSnapshotQuerySequence(((IQuerySourceSession)ws.Resolve("SqlAdapter")).StartSession(), CPathExpression.Compile("/Items"), null))
+				values.Add(Convert.ToString(node.GetChildData(field)));
+			return values;
+		}
+
 		static void Run(Workspace ws, string script)
 		{
 			string log = "";
@@ -76,8 +84,9 @@ namespace Tests.ObleRenCore
 			Process(ws, adapter, config, ImportExportType.Import);
 
 			Assert.Equal(new[] { "ID,Name,Amount", "\"i1\",\"Bolts\",\"5\"", "\"i2\",\"Nuts\",\"7\"" }, File.ReadAllLines(config.LocalFile));
-			string log = "";
-			Assert.Equal(4, Convert.ToInt32(ws.RunScript(null, "return Count(load(&root/Items[Name=\"Bolts\"])) + Count(load(&root/Items))", null, null, null, false, new string[0], ref log, "test").UnTypedData) - 2);
+			// The import gives the rows keys of their own, so they come in beside the ones exported.
+			Assert.Equal(new[] { "Bolts", "Nuts", "Bolts", "Nuts" }, Values(ws, "Name"));
+			Assert.Equal(4, new HashSet<string>(Values(ws, "ID")).Count);
 		}
 	}
 }

@@ -11,7 +11,8 @@ namespace Tests.ObleRenCore
 {
 	// An application as the generated code joins one: a workspace opened on a worksheet holding the
 	// schema ("Model") and the in-memory XML store ("SqlAdapter") that reads default.xml from the
-	// application folder.
+	// application folder. Its StandingData keeps the scheduled jobs' countdowns, as in every
+	// generated application.
 	static class Shop
 	{
 		public const string Smodl =
@@ -19,15 +20,27 @@ namespace Tests.ObleRenCore
 			"root Shop\n" +
 			"\tItems :Item []\n" +
 			"\tLogs :LogEntry []\n" +
+			"\tStandingData :StandingData\n" +
 			"\n" +
 			"type Item\n" +
-			"\tID key\n" +
+			"\tID key default \"=NewGuid()\"\n" +
 			"\tName\n" +
 			"\tAmount :decimal\n" +
 			"\n" +
 			"type LogEntry\n" +
-			"\tID key\n" +
+			"\tID key default \"=NewGuid()\"\n" +
 			"\tText\n" +
+			"\n" +
+			"type StandingData\n" +
+			"\tID key default \"=NewGuid()\"\n" +
+			"\tSystemJobSchedule ? :SystemJobSchedule []\n" +
+			"\n" +
+			"type SystemJobSchedule\n" +
+			"\tID key default \"=NewGuid()\"\n" +
+			"\tName\n" +
+			"\tMinsLeft :double\n" +
+			"\tLastRun :date\n" +
+			"\tMachineSpecific ?\n" +
 			"\n";
 
 		public static Workspace Open(ApplicationManager mgr, string folder, object[] controls, params Workspace.BusinessRulesConfig.Rule[] rules)

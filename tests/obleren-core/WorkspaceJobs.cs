@@ -52,6 +52,18 @@ namespace Tests.ObleRenCore
 		}
 
 		[Fact]
+		public void ARuleThatFailsStopsTheInsert()
+		{
+			Workspace ws = Shop.Open(Shop.Rule("Item.InsertEvent", "call Assert(#input/Amount > 0, \"The amount must be positive\")", Workspace.BusinessRulesConfig.Rule.AsyncOptions.Synchronous));
+
+			Exception refused = Record.Exception(() => Run(ws, "insert record ( ID = \"i0\", Name = \"Refund\", Amount = -1 ) for &root/Items at &root/Items"));
+			Run(ws, InsertBolts);
+
+			Assert.Contains("The amount must be positive", refused.Message);
+			Assert.Equal(new[] { "Bolts" }, Values(ws, "Items", "Name"));
+		}
+
+		[Fact]
 		public void AnAsynchronousRuleRunsAfterTheInsert()
 		{
 			Workspace ws = Shop.Open(Shop.Rule("Item.InsertEvent", LogInsert, Workspace.BusinessRulesConfig.Rule.AsyncOptions.Async));
@@ -78,6 +90,7 @@ namespace Tests.ObleRenCore
 			job.FrequencyInMinutes = 30;
 			job.Script = "insert record ( ID = NewGuid(), Text = \"job ran\" ) for &root/Logs at &root/Logs";
 			ws.ProjConfig.ScheduledJobs = new Workspace.ProjectConfig.ScheduledJob[] { job };
+			Run(ws, "insert record ( ID = \"sd\" ) for &root/StandingData at &root/StandingData");
 
 			ws.StartScheduleTimers();
 			Thread.Sleep(1100);
@@ -87,6 +100,7 @@ namespace Tests.ObleRenCore
 			Thread.Sleep(500);
 
 			Assert.Equal(new[] { "job ran" }, Values(ws, "Logs", "Text"));
+			Assert.Equal(new[] { "Stock check" }, Values(ws, "StandingData/SystemJobSchedule", "Name"));
 		}
 	}
 }

@@ -25,7 +25,7 @@ namespace Tests.ObleRenWeb
 
 		// Runs a line-based server for one connection: greeting first, then answer(line) for each
 		// line read (null closes the connection).
-		static int Serve(string greeting, Func<string, StreamReader, StreamWriter, string> answer)
+		internal static int Serve(string greeting, Func<string, StreamReader, StreamWriter, string> answer)
 		{
 			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 			listener.Start();
@@ -92,7 +92,11 @@ namespace Tests.ObleRenWeb
 			Assert.Contains(commands, c => c.StartsWith("RCPT TO:") && c.Contains("boss@example.org"));
 			string sent = data.ToString();
 			Assert.Contains("Subject: Weekly report of sales", sent);
-			Assert.Contains("All fine", sent);
+			// the body follows the headers, base64 when the client encodes it so (UTF-8 bodies)
+			string body = sent.Substring(sent.IndexOf("\n\n")).Trim();
+			if (sent.Contains("Content-Transfer-Encoding: base64"))
+				body = Encoding.UTF8.GetString(Convert.FromBase64String(body.Replace("\n", "")));
+			Assert.Contains("All fine", body);
 		}
 
 		[Fact]

@@ -234,7 +234,7 @@ namespace AppSharp.XAML
 					throw new ApplicationException("The reference " + reference + " in <" + node.Name + "> names no object read before it");
 				return target;
 			}
-			if (isTypeElement && node.Name == "Null" && node.Attributes.Count == 0)
+			if (isTypeElement && node.Name == "Null" && node.Attributes.TrueForAll(a => a.Key == "_Key" || a.Key == "_KeyClass"))	// a null dictionary entry keeps its key
 				return null;
 
 			Type type = null;

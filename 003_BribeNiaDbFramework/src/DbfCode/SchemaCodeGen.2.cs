@@ -47,7 +47,9 @@ namespace DbfCode
 				root.ListType = SequenceTypes.SingleItem;
 				root.SubType = model.Field == null ? new FieldDefinitionSequence(App) : model.Field;
 
-				Instance rootType = CreateComplexType(app, schema, modelPath.Field(), "", root, ref lastRef, true);
+				// The root is addressed as a field whose ID is the model's: CreateComplexType keys the
+				// types by their "/Field[...]" path and swaps that last predicate for each sub-field's ID.
+				Instance rootType = CreateComplexType(app, schema, modelPath.Field(FieldDefinition.Fields.ID, root.ID), "", root, ref lastRef, true);
 				// The root type is declared before the schema's own fields are set, so Root can
 				// refer to it.
 				schema.References.Add(rootType);

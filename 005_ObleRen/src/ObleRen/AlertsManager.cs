@@ -49,7 +49,7 @@ namespace ObleRen
 			Radeo.Utilities.Utility.ActionSender.PermissioningEnabled = false;
 			try
 			{
-				foreach (Schema.ElementField field in root.Fields)
+				foreach (Schema.ElementField field in root.Fields.Values)
 				{
 					Schema.ComplexType ctype = schema.FindElement(field.ComplexType);
 					if (ctype == null || ctype.FindField("_AssignedTo") == null)

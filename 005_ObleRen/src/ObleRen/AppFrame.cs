@@ -104,12 +104,19 @@ namespace ObleRen
             this.timerPoll.Enabled = true;
         }
 
+        static bool exiting;
+
         public static void AppExit()
         {
+            // Mono's Application.Exit raises Closing again, which calls here: only the first call exits.
+            if (exiting)
+                return;
+            exiting = true;
             // Setting the flag before Application.Exit makes the Closing handler it raises skip
             // the prompt and the tray.
             ApplicationManager.Instance.ForceClosure = true;
             Application.Exit();
+            exiting = false;
         }
 
         public ApplicationManager GetAppMgr()

@@ -9,6 +9,7 @@ namespace ObleRen
 	/// A workspace control holding an application's own schema (the generated code names it
 	/// "Model"), so that Workspace.FindSchema finds it and stores resolve "Model.Schema".
 	/// </summary>
+	[Serializable]
 	public class CustomSchema : Control, ISchemaSource
 	{
 		public Schema Schema;

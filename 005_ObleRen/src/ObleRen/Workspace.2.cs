@@ -529,12 +529,12 @@ namespace ObleRen
 				else
 					nameWithExt = Assembly.GetExecutingAssembly().CodeBase;
 			}
-			// CodeBase is a URI; both prefixes are stripped so Path.GetDirectoryName receives a
-			// plain local path.
+			// CodeBase is a URI; it is made a plain local path (with its leading '/' off Windows) so
+			// Path.GetDirectoryName receives one.
 			if (nameWithExt.StartsWith("file:\\"))
 				nameWithExt = nameWithExt.Substring("file:\\".Length);
 			if (nameWithExt.StartsWith("file:///"))
-				nameWithExt = nameWithExt.Substring("file:///".Length);//for the IE using app;
+				nameWithExt = new Uri(nameWithExt).LocalPath;//for the IE using app;
 			nameWithExt = Path.GetDirectoryName(nameWithExt);
 			return nameWithExt;
 		}

@@ -214,7 +214,8 @@ namespace ObleRen
 
                                         systemSource.GetQueryResultSchema(out  newSchema, out root);
 
-                                        newRow.SchemaElementName = root;
+                                        // The row is an item of the job list, not of the database's root.
+                                        newRow.SchemaElementName = CPathExpression.Compile("/StandingData/SystemJobSchedule").GetCType(newSchema).Name;
                                         newRow.Schema = newSchema;
                                         newRow.InternalSet("Name", job.Name);
                                         newRow.InternalSet("MinsLeft", job.MinsLeft);
@@ -375,9 +376,13 @@ namespace ObleRen
                         CPathExpression.Compile("/" + f.Name), defs);
 
                     // Each result is renamed to its field name so the exported element names match
-                    // the schema fields used on reimport.
+                    // the schema fields used on reimport; the records of a list are named so too.
                     if (res is XmlInfoSet)
                         ((XmlInfoSet)res).Name = f.Name;
+                    if (res is IDataSourceSequence)
+                        foreach (IDataSourceNode node in (IDataSourceSequence)res)
+                            if (node is XmlInfoSet)
+                                ((XmlInfoSet)node).Name = f.Name;
 
                     // A single node marked _Public=false is left out entirely. In sequences,
                     // records with no _Public value count as public.

@@ -209,6 +209,12 @@ namespace WebViewServer
 					AddUrlEncoded(parameters, Encoding.UTF8.GetString(request.Body));
 			}
 
+			// the first request of the server is announced once (DbfAppTestCtl's starting page waits for it)
+			EventHandler first = server.FirstRequest;
+			server.FirstRequest = null;
+			if (first != null)
+				first(server.FirstRequestData, EventArgs.Empty);
+
 			string sessID = GetCookie(request.Header("Cookie"), SessionCookie);
 			bool newSession = string.IsNullOrEmpty(sessID);
 			if (newSession)
@@ -264,7 +270,8 @@ namespace WebViewServer
 						done.Set();
 					};
 					host.GetPage(sess, file, parameters, ref dataType, headers, originalURL, ref redirectURL, ref body, ref arr, ref strArr, ref willRetAsync, response);
-					if (willRetAsync)
+					// a host may also answer through the callback at once, without willRetAsync
+					if (willRetAsync || done.WaitOne(0))
 					{
 						done.WaitOne(TimeSpan.FromMinutes(5));
 						dataType = asyncType ?? dataType;

@@ -127,8 +127,9 @@ namespace WebViewServer
 			hidden("from", parameters[DbfRequestParams.Field.From]);
 			hidden("view", parameters[DbfRequestParams.Field.View]);
 			hidden("focus", parameters[DbfRequestParams.Field.Focus]);
-			hidden("actionID", parameters[DbfRequestParams.Field.ActionID]);
+			hidden("actionid", parameters[DbfRequestParams.Field.ActionID]);
 			hidden("actioncontext", parameters[DbfRequestParams.Field.Actioncontext]);
+			hidden("global", parameters[DbfRequestParams.Field.Global]);
 			hidden("_type", ctype == null ? null : ctype.Name);
 			hidden(pathField, node == null ? null : node.Path);
 			WebPageInstance ins = Radeo.Utilities.Utility.ActionSender.Sender as WebPageInstance;

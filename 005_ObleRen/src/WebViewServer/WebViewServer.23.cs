@@ -328,7 +328,7 @@ namespace WebViewServer
 			if (config.IsPendingAction)
 			{
 				actionName = config.PendingActionTitle;
-				ret = host.RunDbfTransaction(config.PendingActionAddress, iset, ignored, config.PendingActionFocus, config.PendingActionSource,
+				ret = host.RunDbfTransaction(parameters.GetField(DbfRequestParams.Field.ActionID), iset, ignored, config.PendingActionFocus, config.PendingActionSource,
 					parameters.GetField(DbfRequestParams.Field.Actioncontext), parameters.GetField(DbfRequestParams.Field.Global) == "true", null, true);
 			}
 			else if (isNew)
