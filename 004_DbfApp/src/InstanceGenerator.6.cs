@@ -52,6 +52,13 @@ namespace DbfApp
 					for (int i = 1; i < type.Length; i++)
 						AddModelField(designerSchema, ctype, type[i], i * 10);
 					ctype.PrimaryKey.Field1 = "ID";
+					// A record's title (lists, links, mail) is its first naming field.
+					foreach (string titleField in TitleFields)
+						if (ctype.FindField(titleField) != null)
+						{
+							ctype.DisplayExpression = titleField;
+							break;
+						}
 					if (ctype.FindField("_ModifiedDate") != null)
 					{
 						ctype.ModifiedDateField = "_ModifiedDate";
@@ -142,6 +149,8 @@ namespace DbfApp
 				field.IsCalculated = true;
 			}
 		}
+
+		static readonly string[] TitleFields = { "Name", "Title", "UserID", "Subject", "StageTitle", "ScheduleName", "Term", "TitleOverride" };
 
 		static readonly string[][] ModelRestrictions = new string[][] {
 			new string[] { "ActionHandlerType", "Plugin", "Script" },

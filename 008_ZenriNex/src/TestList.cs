@@ -202,6 +202,10 @@ namespace ZenriNex
 			foreach(FieldTest ft in List)
 			{
 				object childData = node.GetChildData(ft.Field);
+				// A foreign link holds "display|@|path"; tested against a bare path it compares its
+				// path, the linked record, as the SQL stores compare a link's record ID.
+				if(childData is string && ft.Val is string && ((string)childData).Contains("|@|") && !((string)ft.Val).Contains("|@|"))
+					childData = Schema.GetForeignLinkFieldPath((string)childData);
 				if(!EvaluateStrict(ft.Operator, childData, ft.Val))
 					return false;
 			}

@@ -58,8 +58,26 @@ namespace Tests.Designer
 			get { return (Workspace)Manager.Engine; }
 		}
 
+		/// <summary>The Designer's store, as the actions are run on it.</summary>
+		public IQuerySourceSession Store
+		{
+			get { return (IQuerySourceSession)Workspace.Resolve("SqlAdapter"); }
+		}
+
+		/// <summary>
+		/// Runs a method of a code module (Code_DbfSupportMod, Code_AlleRix) as the Designer's type
+		/// services and jobs do: its action resolved by name, at the context path, on the input.
+		/// </summary>
+		public ActionReturn Run(string module, string method, string contextPath, IDataSource input, params string[] ignoreWarnings)
+		{
+			IAction action = (IAction)Workspace.Resolve(module + ".SelectedMethods." + method);
+			return Workspace.ExecuteAction(this, action, Store, contextPath, input, ignoreWarnings, false, false);
+		}
+
 		public void Dispose()
 		{
+			// the next test on this thread starts unauthenticated
+			Utility.ActionSender = new Utility.ActionState();
 			Manager.ForceClosure = true;
 			try { Directory.Delete(Root, true); } catch (IOException) { }
 		}

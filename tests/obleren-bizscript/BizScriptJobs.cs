@@ -1,9 +1,6 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using ObleRen;
 using ObleRen.BizScript;
 using XmlDbAdapter;
@@ -40,8 +37,9 @@ namespace Tests.BizScript
 			lib.Scripts.Add(twice);
 			ws.ProjConfig.ScriptPlugins.Add(lib);
 
+			// A record written without "for" takes the type of the list it is inserted into.
 			Run("insert record (Name=\"Ada\", Age=36) for &root/People at &root/People\n" +
-				"insert record (Name=\"Bob\", Age=41) for &root/People at &root/People");
+				"insert record (Name=\"Bob\", Age=41) at &root/People");
 		}
 
 		// A workspace as ApplicationManager creates it, whose default store is an XmlFileDb named
@@ -55,6 +53,9 @@ namespace Tests.BizScript
 			}
 			schema.Uri = "urn:bizscript-tests";
 
+			// Scripts run here as the program's own caller: no user another test left logged in on
+			// this thread.
+			Radeo.Utilities.Utility.ActionSender = null;
 			Workspace ws = (Workspace)new ApplicationManager(null, null, null, null, false).Engine;
 			// A name of its own, so the settings of a real installation are not touched.
 			ws.ProjConfig.ShortName = "obleren-bizscript-test-" + Guid.NewGuid().ToString("N");
@@ -190,42 +191,23 @@ namespace Tests.BizScript
 		public void ANotificationIsMailedToItsSubscribers()
 		{
 			StringBuilder mail = new StringBuilder();
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			Thread server = new Thread(() =>
+			int port = Tests.ObleRenWeb.MailJobs.Serve("220 ready", (line, reader, writer) =>
 			{
-				using (TcpClient c = listener.AcceptTcpClient())
-				using (NetworkStream ns = c.GetStream())
+				mail.AppendLine(line);
+				if (line.StartsWith("DATA"))
 				{
-					StreamReader r = new StreamReader(ns, Encoding.ASCII);
-					StreamWriter w = new StreamWriter(ns, Encoding.ASCII);
-					w.Write("220 ready\r\n");
-					w.Flush();
-					string line;
-					while ((line = r.ReadLine()) != null && !line.StartsWith("QUIT"))
-					{
-						mail.AppendLine(line);
-						if (line.StartsWith("DATA"))
-						{
-							w.Write("354 go ahead\r\n");
-							w.Flush();
-							while ((line = r.ReadLine()) != ".")
-								mail.AppendLine(line);
-						}
-						w.Write("250 OK\r\n");
-						w.Flush();
-					}
+					writer.Write("354 go ahead\r\n");
+					writer.Flush();
+					for (string data = reader.ReadLine(); data != "."; data = reader.ReadLine())
+						mail.AppendLine(data);
 				}
-				listener.Stop();
+				return line.StartsWith("QUIT") ? "221 bye" : "250 OK";
 			});
-			server.IsBackground = true;
-			server.Start();
 
-			Run("insert record (EMailServer=\"127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "\", FromEMail=\"app@example.com\") for &root/StandingData at &root/StandingData\n" +
+			Run("insert record (EMailServer=\"127.0.0.1:" + port + "\", FromEMail=\"app@example.com\") for &root/StandingData at &root/StandingData\n" +
 				"var #u = record (EMail=\"ada@example.com\", FullName=\"Ada L\") for &root/Users\ninsert #u at &root/Users\n" +
 				"insert record (User=\"Link|@|\" + GetPath(#u), Event=\"NewPerson\") for &root/StandingData/Notifications at &root/StandingData/Notifications\n" +
 				"var #input = load(&root/People[Name=\"Ada\"] with top 1)\nnotify of [ #input ] NewPerson (\"Ada joined\") at GetPath(#input)");
-			server.Join(5000);
 
 			Assert.Contains("RCPT TO:<ada@example.com>", mail.ToString());
 			Assert.Contains("Subject: Ada joined", mail.ToString());

@@ -408,7 +408,7 @@ namespace AlleRix
                 // Send failures are reported and not thrown, so callers never see them.
                 App.Host.ReportError("Dbf System", "Email " + newSubject, "Error emailing: " + x.Message, x.ToString(), true, null);
             }
-            return fromEmail;
+            return config.FromEMail;
         }
     }
 

@@ -34,8 +34,9 @@ namespace AlleRix
 			Schema schema = StandingData.GetCType(App).OwnerSchema;
 			Schema.ComplexType ct = cpath.GetCType(schema);
 
+			// Both bounds filter the same field, so the second predicate is added as a duplicate.
 			cpath.AppendPredicate(fromField,">=",startDate);
-			cpath.AppendPredicate(fromField,"<=",endDate);
+			cpath.AppendPredicate(fromField,"<=",endDate,true);
 
 			///<summary>
 			///Run query
@@ -45,7 +46,7 @@ namespace AlleRix
 			cpath.GetLastPathItem().ClearPredicates();
 
 			cpath.AppendPredicate(toField,">=",startDate);
-			cpath.AppendPredicate(toField,"<=",endDate);
+			cpath.AppendPredicate(toField,"<=",endDate,true);
 
 			IDataSourceSequence seq2 = App.Host.RunSnapshotQuerySequence(App.Queries.SqlDatabase.GetQuerySession(), cpath, null);
 

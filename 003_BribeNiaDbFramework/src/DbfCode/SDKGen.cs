@@ -183,7 +183,7 @@ namespace DbfCode
             // is why a dropdown with no members is rejected just above.
             BribeNia.DbFramework.Schema.DropdownListMembers member = dd.Members.Find( BribeNia.DbFramework.Schema.DropdownListMembers.Fields.Name, field.DefaultValue );
             if( member == null )
-               return typeName + "." + dd.Members[ 0 ].Name;
+               return typeName + "." + dd.Members[ 1 ].Name;
             else
                return typeName + "." + member.Name;
          }

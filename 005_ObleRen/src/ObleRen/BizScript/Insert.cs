@@ -131,6 +131,16 @@ namespace ObleRen.BizScript
 				IQuerySourceSession s = program.Host.Resolve(((Workspace)program.Host).ProjConfig.DefaultDatabase) as IQuerySourceSession;
 				path = path.Clone();
 				path.EnsurePathHasKeys(program.Host, s, true, true);
+				if (node.Schema == null)
+				{
+					// A record written without "for" takes the type of the list it goes into.
+					Schema schema;
+					string rootType;
+					s.GetQueryResultSchema(out schema, out rootType);
+					Schema.ComplexType ct = path.GetCType(schema);
+					if (ct != null)
+						XmlInfoSet.ApplySchema(node, ct, false, true);
+				}
 				ActionReturn ar = s.StartSession().InsertAction.ExecuteInsert(path.ToString(), node,
 					(string[])program.Warnings.IgnoredWarnings.ToArray(typeof(string)), false, ud);
 				if (ar != null && !ar.Successful)
