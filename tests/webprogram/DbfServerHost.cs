@@ -60,10 +60,10 @@ namespace Tests.WebProgram
 			return b;
 		}
 
-		static void Assert302(HttpWebResponse r)
+		static void Assert302(Browser.Response r)
 		{
-			if (r.StatusCode != HttpStatusCode.Found)
-				throw new InvalidOperationException("log in failed: " + Browser.Read(r));
+			if (r.Status != HttpStatusCode.Found)
+				throw new InvalidOperationException("log in failed: " + r.Body);
 		}
 
 		public void Dispose()
@@ -119,7 +119,7 @@ namespace Tests.WebProgram
 			this.port = port;
 		}
 
-		public HttpWebResponse Send(string method, string page, string body, string contentType)
+		public Response Send(string method, string page, string body, string contentType)
 		{
 			HttpWebRequest r = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + port + "/" + page);
 			r.Method = method;
@@ -134,25 +134,36 @@ namespace Tests.WebProgram
 				using (Stream s = r.GetRequestStream())
 					s.Write(bytes, 0, bytes.Length);
 			}
+			HttpWebResponse response;
 			try
 			{
-				return (HttpWebResponse)r.GetResponse();
+				response = (HttpWebResponse)r.GetResponse();
 			}
 			catch (WebException ex)
 			{
 				if (ex.Response == null)
 					throw;
-				return (HttpWebResponse)ex.Response;
+				response = (HttpWebResponse)ex.Response;
 			}
+			using (response)
+			using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+				return new Response { Status = response.StatusCode, ContentType = response.ContentType, Headers = response.Headers, Body = reader.ReadToEnd() };
+		}
+
+		public sealed class Response
+		{
+			public HttpStatusCode Status;
+			public string ContentType, Body;
+			public WebHeaderCollection Headers;
 		}
 
 		public string Get(string page)
 		{
-			return Read(Send("GET", page, null, null));
+			return Send("GET", page, null, null).Body;
 		}
 
 		// posts the form fields (name, value, name, value ...) with the session's csrf token
-		public HttpWebResponse Post(string page, params string[] fields)
+		public Response Post(string page, params string[] fields)
 		{
 			StringBuilder sb = new StringBuilder("_csrftok=" + Uri.EscapeDataString(Token()));
 			for (int i = 0; i + 1 < fields.Length; i += 2)
@@ -168,17 +179,11 @@ namespace Tests.WebProgram
 		}
 
 		// the login form sends the password base64-encoded (login.htm)
-		public HttpWebResponse LogIn(string user, string password)
+		public Response LogIn(string user, string password)
 		{
 			Get("login.aspx");
 			return Send("POST", "authenticate.aspx", "USERNAME=" + Uri.EscapeDataString(user) + "&PASSWORD="
 				+ Uri.EscapeDataString(Convert.ToBase64String(Encoding.UTF8.GetBytes(password))), null);
-		}
-
-		public static string Read(HttpWebResponse response)
-		{
-			using (StreamReader r = new StreamReader(response.GetResponseStream()))
-				return r.ReadToEnd();
 		}
 	}
 }

@@ -22,8 +22,8 @@ namespace Tests.WebProgram
 				string kept = ID(b, "Kept"), gone = ID(b, "Gone");
 
 				Assert.Contains("name=\"Title\"", b.Get("dataview.aspx?view=Applications&focus=%2F" + kept + "&edit=true"));
-				Assert.Equal(HttpStatusCode.Found, b.Post("commitupdate.aspx", "view", "Applications", "focus", "/" + kept, "_type", "Application", "changedFields", "Title", "Title", "Second").StatusCode);
-				Assert.Equal(HttpStatusCode.Found, b.Post("delete.aspx", "_path", "/Applications[ID=\"" + gone + "\"]", "view", "Applications").StatusCode);
+				Assert.Equal(HttpStatusCode.Found, b.Post("commitupdate.aspx", "view", "Applications", "focus", "/" + kept, "_type", "Application", "changedFields", "Title", "Title", "Second").Status);
+				Assert.Equal(HttpStatusCode.Found, b.Post("delete.aspx", "_path", "/Applications[ID=\"" + gone + "\"]", "view", "Applications").Status);
 				Assert.DoesNotContain("Short-lived", b.Get("dataview.aspx?view=Applications"));
 				// the store is saved when the program stops (Ctrl-C), not before
 				string defaultXml = Path.Combine(server.Files, "default.xml");
@@ -55,8 +55,8 @@ namespace Tests.WebProgram
 				Assert.Equal("4", File.ReadAllText(Path.Combine(server.Files, "usercount.log")));
 				Browser b = server.Admin();
 				Assert.Contains("You have more power users than valid licenses", b.Get("dataview.aspx?view=Users"));
-				HttpWebResponse r = b.Post("commitupdate.aspx", "view", "Applications", "focus", "/", "_type", "Application", "new", "true", "Name", "Refused");
-				Assert.Equal("ERR:Actions are disabled until the license requirement is satisfied (users defined: 4, licensed users: 3).", Browser.Read(r));
+				Browser.Response r = b.Post("commitupdate.aspx", "view", "Applications", "focus", "/", "_type", "Application", "new", "true", "Name", "Refused");
+				Assert.Equal("ERR:Actions are disabled until the license requirement is satisfied (users defined: 4, licensed users: 3).", r.Body);
 			}
 		}
 
@@ -66,13 +66,13 @@ namespace Tests.WebProgram
 			using (DbfServerHost server = new DbfServerHost())
 			{
 				Browser b = server.NewBrowser();
-				Assert.Equal("ERR:User / password not recognized", Browser.Read(b.LogIn("admin", "wrong")));
-				Assert.Equal(HttpStatusCode.Found, b.Send("GET", "dataview.aspx?view=Applications", null, null).StatusCode);
+				Assert.Equal("ERR:User / password not recognized", b.LogIn("admin", "wrong").Body);
+				Assert.Equal(HttpStatusCode.Found, b.Send("GET", "dataview.aspx?view=Applications", null, null).Status);
 
 				string api = "apiget.aspx?path=%2FStandingData&USERNAME=admin&PASSWORD=";
-				HttpWebResponse refused = b.Send("GET", api + "bad", null, null);
-				Assert.Equal(HttpStatusCode.InternalServerError, refused.StatusCode);
-				Assert.Equal("ERR:User / password not recognized", Browser.Read(refused));
+				Browser.Response refused = b.Send("GET", api + "bad", null, null);
+				Assert.Equal(HttpStatusCode.InternalServerError, refused.Status);
+				Assert.Equal("ERR:User / password not recognized", refused.Body);
 				Assert.Contains("<WebServerName>", server.NewBrowser().Get(api + Uri.EscapeDataString(Convert.ToBase64String(Encoding.UTF8.GetBytes("admin")))));
 
 				// the Designer allows guests: once a user is marked as the guest, a new visitor is logged in as it
@@ -88,8 +88,8 @@ namespace Tests.WebProgram
 			using (DbfServerHost server = new DbfServerHost())
 			{
 				Browser b = server.Admin();
-				HttpWebResponse r = b.Send("POST", "commitupdate.aspx", "view=Applications&focus=%2F&_type=Application&new=true&Name=NoToken", null);
-				Assert.StartsWith("ERR:Security token required", Browser.Read(r));
+				Browser.Response r = b.Send("POST", "commitupdate.aspx", "view=Applications&focus=%2F&_type=Application&new=true&Name=NoToken", null);
+				Assert.StartsWith("ERR:Security token required", r.Body);
 				Assert.DoesNotContain("NoToken", b.Get("dataview.aspx?view=Applications"));
 			}
 		}
