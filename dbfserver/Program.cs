@@ -3,6 +3,8 @@ using System.Collections;
 using System.ComponentModel;
 using System.IO;
 using System.Threading;
+using Mono.Unix;
+using Mono.Unix.Native;
 using ObleRen;
 using ObleRen.BizScript;
 using Radeo.Utilities;
@@ -11,7 +13,7 @@ namespace DbfServer
 {
 	/// <summary>
 	/// The web program: dbfserver "&lt;bin&gt;" "&lt;appFolder&gt;" &lt;port&gt; serves an application folder on
-	/// the port until it is stopped (Ctrl-C), then closes it, which saves its store. An application
+	/// the port until it is stopped (Ctrl-C or kill), then closes it, which saves its store. An application
 	/// folder holds Files/ (the store, the page templates) and, for an application the Designer
 	/// published, App_Code/construction.cs, which DbfAppTestCtl's loader compiles and starts, as DbfAppMon
 	/// starts each published application. A folder without App_Code is the Designer itself
@@ -39,9 +41,8 @@ namespace DbfServer
 			}
 			object server = Start(args[1], int.Parse(args[2]));
 			Console.WriteLine("dbfserver: serving " + args[1] + " on port " + args[2]);
-			ManualResetEvent stop = new ManualResetEvent(false);
-			Console.CancelKeyPress += delegate(object sender, ConsoleCancelEventArgs e) { e.Cancel = true; stop.Set(); };
-			stop.WaitOne();
+			// Ctrl-C (SIGINT) or kill (SIGTERM) stops it
+			UnixSignal.WaitAny(new UnixSignal[] { new UnixSignal(Signum.SIGINT), new UnixSignal(Signum.SIGTERM) });
 			Stop(server);
 			return 0;
 		}

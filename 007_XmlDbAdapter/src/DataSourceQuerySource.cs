@@ -200,7 +200,8 @@ namespace XmlDbAdapter
 
 		/// <summary>
 		/// Turns the current row set into a response. With several rows the result is the sequence;
-		/// with exactly one it is that record; with none it is the empty sequence.
+		/// with exactly one it is that record (a descendents or back-links query keeps the
+		/// sequence); with none it is the empty sequence.
 		/// </summary>
 		public override QuerySource.QueryResponse Realize(CPathExpression path, QueryRequestDetails request)
 		{
@@ -209,6 +210,12 @@ namespace XmlDbAdapter
 			ArrayList rowsReturned = (ArrayList)Tag;
 			if (rowsReturned == null)
 				rowsReturned = new ArrayList(new object[] { rootNode });
+			// A descendents query gives the records of its type below the rows reached, a back-links
+			// query those of the foreign table whose link field points at the path's record; each
+			// with its path, as the SQL and MongoDB stores give them.
+			Hashtable foundPaths = null;
+			if (request.GetDescendents || request.GetBackLinks)
+				rowsReturned = FindBelow(request.GetBackLinks ? new ArrayList(new object[] { rootNode }) : rowsReturned, path, request, out foundPaths);
 			if (Owner != null && ((XmlFileDb)Owner).CheckPermissions)
 			{
 				Schema.ComplexType ctype = (Schema.ComplexType)Tag2;
@@ -350,6 +357,8 @@ namespace XmlDbAdapter
 					{
 						schemaXis = templateXis;
 					}
+					if (foundPaths != null)
+						schemaXis.Path = (string)foundPaths[templateXis];
 
 					if (aggregates.Count != 0)
 					{
@@ -419,7 +428,7 @@ namespace XmlDbAdapter
 			{
 				qr2.Result = xs;
 			}
-			else if (xs.Count == 1)
+			else if (xs.Count == 1 && foundPaths == null)
 			{
 				qr2.Result = xs[0];
 			}
@@ -428,6 +437,56 @@ namespace XmlDbAdapter
 				qr2.Result = xs;
 			}
 			return qr2;
+		}
+
+		ArrayList FindBelow(ArrayList starts, CPathExpression path, QueryRequestDetails request, out Hashtable paths)
+		{
+			CPathPredicate pred = request.GetDescendentsPredicate;
+			if (request.GetBackLinks)
+			{
+				// The link holds the record's path with only its ID filter; the path's other filters
+				// and the foreign record ID select among the linking records.
+				CPathExpression linked = path.Clone();
+				linked.GetLastPathItem().LeaveOnlyIDPredicates();
+				CPathExpression others = path.Clone();
+				others.GetLastPathItem().LeaveOnlyNonIDPredicates();
+				pred = others.GetLastPathItem().GetPredicate();
+				pred.AddPredicate(request.ForeignField, linked.ToString());
+				if (request.ForeignRecordID != null)
+					pred.AddPredicate("ID", request.ForeignRecordID);
+			}
+			ArrayList found = new ArrayList();
+			paths = new Hashtable();
+			CollectBelow(rootNode, CPathExpression.Compile("/"), false, starts, request.GetBackLinks ? request.ForeignTable.Name : request.GetDescendentsType,
+				pred == null ? new TestList() : pred.CompileToTestList(), found, paths);
+			return found;
+		}
+
+		/// <summary>
+		/// Walks the whole tree from the root so that each record gets its full path; records of the
+		/// type that pass the tests are taken once the walk is below one of the start rows.
+		/// </summary>
+		void CollectBelow(IDataSourceNode node, CPathExpression nodePath, bool below, ArrayList starts, string typeName, TestList tl, ArrayList found, Hashtable paths)
+		{
+			below = below || starts.Contains(node);
+			foreach (DictionaryEntry de in node.GetDictionaryEnumerable())
+			{
+				IEnumerable children = de.Value is IDataSourceSequence ? (IEnumerable)de.Value : de.Value is IDataSourceNode ? new object[] { de.Value } : null;
+				if (children == null)
+					continue;
+				foreach (IDataSourceNode child in children)
+				{
+					CPathExpression childPath = nodePath.Clone();
+					childPath.AddPath(de.Key.ToString());
+					childPath.AppendPredicate("ID", child.GetChildData("ID"));
+					if (below && child.SchemaElementName == typeName && tl.Evaluate(child))
+					{
+						found.Add(child);
+						paths[child] = childPath.ToString();
+					}
+					CollectBelow(child, childPath, below, starts, typeName, tl, found, paths);
+				}
+			}
 		}
 
 		public static object ResolvePath(string path, IDataSourceNode node)

@@ -342,6 +342,7 @@ namespace XmlDbAdapter
 				
 				XmlInfoSet set = new XmlInfoSet();
 				set.MergeDeep(data);
+				SetParents(set);
 				data = set;
 
 				Schema.ComplexType eltype = ((IProvidesSchema)node).Schema.FindElement(((IProvidesSchema)node).SchemaElementName);
@@ -393,6 +394,7 @@ namespace XmlDbAdapter
 						if (((XmlInfoSet) node)[field] == null) 
 						{
 							((XmlInfoSet)node)[field] = data;
+							data.Parent = node;
 						} else 
 						{
 							throw new ApplicationException(Utility.ToString(Constants.ErrorRecordExists.ToString()));
@@ -413,6 +415,31 @@ namespace XmlDbAdapter
 			}
 	
 
+		}
+
+		/// <summary>
+		/// The records of a deep insert point at their containers, as DeleteNode and ValidateRoot
+		/// expect of every record in the tree.
+		/// </summary>
+		static void SetParents(IDataSourceNode node)
+		{
+			foreach (DictionaryEntry de in node.GetDictionaryEnumerable())
+			{
+				if (de.Value is IDataSourceSequence)
+				{
+					((IDataSource)de.Value).Parent = node;
+					foreach (IDataSourceNode item in (IDataSourceSequence)de.Value)
+					{
+						item.Parent = (IDataSource)de.Value;
+						SetParents(item);
+					}
+				}
+				else if (de.Value is IDataSourceNode)
+				{
+					((IDataSourceNode)de.Value).Parent = node;
+					SetParents((IDataSourceNode)de.Value);
+				}
+			}
 		}
 
 		public void ReplaceElement(IDataSource node, IDataSourceNode data)
@@ -1723,7 +1750,21 @@ namespace XmlDbAdapter
 						ArrayList __xmlSet = XmlFileQuery.ResolvePath(this.Owner, activePath, false, ref svdLastPathItem, ref remainingPath);
 						if (__xmlSet.Count == 0) throw new ApplicationException("No nodes match the given path");
 
-						// Only the first matching node is deleted when the path matches several.
+						// A path that matches several nodes (a whole list) deletes each of them by
+						// its key, as the SQL stores do, unless the config asks for one only.
+						if (__xmlSet.Count > 1 && (config == null || !config.DeleteSingleOnly))
+						{
+							foreach (XmlInfoSet __each in __xmlSet)
+							{
+								CPathExpression __eachPath = CPathExpression.Compile(activePath);
+								__eachPath.AppendPredicate(__each.Schema.FindElement(__each.SchemaElementName).PrimaryKey.Field1, XmlInfoSet.GetNodeKey(__each));
+								XmlInfoSet __eachInput = new XmlInfoSet();
+								__eachInput.Add("Path", __eachPath.ToString());
+								ret = this.Execute(contextSource, contextPath, __eachInput, ignoreWarnings, validateOnly, new UpdateDetails() { DeleteSingleOnly = true });
+								if (!ret.Successful) return ret;
+							}
+							return ret;
+						}
 						XmlInfoSet __nodeToDelete = (XmlInfoSet)__xmlSet[0];
 
 						XmlInfoSet __cnode = this.CloneAndRemoveComplexFields(__nodeToDelete);
@@ -1775,6 +1816,7 @@ namespace XmlDbAdapter
 				}
 				catch (Exception ex)
 				{
+					if (ret == null) ret = new ActionReturn();
 					ret.Successful = false;
 					ret.AddWarning("Operation Failed", ex.Message, ex);
 					return ret;

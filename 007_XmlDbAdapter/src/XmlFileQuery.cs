@@ -120,7 +120,7 @@ namespace XmlDbAdapter
 
 				XmlInfoSet xis = new XmlInfoSet();
 				xis.Add("Path", path);
-				ActionReturn ar = act.Execute(null, null, xis, ignoreWarnings, validateOnly);
+				ActionReturn ar = ((XmlFileDb.DatabaseAction)act).Execute(null, null, xis, ignoreWarnings, validateOnly, config);
 				return ar;
 			}
 		}

@@ -151,11 +151,15 @@ namespace ZenriNex
 								seq.SchemaElementName = childType.Name;
 							}
 							node.Add(key, seq);
+							seq.Parent = node;
 						}
 						seq.Add(childNode);
 					}
 					else
+					{
 						node.Add(key, childNode);
+						childNode.Parent = node;
+					}
 				}
 				else if (field != null)
 					node.Add(key, ReadValue(childEl.InnerText, field));

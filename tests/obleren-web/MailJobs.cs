@@ -55,14 +55,13 @@ namespace Tests.ObleRenWeb
 			return ((IPEndPoint)listener.LocalEndpoint).Port;
 		}
 
-		[Fact]
-		public void SendsMailToTheConfiguredServer()
+		// An SMTP server for one connection: each command line, and the message lines up to the "."
+		// that ends them, go into received.
+		internal static int SmtpServer(StringBuilder received)
 		{
-			StringBuilder data = new StringBuilder();
-			List<string> commands = new List<string>();
-			int port = Serve("220 localhost ready", (line, reader, writer) =>
+			return Serve("220 localhost ready", (line, reader, writer) =>
 			{
-				commands.Add(line);
+				received.AppendLine(line);
 				string cmd = line.Split(' ')[0].ToUpper();
 				if (cmd == "EHLO")
 					return "250-localhost\r\n250 OK";
@@ -72,11 +71,19 @@ namespace Tests.ObleRenWeb
 					writer.Flush();
 					string l;
 					while ((l = reader.ReadLine()) != ".")
-						data.AppendLine(l);
+						received.AppendLine(l);
+					received.AppendLine(".");
 					return "250 queued";
 				}
 				return cmd == "QUIT" ? "221 bye" : "250 OK";
 			});
+		}
+
+		[Fact]
+		public void SendsMailToTheConfiguredServer()
+		{
+			StringBuilder received = new StringBuilder();
+			int port = SmtpServer(received);
 
 			SMTP.SmtpDirect smtp = new SMTP.SmtpDirect();
 			smtp.SmtpServer = "127.0.0.1:" + port;
@@ -88,12 +95,13 @@ namespace Tests.ObleRenWeb
 
 			Assert.True(smtp.Send(NewHost(), msg));
 
-			Assert.Contains(commands, c => c.StartsWith("MAIL FROM:") && c.Contains("reports@example.org"));
-			Assert.Contains(commands, c => c.StartsWith("RCPT TO:") && c.Contains("boss@example.org"));
-			string sent = data.ToString();
+			string sent = received.ToString();
+			Assert.Contains("MAIL FROM:<reports@example.org>", sent);
+			Assert.Contains("RCPT TO:<boss@example.org>", sent);
 			Assert.Contains("Subject: Weekly report of sales", sent);
 			// the body follows the headers, base64 when the client encodes it so (UTF-8 bodies)
-			string body = sent.Substring(sent.IndexOf("\n\n")).Trim();
+			int start = sent.IndexOf("\n\n");
+			string body = sent.Substring(start, sent.IndexOf("\n.\n") - start).Trim();
 			if (sent.Contains("Content-Transfer-Encoding: base64"))
 				body = Encoding.UTF8.GetString(Convert.FromBase64String(body.Replace("\n", "")));
 			Assert.Contains("All fine", body);

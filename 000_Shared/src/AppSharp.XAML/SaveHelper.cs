@@ -174,7 +174,7 @@ namespace AppSharp.XAML
 						continue;
 					if (!IsFrameworkMemberToWrite(mi, obj))
 						continue;
-					if (!CanBeRead(val) || (val is System.Windows.Forms.Control && !written.ContainsKey(val)))
+					if (!CanBeRead(val) || (val is System.Windows.Forms.Control && !written.ContainsKey(val) && ((System.Windows.Forms.Control)val).Parent != null && !written.ContainsKey(((System.Windows.Forms.Control)val).Parent)))
 						continue;
 					Type mtype = MemberType(mi);
 					bool asClass = mi.GetCustomAttributes(typeof(SerializeAsClassAttribute), true).Length > 0;
@@ -284,9 +284,11 @@ namespace AppSharp.XAML
 
 		/// <summary>
 		/// False for a value the Compiler could not make again: an object of a class without a
-		/// parameterless constructor. (A control held by a member is written only when the
-		/// document holds it already, as a reference: otherwise it is a link to a live object
-		/// outside the document, such as the host, which its owner finds again when loaded.)
+		/// parameterless constructor. (A control held by a member whose parent is outside the
+		/// document is written only when the document holds it already, as a reference: otherwise
+		/// it is a link to a live object outside the document, such as the host, which its owner
+		/// finds again when loaded. An unparented control, or one under a control of the document
+		/// (a form's store, its container, an entry's edit control), is written.)
 		/// </summary>
 		static bool CanBeRead(object val)
 		{
@@ -359,6 +361,10 @@ namespace AppSharp.XAML
 				return false;
 			if (mi.Name == "Name" && obj is System.Windows.Forms.Control)
 				return true;
+			// Under Mono a control reads as hidden while its parent is (a form designed but not
+			// shown), where .NET reads the control's own setting: that state is not the design's.
+			if (mi.Name == "Visible" && obj is System.Windows.Forms.Control && ((System.Windows.Forms.Control)obj).Parent != null && !((System.Windows.Forms.Control)obj).Parent.Visible)
+				return false;
 			PropertyDescriptor pd = TypeDescriptor.GetProperties(obj)[mi.Name];
 			if (pd == null || !pd.IsBrowsable || pd.IsReadOnly)
 				return false;
