@@ -678,7 +678,10 @@ namespace ZenriNex
 
         public static CPathExpression CompilePath(string path)
         {
-            // Parses the path with the generic grammar parser rooted at CPathExpression.
+            // Parses the path with the generic grammar parser rooted at CPathExpression. Its path
+            // list needs an item, so the root path "/" is read by Compile.
+            if (CPathExpression.IsRoot(path))
+                return CPathExpression.Compile(path);
             GenParser.Parser parser = new GenParser.Parser(
                 typeof(CPathExpression),
                     path, true);

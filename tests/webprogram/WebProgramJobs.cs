@@ -45,7 +45,7 @@ namespace Tests.WebProgram
 			using (DbfServerHost server = new DbfServerHost())
 			{
 				Browser b = server.Admin();
-				string name = "Tsv" + Guid.NewGuid().ToString("N").Substring(0, 6);
+				string name = "Tsv";
 				string id = NewApplication(b, name);
 
 				Browser.Response tsv = b.Send("GET", "dataview.tsv?view=Applications", null, null);
@@ -66,7 +66,7 @@ namespace Tests.WebProgram
 			using (DbfServerHost server = new DbfServerHost())
 			{
 				Browser b = server.Admin();
-				string name = "Rep" + Guid.NewGuid().ToString("N").Substring(0, 6);
+				string name = "Rep";
 				NewApplication(b, name);
 				string menu = b.Get("reportlist.aspx?view=Applications&xml=true");
 				string url = WebUtility.HtmlDecode(Regex.Match(menu, "\"URL\": \"(gotolist.aspx[^\"]*_format=html)\"").Groups[1].Value);
@@ -87,7 +87,7 @@ namespace Tests.WebProgram
 			using (DbfServerHost server = new DbfServerHost())
 			{
 				Browser b = server.Admin();
-				string id = NewApplication(b, "Rule" + Guid.NewGuid().ToString("N").Substring(0, 6));
+				string id = NewApplication(b, "Rule");
 				string log = b.Post("admintools.aspx", "script", "var #n = Count(&root/Applications[ID=\"" + id + "\"])\nlog \"found: \" + #n").Body;
 				Assert.Equal("found: 1", log);
 
@@ -109,7 +109,7 @@ namespace Tests.WebProgram
 			using (DbfServerHost server = new DbfServerHost())
 			{
 				Browser b = server.Admin();
-				string name = "Srch" + Guid.NewGuid().ToString("N").Substring(0, 6);
+				string name = "Srch";
 				string id = NewApplication(b, name);
 				b.Get("rebuildindex.aspx");
 
@@ -143,7 +143,7 @@ namespace Tests.WebProgram
 			using (DbfServerHost server = new DbfServerHost())
 			{
 				Browser b = server.Admin();
-				string name = "Dl" + Guid.NewGuid().ToString("N").Substring(0, 6);
+				string name = "Dl";
 				string id = NewApplication(b, name);
 				string path = "/Applications[ID=\"" + id + "\"]";
 				Browser.Response dl = b.Send("GET", "admintools.aspx?download=true&path=" + Uri.EscapeDataString(path), null, null);
@@ -169,7 +169,7 @@ namespace Tests.WebProgram
 			using (DbfServerHost server = new DbfServerHost())
 			{
 				Browser b = server.Admin();
-				string name = "Pub" + Guid.NewGuid().ToString("N").Substring(0, 6);
+				string name = "Pub";
 				b.Get("dataview.aspx?focus=&actionid=CreateApplication&global=true&view=PendAction&new=true&id=Code_DbfSupportMod.SelectedMethods.QuickApplication&actioncontext=");
 				Assert.Equal(HttpStatusCode.Found, b.Post("commitupdate.aspx", "view", "PendAction", "focus", "", "actionid", "CreateApplication", "actioncontext", "",
 					"global", "true", "_type", "ActionInputTypesNewApp", "new", "true", "Name", name, "DataStore", "InMemXML").Status);

@@ -610,7 +610,7 @@ namespace ObleRen
                             var results = c.CompileAssemblyFromSource(options, src);
                             retry = false;
                             StringBuilder writer = new StringBuilder();
-                            if (results.Errors.Count > 0)
+                            if (results.Errors.HasErrors)
                             {
                                 foreach (System.CodeDom.Compiler.CompilerError err in results.Errors)
                                 {
