@@ -1484,7 +1484,7 @@ namespace ZenriNex
 				Element = ComplexType,
 				Reference = ComplexType,
 				OwnType = ComplexType,
-				SELECT = ComplexType,
+				SELECT = Primitive,
 			}
 
 			public enum SpecialFieldOptions
