@@ -1484,7 +1484,7 @@ namespace ZenriNex
 				Element = ComplexType,
 				Reference = ComplexType,
 				OwnType = ComplexType,
-				SELECT = Primitive,
+				SELECT = ComplexType,
 			}
 
 			public enum SpecialFieldOptions

@@ -36,7 +36,7 @@ namespace Radeo.Utilities
 			public string DeletingPath;
 			public Hashtable GlobalVars;
 			public Dictionary<string, object> SessionCache = new Dictionary<string, object>();
-			public Dictionary<string, bool> WorkflowGroupSupporters;
+			public Dictionary<string, bool> WorkflowGroupSupporters = new Dictionary<string, bool>();
 			public bool InChat;
 			public object ChatSession;
 			public string ChatUserName;

@@ -19,6 +19,9 @@ namespace ObleRen
 
         public MimeMessage(string rawMessage)
         {
+            // POP3.Send hands the reply on with its end-of-message line (CRLF "." CRLF) appended.
+            if (rawMessage != null && rawMessage.EndsWith("\r\n.\r\n"))
+                rawMessage = rawMessage.Substring(0, rawMessage.Length - 5);
             RootNode = new MimePart(rawMessage);
         }
 

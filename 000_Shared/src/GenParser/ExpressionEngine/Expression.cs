@@ -219,7 +219,8 @@ namespace GenParser.ExpressionEngine
 
 			if (tok.Kind == TokenKind.String)
 			{
-				node = new Literal { Value = tok.Text };
+				// The quotes stay (the consumers strip them); the \" and \\ escapes inside are undone.
+				node = new Literal { Value = System.Text.RegularExpressions.Regex.Replace(tok.Text, @"\\([\\""'])", "$1") };
 				return pos + 1;
 			}
 
