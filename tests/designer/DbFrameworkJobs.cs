@@ -228,7 +228,7 @@ namespace Tests.Designer
 				Assert.Null(d.App.Queries.SqlDatabase.SelectSingleFieldDefinition(book.SubType(FieldDefinition.Fields.Name, "ID")));
 				FieldDefinition genre = d.App.Queries.SqlDatabase.SelectSingleFieldDefinition(book.SubType(FieldDefinition.Fields.Name, "Genre"));
 				Assert.Equal("Genre", Schema.GetForeignLinkFieldDisplay(genre.DropdownList));
-				Assert.Equal(2, d.App.Queries.SqlDatabase.SelectSingleDropdownList(Schema.GetForeignLinkFieldPath<PathBuilder.DropdownListPath>(genre.DropdownList)).Members.Count);
+				Assert.Equal(2, d.App.Queries.SqlDatabase.SelectDropdownListMembers(Schema.GetForeignLinkFieldPath<PathBuilder.DropdownListPath>(genre.DropdownList).Members()).Count);
 			}
 		}
 

@@ -17,10 +17,12 @@ namespace Tests.ObleRenJobs
 		public const string Smodl =
 			"schema version 3 uri jobs\n" +
 			"root Jobs\n" +
+			"\tID key default \"=NewGuid()\"\n" +
 			"\tTagNavigator ? :TagNavigator []\n" +
 			"\tDocuments ? :Documents []\n" +
 			"\tPlaces ? :Place []\n" +
 			"\tReadings ? :Reading []\n" +
+			"\tStandingData ? :StandingData\n" +
 			"\n" +
 			"type TagNavigator\n" +
 			"\tID key default \"=NewGuid()\"\n" +
@@ -58,9 +60,43 @@ namespace Tests.ObleRenJobs
 			"\tID key default \"=NewGuid()\"\n" +
 			"\tSensor ?\n" +
 			"\tValue ? :double\n" +
+			"\n" +
+			"type StandingData\n" +
+			"\tID key default \"=NewGuid()\"\n" +
+			"\tUserGroup ? :UserGroup []\n" +
+			"\n" +
+			"type UserGroup\n" +
+			"\tID key default \"=NewGuid()\"\n" +
+			"\tName ?\n" +
+			"\tWorkflowGovernance ? :WorkflowGovernance []\n" +
+			"\tWorkflowMessages ? :WorkflowMessage []\n" +
+			"\n" +
+			"type WorkflowGovernance\n" +
+			"\tID key default \"=NewGuid()\"\n" +
+			"\tPath ?\n" +
+			"\tCondition ?\n" +
+			"\n" +
+			"type WorkflowMessage\n" +
+			"\tID key default \"=NewGuid()\"\n" +
+			"\tSubject ?\n" +
+			"\tBody ? special FreeText\n" +
+			"\tDateSent ? :date\n" +
+			"\tTargetPath ?\n" +
+			"\tXmlData ? special FreeText\n" +
+			"\tTransactionID ?\n" +
+			"\tAcceptedBy ?\n" +
+			"\tOperation ?\n" +
+			"\tOriginator ?\n" +
 			"\n";
 
 		public static Workspace Open(params Workspace.BusinessRulesConfig.Rule[] rules)
+		{
+			return Open(false, rules);
+		}
+
+		// sqlStore: the store is the SQL CE adapter the generator writes for a "SqlCe" data store
+		// (CodeGen.18.cs SqlCeAdapter), else the in-memory XML store.
+		public static Workspace Open(bool sqlStore, params Workspace.BusinessRulesConfig.Rule[] rules)
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "obleren-jobs-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
@@ -77,10 +113,23 @@ namespace Tests.ObleRenJobs
 			model.Name = "Model";
 			model.Schema = new Schema();
 			model.Schema.LoadSmodl(Smodl, null, true);
-			XmlFileDb db = new XmlFileDb();
-			db.Name = "SqlAdapter";
-			db.DatabaseSchemaRef = "Model.Schema";
-			db.LoadFileWhenDone = Path.Combine(folder, "default.xml");
+			object db;
+			if (sqlStore)
+			{
+				SqlCeAdapter sql = new SqlCeAdapter();
+				sql.Name = "SqlAdapter";
+				sql.Database = "DbfApp";
+				sql.Config.DatabaseSchemaRef = "Model.Schema";
+				db = sql;
+			}
+			else
+			{
+				XmlFileDb xml = new XmlFileDb();
+				xml.Name = "SqlAdapter";
+				xml.DatabaseSchemaRef = "Model.Schema";
+				xml.LoadFileWhenDone = Path.Combine(folder, "default.xml");
+				db = xml;
+			}
 			SplitterCtl.Worksheet sheet = new SplitterCtl.Worksheet();
 			sheet.Windows = new ArrayList(new object[] { model, db });
 			sheet.ApplicationData = ws.ProjConfig;

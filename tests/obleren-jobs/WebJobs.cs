@@ -89,5 +89,23 @@ namespace Tests.ObleRenJobs
 				Assert.Equal(HttpStatusCode.Found, carol.LogIn("carol", password).Status);
 			}
 		}
+
+		[Fact]
+		public void APageTemplateShowsAQrCodeOfItsText()
+		{
+			using (DbfServerHost server = new DbfServerHost(files => System.IO.File.WriteAllText(System.IO.Path.Combine(files, "qrcode.htm"),
+				"$Root$<pre>\n~=qr:CreateAsText(\"hello\", \"#\", \".\", \"|\")~</pre>$end$")))
+			{
+				string page = server.Admin().Get("qrcode.aspx");
+
+				string[] rows = Regex.Match(page, "<pre>\\s*([#.|]*)</pre>").Groups[1].Value.TrimEnd('|').Split('|');
+				// version 1 (21 modules) with 4 modules of quiet zone round it, one character a module
+				Assert.Equal(29, rows.Length);
+				Assert.All(rows, r => Assert.Equal(29, r.Length));
+				Assert.Equal(new string('.', 29), rows[0]);
+				// the finder pattern's top row in the top left corner
+				Assert.Equal("....#######.", rows[4].Substring(0, 12));
+			}
+		}
 	}
 }

@@ -578,6 +578,11 @@ namespace AppSharp.XAML
 						return t;
 				}
 			}
+			// Last, a class nested in the context without regard to case (template files write <group>, <template>).
+			for (Type c = context; c != null && c != typeof(object); c = c.DeclaringType)
+				for (Type b = c; b != null && b != typeof(object); b = b.BaseType)
+					if (b.GetNestedType(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.IgnoreCase) != null)
+						return b.GetNestedType(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.IgnoreCase);
 			return null;
 		}
 

@@ -164,6 +164,15 @@ namespace WebViewServer
 				case "DELSUB":
 					strArr = ChangeSubscription(ins, parameters, asyncResponse, pageName == "ADDSUB");
 					return;
+				case "DEBUGGER":
+					CheckAdmin();
+					strArr = (string)Debugger(ins, ref dataType, parameters);
+					return;
+				case "CHARTDATA":
+					// the data of a chart view (WebViewServer.5.cs links it), for the list in path
+					dataType = "text/xml";
+					strArr = new ObleRen.DbfSupport.ChartSupport().QueryAsChartData((Workspace)host, parameters.GetField(DbfRequestParams.Field.Path), ins, parameters);
+					return;
 			}
 
 			// any other page is a template of that name in the application folder
