@@ -20,17 +20,17 @@ namespace Designer
 		static void Main(string[] args)
 		{
 			Application.EnableVisualStyles();
-			Application.Run(CreateFrame(args, null));
+			Application.Run(CreateFrame(args, null, false));
 		}
 
 		/// <summary>
 		/// The main window with the Designer's worksheet handed to its manager; its Load opens the
-		/// worksheet. appPath is the application folder (its store, default.xml), null for the
-		/// program's folder.
+		/// worksheet (in design mode when isDesign). appPath is the application folder (its store,
+		/// default.xml), null for the program's folder.
 		/// </summary>
-		public static AppFrame CreateFrame(string[] args, string appPath)
+		public static AppFrame CreateFrame(string[] args, string appPath, bool isDesign)
 		{
-			ApplicationManager mgr = new ApplicationManager(null, null, null, args, false);
+			ApplicationManager mgr = new ApplicationManager(null, null, null, args, isDesign);
 			Workspace workspace = (Workspace)mgr.Engine;
 			workspace.AppPathOverride = appPath;
 			// The picture library the panes, menus and lists draw their icons from (images/ beside the program).

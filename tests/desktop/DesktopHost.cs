@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using ObleRen;
+using ZenriNex;
 
 namespace Tests.Desktop
 {
@@ -13,11 +15,11 @@ namespace Tests.Desktop
 		public readonly AppFrame Frame;
 
 		/// <summary>setUp runs on the workspace before the window shows (its Load opens the worksheet).</summary>
-		public DesktopHost(Action<Workspace> setUp = null)
+		public DesktopHost(Action<Workspace> setUp = null, bool isDesign = false)
 		{
 			Folder = Path.Combine(Path.GetTempPath(), "desktop-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(Folder);
-			Frame = global::Designer.Startup.CreateFrame(new string[0], Folder);
+			Frame = global::Designer.Startup.CreateFrame(new string[0], Folder, isDesign);
 			// A name of its own, so the user settings and registration of a real installation are not touched.
 			Workspace.ProjConfig.ShortName = "desktop-test-" + Guid.NewGuid().ToString("N");
 			if (setUp != null)
@@ -34,6 +36,47 @@ namespace Tests.Desktop
 		public Workspace Workspace
 		{
 			get { return (Workspace)Manager.Engine; }
+		}
+
+		/// <summary>Runs a script on the workspace, as its scheduled jobs and rules do.</summary>
+		public object Run(string script)
+		{
+			string log = "";
+			return Workspace.RunScript(null, script, null, null, null, false, new string[0], ref log, "test").UnTypedData;
+		}
+
+		/// <summary>A field of each record of a list of the Designer's store.</summary>
+		public List<string> Values(string list, string field)
+		{
+			List<string> values = new List<string>();
+			IQuerySourceSession db = (IQuerySourceSession)Workspace.Resolve("SqlAdapter");
+			foreach (IDataSourceNode node in Workspace.RunSnapshotQuerySequence(db.StartSession(), CPathExpression.Compile("/" + list), null))
+				values.Add(Convert.ToString(node.GetChildData(field)));
+			return values;
+		}
+
+		/// <summary>
+		/// An object built from its XAML and set up (Workspace.ConstructItem, as a template is),
+		/// added to the workspace as a dropped object is (Workspace.AddControl) and its pane shown.
+		/// </summary>
+		public Control AddView(string xaml)
+		{
+			Control view = (Control)Workspace.ConstructItem(Workspace, Workspace.PicLookup, xaml, null);
+			Workspace.AddControl(view, view.Name, "Standard:Help", view.Name);
+			Workspace.ShowHidePane(view.Name);
+			Pump();
+			return view;
+		}
+
+		/// <summary>Pumps the window messages until done() holds, for at most ten seconds.</summary>
+		public static void WaitFor(Func<bool> done)
+		{
+			DateTime end = DateTime.Now.AddSeconds(10);
+			while (!done() && DateTime.Now < end)
+			{
+				Pump();
+				System.Threading.Thread.Sleep(50);
+			}
 		}
 
 		public static void Pump()

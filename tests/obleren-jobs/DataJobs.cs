@@ -8,15 +8,9 @@ using ZenriNex;
 namespace Tests.ObleRenJobs
 {
 	// Jobs over an opened application's data (the Shop of tests/obleren-core): the database as the
-	// server downloads, deletes and reinstates it, and pivot tables of its records.
+	// server downloads, deletes and reinstates it, pivot tables of its records, and QR codes.
 	public class DataJobs
 	{
-		static object Run(Workspace ws, string script)
-		{
-			string log = "";
-			return ws.RunScript(null, script, null, null, null, false, new string[0], ref log, "test").UnTypedData;
-		}
-
 		const string ThreeItems =
 			"insert record ( ID = \"i1\", Name = \"Bolts\", Amount = 5 ) for &root/Items at &root/Items\r\n" +
 			"insert record ( ID = \"i2\", Name = \"Nuts\", Amount = 7 ) for &root/Items at &root/Items\r\n" +
@@ -27,14 +21,14 @@ namespace Tests.ObleRenJobs
 		public void TheDownloadedDatabaseIsReinstatedAfterTheDatabaseIsDeleted()
 		{
 			Workspace ws = Shop.Open();
-			Run(ws, ThreeItems);
+			JobsApp.Run(ws, ThreeItems);
 
 			string data = ws.DownloadDatabase(false);
 			ws.DeleteDatabase(new string[0]);
-			Assert.Equal("0|0", Run(ws, "return Count(load(&root/Items)) + \"|\" + Count(load(&root/Logs))"));
+			Assert.Equal("0|0", JobsApp.Run(ws, "return Count(load(&root/Items)) + \"|\" + Count(load(&root/Logs))"));
 
 			ws.ReInstateDatabase(data);
-			Assert.Equal("3|1|Nuts", Run(ws, "return Count(load(&root/Items)) + \"|\" + Count(load(&root/Logs)) + \"|\" + load(&root/Items[ID=\"i2\"])/Name"));
+			Assert.Equal("3|1|Nuts", JobsApp.Run(ws, "return Count(load(&root/Items)) + \"|\" + Count(load(&root/Logs)) + \"|\" + load(&root/Items[ID=\"i2\"])/Name"));
 		}
 
 		[Fact]
@@ -67,6 +61,20 @@ namespace Tests.ObleRenJobs
 			Assert.Equal(21.5m, north.SubEntries[1].Totals[amount]);
 			Assert.Equal("2026", north.SubEntries[1].Totals[year]);
 			Assert.Equal(5m, ((PivotCalc.PivotEntry)pivot[1]).Totals[amount]);
+		}
+
+		[Fact]
+		public void AScriptDrawsTheQrCodeOfItsText()
+		{
+			string text = (string)JobsApp.Run(JobsApp.Open(), "return qr:CreateAsText(\"hello\", \"#\", \".\", \"|\")");
+
+			string[] rows = text.TrimEnd('|').Split('|');
+			// version 1 (21 modules) with 4 modules of quiet zone round it, one character a module
+			Assert.Equal(29, rows.Length);
+			Assert.All(rows, r => Assert.Equal(29, r.Length));
+			Assert.Equal(new string('.', 29), rows[0]);
+			// the top row of the finder pattern in the top left corner
+			Assert.Equal("....#######.", rows[4].Substring(0, 12));
 		}
 	}
 }

@@ -3,6 +3,7 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Threading.Tasks;
 using ObleRen;
 using ObleRen.DbfSupport;
 using Tests.WebProgram;
@@ -91,20 +92,61 @@ namespace Tests.ObleRenJobs
 		}
 
 		[Fact]
-		public void APageTemplateShowsAQrCodeOfItsText()
+		public void TheScriptDebuggerStopsAScriptOfTheSessionAndStepsItLineByLine()
 		{
-			using (DbfServerHost server = new DbfServerHost(files => System.IO.File.WriteAllText(System.IO.Path.Combine(files, "qrcode.htm"),
-				"$Root$<pre>\n~=qr:CreateAsText(\"hello\", \"#\", \".\", \"|\")~</pre>$end$")))
+			using (DbfServerHost server = new DbfServerHost())
 			{
-				string page = server.Admin().Get("qrcode.aspx");
+				Browser admin = server.Admin();
+				string token = admin.Token();
+				// the debugger page waits for a script of the same session to reach its first line
+				Task<string> attached = Task.Run(() => admin.Get("debugger.aspx"));
+				DbfServerHost.WaitFor(() => server.Workspace.DebugSession != null, 30);
+				Task<string> script = Task.Run(() => admin.Send("POST", "admintools.aspx", "_csrftok=" + Uri.EscapeDataString(token) + "&script="
+					+ Uri.EscapeDataString("var #n = 6\nset #n = #n * 7\nlog \"n is \" + #n"), null).Body);
 
-				string[] rows = Regex.Match(page, "<pre>\\s*([#.|]*)</pre>").Groups[1].Value.TrimEnd('|').Split('|');
-				// version 1 (21 modules) with 4 modules of quiet zone round it, one character a module
-				Assert.Equal(29, rows.Length);
-				Assert.All(rows, r => Assert.Equal(29, r.Length));
-				Assert.Equal(new string('.', 29), rows[0]);
-				// the finder pattern's top row in the top left corner
-				Assert.Equal("....#######.", rows[4].Substring(0, 12));
+				string first = WebUtility.HtmlDecode(attached.Result);
+				string second = WebUtility.HtmlDecode(admin.Get("debugger.aspx?action=step"));
+				string released = admin.Get("debugger.aspx?action=continue");
+
+				Assert.Contains("<b>0: var #n = 6</b>", first);
+				Assert.Contains("<b>1: set #n = #n * 7</b>", second);
+				Assert.Contains("<n>6</n>", second);
+				Assert.Contains("Not attached", released);
+				Assert.Contains("n is 42", script.Result);
+			}
+		}
+
+		[Fact]
+		public void AChartViewsDataListsEachRecordsValueUnderItsTitle()
+		{
+			using (DbfServerHost server = new DbfServerHost())
+			{
+				Browser admin = server.Admin();
+				AdminScript(admin, "insert record ( Name = \"Alpha\", Title = \"A\", BuildNumber = 3 ) for &root/Applications at &root/Applications",
+					"insert record ( Name = \"Beta\", Title = \"B\", BuildNumber = 5 ) for &root/Applications at &root/Applications");
+				// a bar chart of the applications' build numbers, as SchemaCodeGen writes a chart view
+				Schema.ComplexType application = server.Workspace.FindSchema(DbfApp.InstanceGenerator.DesignerSchemaUri).FindElement("Application");
+				Schema.ComplexType.TypeFeatures.ChartView builds = new Schema.ComplexType.TypeFeatures.ChartView();
+				builds.ChartType = "Bar";
+				builds.Caption = "Builds";
+				builds.TitleField = "Name";
+				builds.ValueField = "BuildNumber";
+				Schema.ComplexType.TypeFeatures features = application.Features;
+				application.Features = new Schema.ComplexType.TypeFeatures();
+				application.Features.ChartViews = new System.Collections.ArrayList { builds };
+				string chart;
+				try
+				{
+					chart = admin.Get("chartdata.aspx?path=" + Uri.EscapeDataString("/Applications") + "&screen=Builds");
+				}
+				finally
+				{
+					application.Features = features;
+				}
+
+				Assert.StartsWith("<graph caption='Builds'", chart);
+				Assert.Contains("<category name='Alpha' />\r\n\t<category name='Beta' />", chart);
+				Assert.Contains("<set name='Alpha'  value='3' />\r\n\t<set name='Beta'  value='5' />", chart);
 			}
 		}
 	}

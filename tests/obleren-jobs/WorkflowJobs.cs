@@ -51,23 +51,31 @@ namespace Tests.ObleRenJobs
 			ws.ProjConfig.UsersDatabase.UserListPath = "/Users";
 			ws.ProjConfig.UsersDatabase.GroupListPath = "Roles";
 			security.OnLoadComplete(ws);
-			Radeo.Utilities.Utility.ActionSender.User = new UserManager.User();
-			Radeo.Utilities.Utility.ActionSender.User.UserName = Radeo.Utilities.Utility.ActionSender.UserName = "clerk";
+			ActionReturn held = new ActionReturn(), supported;
+			string told;
+			try
+			{
+				Radeo.Utilities.Utility.ActionSender.User = new UserManager.User();
+				Radeo.Utilities.Utility.ActionSender.User.UserName = Radeo.Utilities.Utility.ActionSender.UserName = "clerk";
 
-			IQuerySourceSession store = (IQuerySourceSession)ws.Resolve("SqlAdapter");
-			XmlInfoSet reading = new XmlInfoSet(((CustomSchema)ws.Resolve("Model")).Schema, "Reading");
-			reading["ID"] = "r1";
-			reading["Sensor"] = "boiler";
-			// the store refuses the change; the caller files it as a request, as the web API's put does
-			// (WebViewServer.11.cs)
-			ActionReturn held = new ActionReturn();
-			held.AddWarning("Workflow", "Workflow", Assert.Throws<CeliumRequiresAssociateVerification>(() => store.StartSession().InsertAction.ExecuteInsert("/Readings", reading, new string[0], false, null)));
-			held.Successful = false;
-			string told = ws.ProcessWorkflowExceptionForUpdateNew(held, true, reading, "/Readings");
-			Radeo.Utilities.Utility.ActionSender.WorkflowGroupSupporters["Approvers"] = true;
-			reading["ID"] = "r2";
-			ActionReturn supported = store.StartSession().InsertAction.ExecuteInsert("/Readings", reading, new string[0], false, null);
-			Radeo.Utilities.Utility.ActionSender = null;
+				IQuerySourceSession store = (IQuerySourceSession)ws.Resolve("SqlAdapter");
+				XmlInfoSet reading = new XmlInfoSet(((CustomSchema)ws.Resolve("Model")).Schema, "Reading");
+				reading["ID"] = "r1";
+				reading["Sensor"] = "boiler";
+				// the store refuses the change; the caller files it as a request, as the web API's put does
+				// (WebViewServer.11.cs)
+				held.AddWarning("Workflow", "Workflow", Assert.Throws<CeliumRequiresAssociateVerification>(() => store.StartSession().InsertAction.ExecuteInsert("/Readings", reading, new string[0], false, null)));
+				held.Successful = false;
+				told = ws.ProcessWorkflowExceptionForUpdateNew(held, true, reading, "/Readings");
+				Radeo.Utilities.Utility.ActionSender.WorkflowGroupSupporters["Approvers"] = true;
+				reading["ID"] = "r2";
+				supported = store.StartSession().InsertAction.ExecuteInsert("/Readings", reading, new string[0], false, null);
+			}
+			finally
+			{
+				// the next test on this thread starts unauthenticated
+				Radeo.Utilities.Utility.ActionSender = null;
+			}
 
 			Assert.Contains("will be verified by the 'Approvers' group", told);
 			Assert.True(held.Successful);

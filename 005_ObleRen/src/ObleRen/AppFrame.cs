@@ -202,7 +202,9 @@ namespace ObleRen
 
         void mainCtl_Close(object sender, System.EventArgs e)
         {
-            this.Close();
+            // Posted, so a close asked for inside Load (the expiry form's Exit) runs once Load has
+            // returned: under Mono a form closed inside its own Load is created again and throws.
+            BeginInvoke(new MethodInvoker(Close));
         }
 
         void mainCtl_NewIcon(object sender, Icon icon)

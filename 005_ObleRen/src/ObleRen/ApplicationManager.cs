@@ -84,6 +84,8 @@ namespace ObleRen
 			workspace.ColorsChanged += new EventHandler(workspace_ColorsChanged);
 			workspace.ProjectConfigChanged += new EventHandler(workspace_ProjectConfigChanged);
 			Controls.Add(workspace);
+			// The layout a view that holds none of its own starts from (Workspace.LoadView).
+			workspace.SetDefaultView();
 		}
 
 		public IQueryEngineHost Engine
@@ -323,6 +325,7 @@ namespace ObleRen
 				MenuItem help = menu.MenuItems.Add("&Help");
 				help.MenuItems.Add("&Register...", new EventHandler(registerMenu_Click));
 			}
+			calrora.FlatMenuItem.ConvertToFlat(menu, workspace.GetPictureLibrary());
 			if (NewMenu != null)
 				NewMenu(this, menu);
 		}

@@ -13,6 +13,7 @@ namespace ObleRen
 	/// queries, verbs ...) are resolved by name, as "Code_X.SelectedMethods.Method", and run on
 	/// one cached instance per type, whose repository field is bound to the host.
 	/// </summary>
+	[Serializable]
 	public class CodeAdapter : System.Windows.Forms.Control, ICeliumClient
 	{
 		/// <summary>The module's file, relative to the application folder; when unset the loaded assemblies are searched.</summary>

@@ -34,6 +34,8 @@ namespace ObleRen
         /// val is the current value. When it is a SchemaRef, the matching node is selected and its
         /// parent expanded.
         /// </summary>
+        TreeNode selectedNode;
+
         public SchemaSelector(Workspace space, IWindowsFormsEditorService serv, object val, MemberInfo mem, ImageLookup images, SchemaReferenceAttribute.RefType refType)
         {
             this.workspace = space;
@@ -42,6 +44,8 @@ namespace ObleRen
             this.refType = refType;
 
             InitializeComponent();
+            // Under Mono a closed dialog's tree no longer reports its selection, so it is kept.
+            SchemaTree.AfterSelect += delegate { selectedNode = SchemaTree.SelectedNode; };
 
             SetUpTree(val);
         }
@@ -161,11 +165,12 @@ namespace ObleRen
         {
             get {
                 SchemaRef result = new SchemaRef();
-                if (SchemaTree.SelectedNode == null)
+                TreeNode node = SchemaTree.SelectedNode ?? selectedNode;
+                if (node == null)
                 {
                     return null;
                 }
-                Hashtable hash = SchemaTree.SelectedNode.Tag as Hashtable;
+                Hashtable hash = node.Tag as Hashtable;
                 if (hash == null)
                 {
                     return null;

@@ -786,7 +786,7 @@ namespace ObleRen
 
 		public object CreateSelectedObject(out ObleRen.ServiceTemplateTree.Templates.Group.Template template)
 		{
-			return CreateSelectedObject(out template, tree.SelectedNode);
+			return CreateSelectedObject(out template, tree.SelectedNode ?? selectedNode);
 		}
 
 		public object CreateSelectedObject(out ObleRen.ServiceTemplateTree.Templates.Group.Template template, TreeNode node)
@@ -847,8 +847,11 @@ namespace ObleRen
 			ServiceTemplateTree.DragDrop(Splitter, obj, ItemCreated, template);
 		}
 
+		// The node last selected: under Mono a closed dialog's tree no longer reports it.
+		TreeNode selectedNode;
 		private void tree_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
 		{
+			selectedNode = e.Node;
 		}
 
 		private void helpTextEditor_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)

@@ -721,6 +721,8 @@ namespace ObleRen
             public Color ThemeColor3;
             public ThemeEffectStyle ThemeEffect;
             public string WebsiteUrl;
+            // The geocoding service DbfGeoCodeSupport asks (a setting, so a try can point it at 127.0.0.1).
+            public string GeoCoderUrl = "https://maps.googleapis.com/maps/api/geocode/xml";
             public string SupportPage;
             public string AppFavIconFile;
             public bool AlternativeLicensing;

@@ -58,7 +58,7 @@ namespace ObleRen.DbfSupport
 
 			// Spaces become "+", line breaks become commas, and double commas collapse. The string
 			// is not URL-encoded any further.
-			string strUrl = "https://maps.googleapis.com/maps/api/geocode/xml?address=" + (addressString.Replace(" ", "+").Replace("\r\n", ",").Replace(",,", ","));
+			string strUrl = workspace.ProjConfig.GeoCoderUrl + "?address=" + (addressString.Replace(" ", "+").Replace("\r\n", ",").Replace(",,", ","));
              
 			string result = null;
 			try

@@ -30,7 +30,7 @@ namespace ObleRen.DbfSupport
             // Predicates are cleared so that every tag on the document is returned, not only the
             // one being edited.
             xc.GetLastPathItem().ClearPredicates();
-            IDataSourceSequence dss = ih.RunSnapshotQuery(qs, xc, new FieldReference[] { new FieldReference("ID"), new FieldReference("Tag") }) as IDataSourceSequence;
+            IDataSourceSequence dss = wspace.RunSnapshotQuerySequence(qs, xc, new FieldReference[] { new FieldReference("ID"), new FieldReference("Tag") });
             if (dss != null && dss.Count > 0)
             {
                 foreach (IDataSourceNode idsi in dss)
