@@ -99,10 +99,10 @@ namespace Tests.ObleRenJobs
 				Browser admin = server.Admin();
 				string token = admin.Token();
 				// the debugger page waits for a script of the same session to reach its first line
-				Task<string> attached = Task.Run(() => admin.Get("debugger.aspx"));
+				Task<string> attached = Task.Factory.StartNew(() => admin.Get("debugger.aspx"), TaskCreationOptions.LongRunning);
 				DbfServerHost.WaitFor(() => server.Workspace.DebugSession != null, 30);
-				Task<string> script = Task.Run(() => admin.Send("POST", "admintools.aspx", "_csrftok=" + Uri.EscapeDataString(token) + "&script="
-					+ Uri.EscapeDataString("var #n = 6\nset #n = #n * 7\nlog \"n is \" + #n"), null).Body);
+				Task<string> script = Task.Factory.StartNew(() => admin.Send("POST", "admintools.aspx", "_csrftok=" + Uri.EscapeDataString(token) + "&script="
+					+ Uri.EscapeDataString("var #n = 6\nset #n = #n * 7\nlog \"n is \" + #n"), null).Body, TaskCreationOptions.LongRunning);
 
 				string first = WebUtility.HtmlDecode(attached.Result);
 				string second = WebUtility.HtmlDecode(admin.Get("debugger.aspx?action=step"));
