@@ -11,13 +11,19 @@ namespace Tests.Desktop
 	// folder of its own, its main window shown under Xvfb.
 	internal sealed class DesktopHost : IDisposable
 	{
+		// laid out as an installation: the application folder <Root>/app/Files, the applications
+		// the Designer publishes beside app (%APPSPATH%)
+		public readonly string Root;
 		public readonly string Folder;
 		public readonly AppFrame Frame;
 
 		/// <summary>setUp runs on the workspace before the window shows (its Load opens the worksheet).</summary>
 		public DesktopHost(Action<Workspace> setUp = null, bool isDesign = false)
 		{
-			Folder = Path.Combine(Path.GetTempPath(), "desktop-" + Guid.NewGuid().ToString("N"));
+			// the desktop program is no server (tests that start one leave the flag set)
+			Radeo.Utilities.Platform.Instance.RunningInServer = false;
+			Root = Path.Combine(Path.GetTempPath(), "desktop-" + Guid.NewGuid().ToString("N"));
+			Folder = Path.Combine(Root, "app", "Files");
 			Directory.CreateDirectory(Folder);
 			Frame = global::Designer.Startup.CreateFrame(new string[0], Folder, isDesign);
 			// A name of its own, so the user settings and registration of a real installation are not touched.
@@ -118,7 +124,7 @@ namespace Tests.Desktop
 			File.Delete(settings);
 			if (Directory.Exists(registration))
 				Directory.Delete(registration, true);
-			try { Directory.Delete(Folder, true); } catch (IOException) { }
+			try { Directory.Delete(Root, true); } catch (IOException) { }
 		}
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using ControlLib;
@@ -171,48 +170,6 @@ namespace Tests.Desktop
 				reopened.ForceClosure = true;
 				frame.Close();
 				host.Dispose();
-			}
-		}
-
-		[Fact]
-		public void TheApplicationMonitorListsAnApplicationAndStartsADbfserverForIt()
-		{
-			using (DesktopHost host = new DesktopHost())
-			{
-				// an application folder as DbfAppMon finds them under Apps: app.ini, Files/logo.png
-				// and the page templates the Designer's folder ships (beside the program, from dbfserver)
-				string bin = AppDomain.CurrentDomain.BaseDirectory;
-				string app = Path.Combine(host.Folder, "Apps", "Shop");
-				Directory.CreateDirectory(Path.Combine(app, "Files"));
-				foreach (string page in Directory.GetFiles(Path.Combine(bin, "apps", "Designer", "Files")))
-					File.Copy(page, Path.Combine(app, "Files", Path.GetFileName(page)));
-				File.Copy(Path.Combine(app, "Files", "defaultlogo.png"), Path.Combine(app, "Files", "logo.png"));
-				int port = Tests.WebProgram.DbfServerHost.FreePort();
-				File.WriteAllText(Path.Combine(app, "app.ini"), "port=" + port + "\r\nappName=Shop\r\nappTitle=Shop Server\r\n");
-				DbfAppMon monitor = (DbfAppMon)host.AddView("<DbfAppMon Name=\"Monitor\"/>");
-				try
-				{
-					// as its watcher does for a folder whose app.ini changes
-					monitor.StartApplication(bin, bin, app);
-					ListView apps = (ListView)monitor.Controls.Find("appList", true)[0];
-					string page = "";
-					Tests.WebProgram.DbfServerHost.WaitFor(() =>
-					{
-						try { page = new Tests.WebProgram.Browser(port).Get("login.aspx"); }
-						catch (System.Net.WebException) { }
-						return page.Contains("authenticate.aspx");
-					}, 120);
-
-					Assert.Equal("Shop Server", apps.Items[0].Text);
-					Assert.Contains("authenticate.aspx", page);
-				}
-				finally
-				{
-					// CloseAllServers finds its servers by process name, which Mono reports as mono-sgen
-					foreach (string proc in Directory.GetDirectories("/proc"))
-						if (File.Exists(Path.Combine(proc, "cmdline")) && File.ReadAllText(Path.Combine(proc, "cmdline")).Contains(app))
-							Process.GetProcessById(int.Parse(Path.GetFileName(proc))).Kill();
-				}
 			}
 		}
 

@@ -122,6 +122,8 @@ namespace ObleRen
 				workspace.Open(CurrentFilename, false, isDesign);
 			if (args != null && args.Length > 0 && File.Exists(args[0]))
 				UserFilename = args[0];
+			// the add-ins the user installed (plugin objects' user settings) start and add their menus
+			workspace.LoadPlugins();
 
 			if (NewTitle != null)
 				NewTitle(this, workspace.ProjConfig.Title);
@@ -129,6 +131,16 @@ namespace ObleRen
 			if (NewColors != null)
 				NewColors(this, EventArgs.Empty);
 			CheckExpiration();
+			// the project's published updates are looked for when it publishes them and the user
+			// allows it (Tools/Options); the date of the update file seen last is kept
+			if (workspace.InteractiveMode && workspace.ProjConfig.AutoUpdate.EnableAutoUpdates && workspace.UserSettings != null && workspace.UserSettings.AllowAutoUpdates)
+				new Updater(workspace, workspace.UserSettings.AllowBetaUpdates, this, "UpdatesChecked", workspace.UserSettings.LastUpdateDateTime, workspace.UserSettings.EnableProxyDetection, workspace.UserSettings.CustomProxy).Start();
+		}
+
+		/// <summary>The Updater's finished method: the date of the update file it saw.</summary>
+		public void UpdatesChecked(string lastUpdateDate)
+		{
+			workspace.UserSettings.LastUpdateDateTime = lastUpdateDate;
 		}
 
 		/// <summary>

@@ -225,7 +225,8 @@ namespace ObleRen
                 Image imgSm = null;
                 try
                 {
-                    img = Image.FromFile(Path.Combine(folder, @"Files\logo.png"));
+                    // libgdiplus takes the path as given, so it is built with the platform's separator
+                    img = Image.FromFile(Path.Combine(Path.Combine(folder, "Files"), "logo.png"));
                     imgSm = FitImageIntoImageList(img);
 
                 }

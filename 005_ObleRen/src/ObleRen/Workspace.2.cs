@@ -622,10 +622,6 @@ namespace ObleRen
 
 		public void LoadUserSettings(bool setControls, string filename)
 		{
-			// The setControls argument is overwritten here, so every caller gets the same path:
-			// the cached or parsed config becomes current and the window is placed, but the
-			// default-layout block and the per-object restore below never run.
-			setControls = false;
 			Hashtable userSettingsObjects = ObjectFinder.GetObjectsList(TopLevelControls, typeof(ISupportsUserSettings));
 
 			Module[] modules;
