@@ -100,7 +100,8 @@ namespace Tests.ObleRenJobs
 				string token = admin.Token();
 				// the debugger page waits for a script of the same session to reach its first line
 				Task<string> attached = Task.Factory.StartNew(() => admin.Get("debugger.aspx"), TaskCreationOptions.LongRunning);
-				DbfServerHost.WaitFor(() => server.Workspace.DebugSession != null, 30);
+				// (its trace of the step it waits in comes after it has set up the session's signals)
+				DbfServerHost.WaitFor(() => Array.Exists(server.Workspace.DebugTraceLog, l => l.Contains("Debug step-only in session")), 30);
 				Task<string> script = Task.Factory.StartNew(() => admin.Send("POST", "admintools.aspx", "_csrftok=" + Uri.EscapeDataString(token) + "&script="
 					+ Uri.EscapeDataString("var #n = 6\nset #n = #n * 7\nlog \"n is \" + #n"), null).Body, TaskCreationOptions.LongRunning);
 

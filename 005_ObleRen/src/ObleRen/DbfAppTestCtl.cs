@@ -43,7 +43,9 @@ namespace ObleRen
         private Button EditAppButtonConfig;
         private Button LaunchAppButton;
         private System.Windows.Forms.Timer timerLazyRefresh;
-        private bool makeAsync;
+        // Hosted applications start on threads of their own: each loader waits for the first request
+        // to its starting page before it compiles, which would hold the window's thread meanwhile.
+        private bool makeAsync = true;
         private Button PublishButton;
         private ColumnHeader columnHeader5;
 

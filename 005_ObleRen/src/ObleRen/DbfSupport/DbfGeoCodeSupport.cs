@@ -53,8 +53,8 @@ namespace ObleRen.DbfSupport
 				} 
 			}
 
-			// With no address fields configured, nothing is requested.
-			if (!hasField) return;
+			// With no address fields configured, or none of them in the change, nothing is requested.
+			if (!hasField || !processAddress) return;
 
 			// Spaces become "+", line breaks become commas, and double commas collapse. The string
 			// is not URL-encoded any further.
