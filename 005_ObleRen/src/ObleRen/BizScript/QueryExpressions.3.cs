@@ -131,6 +131,10 @@ namespace ObleRen.BizScript
                 }
 
                 state.SessionID = Radeo.Utilities.Utility.ActionSender.FormStatus.SessionID;
+                // Both events are reset before the state is published, so that the step below waits
+                // for a fresh line and a line signalled as soon as the session is seen is not lost.
+                state.Acked.Reset();
+                state.NewLine.Reset();
 
                 qe.Host.DebugSession = state;
                 qe.Host.DebugTrace("Debugger", "Started debugging in session " + Radeo.Utilities.Utility.ActionSender.FormStatus.ToString() + " for debug session " + state.SessionID);
@@ -142,10 +146,6 @@ namespace ObleRen.BizScript
                 }
                 // A null LimitScope means every line breaks and no scope limit applies.
                 state.LimitScope = null;
-                // Both events are reset so that the step below waits for a fresh line, not one
-                // signalled by an earlier session.
-                state.Acked.Reset();
-                state.NewLine.Reset();
 
                 // ack is false because nothing has been stepped yet, so this call only waits for
                 // the next line to be reached.
