@@ -44,10 +44,11 @@ namespace Tests.Desktop
 			}))
 			{
 				string bin = AppDomain.CurrentDomain.BaseDirectory;
-				// publishing takes the AlleRix plugin from beside the application folder, and gives a new
-				// application the folder's default logo
+				// publishing takes the AlleRix plugin from beside the application folder, and the page
+				// templates and default logo from the folder (the program's folder holds them)
 				File.Copy(Path.Combine(bin, "AlleRix.dll"), Path.Combine(host.Root, "app", "Code_AlleRix.dll"));
-				File.Copy(Path.Combine(bin, "apps", "Designer", "Files", "defaultlogo.png"), Path.Combine(host.Folder, "defaultlogo.png"));
+				foreach (string page in Directory.GetFiles(Path.Combine(bin, "apps", "Designer", "Files")))
+					File.Copy(page, Path.Combine(host.Folder, Path.GetFileName(page)));
 				Workspace ws = host.Workspace;
 				Radeo.Utilities.UserManager.User admin;
 				string error;

@@ -269,6 +269,8 @@ namespace ObleRen
 			DataStore.InsertNewRoot();
 			DataStore.Dirty = false;
 			DataStore.SetTrackChanges(true);
+			// the form's views read the store again: filling it fires no updates they follow
+			mainContainer.OnLoadComplete(host);
 			isInsert = true;
 			host.DebugTrace(this.Name, "Done showing form for insert action");
 		}
@@ -345,6 +347,8 @@ namespace ObleRen
 			// Reset after the transfer so loading the record is not seen as an edit.
 			DataStore.Dirty = false;
 			DataStore.SetTrackChanges(true);
+			// the form's views read the store again: the transfer fires no updates they follow
+			mainContainer.OnLoadComplete(host);
 			isInsert = false;
 			host.DebugTrace(this.Name, "Done showing form for update action");
 		}

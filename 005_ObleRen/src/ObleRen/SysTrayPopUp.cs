@@ -82,7 +82,9 @@ namespace ObleRen
 			this.cont.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 				| System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right)));
-			this.cont.EmbeddedObjects = ((calrora.Splitter.SplitterCtl.Worksheet)(resources.GetObject("cont.EmbeddedObjects")));
+			// the placeholder's designed (empty) worksheet; its resource file is not in the tree, and Init
+			// puts the project's container in the placeholder's place
+			this.cont.EmbeddedObjects = new calrora.Splitter.SplitterCtl.Worksheet();
 			this.cont.Location = new System.Drawing.Point(1, 19);
 			this.cont.Name = "cont";
 			this.cont.SelectedObject = null;

@@ -137,9 +137,10 @@ namespace ObleRen
 			if (tree.SelectedNode == null) 
 				return;
 		
+			// the selection is read before Close: under Mono a closed form's tree has forgotten it
+			Control ctlToRemove = GetSel();
 			Close();
 			
-			Control ctlToRemove = GetSel();
 			if (ctlToRemove != null)
 			{
 			    wspace.SetFocusToControl(ctlToRemove);
@@ -154,8 +155,8 @@ namespace ObleRen
 				if (tree.SelectedNode == null)
 					return;
 
-				Close();
 				Control ctlToRemove = GetSel();
+				Close();
 				if (ctlToRemove != null)
 				{
 					if (ctlToRemove.Parent is IObjectContainer)
