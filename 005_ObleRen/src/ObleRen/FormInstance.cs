@@ -269,8 +269,7 @@ namespace ObleRen
 			DataStore.InsertNewRoot();
 			DataStore.Dirty = false;
 			DataStore.SetTrackChanges(true);
-			// the form's views read the store again: filling it fires no updates they follow
-			mainContainer.OnLoadComplete(host);
+			ReloadControls();
 			isInsert = true;
 			host.DebugTrace(this.Name, "Done showing form for insert action");
 		}
@@ -347,10 +346,24 @@ namespace ObleRen
 			// Reset after the transfer so loading the record is not seen as an edit.
 			DataStore.Dirty = false;
 			DataStore.SetTrackChanges(true);
-			// the form's views read the store again: the transfer fires no updates they follow
-			mainContainer.OnLoadComplete(host);
+			ReloadControls();
 			isInsert = false;
 			host.DebugTrace(this.Name, "Done showing form for update action");
+		}
+
+		/// <summary>
+		/// The form's editors read its store again: filling the store (a new root, or a transfer, which
+		/// runs unvalidated) fires no updates they follow.
+		/// </summary>
+		private void ReloadControls()
+		{
+			Hashtable controlList = ObjectFinder.GetObjectsList(Controls, typeof(IEditControlHost));
+			foreach (string path in controlList.Values)
+			{
+				IRestartable ctl = ObjNavigatorMgr.GwsFind(Controls, path) as IRestartable;
+				if (ctl != null)
+					ctl.RestartOnPropertyChange(null);
+			}
 		}
 
 		private void CommitControls()
@@ -368,7 +381,7 @@ namespace ObleRen
 		private bool CommitNodeToDataSource(QuerySource target, CPathExpression path, QuerySource formData)
 		{
 			Synchronizer.TransferConfig cfg = new Synchronizer.TransferConfig(); 
-			cfg.CType = DataStore.DatabaseSchema.FindElement(DataStore.RootType);
+			cfg.CType = DataStore.GetDatabaseSchema().FindElement(DataStore.RootType);	// the store's schema, held or referenced
 			cfg.Host = host;
 			cfg.Source = formData;
 			cfg.SourcePath = CPathExpression.Compile("/");
