@@ -1569,7 +1569,7 @@ namespace XmlDbAdapter
 							ChangeSet cs = new ChangeSet();
 							cs.AddChange(ChangeType.Update, activePath, remainingPath, __oldData, update);
 
-							if (this.Owner.FireUpdates && this.EnableValidation ) 
+							if (this.Owner.FireUpdates) 
 							{
 								this.Owner.host.ProcessUpdates(this.Owner, cs);
 							}
@@ -1700,7 +1700,7 @@ namespace XmlDbAdapter
 
 							ChangeSet cs = new ChangeSet();
 							cs.AddChange(ChangeType.Insert, activePath, remainingPath, null, __data);
-							if (this.Owner.FireUpdates && this.EnableValidation ) 
+							if (this.Owner.FireUpdates) 
 							{
 								this.Owner.host.ProcessUpdates(this.Owner, cs);
 							}

@@ -88,6 +88,44 @@ namespace Tests.Desktop
 		}
 
 		[Fact]
+		public void APopUpFormShowsARecordInItsEntryPanelAndCommitsTheChangeToTheStore()
+		{
+			using (DesktopHost host = new DesktopHost())
+			{
+				host.Run(InsertShop);
+				XmlGrid grid = (XmlGrid)host.AddView("<XmlGrid Name=\"Apps\"><DataSource>" + Applications + "</DataSource></XmlGrid>");
+				// added before it loads, as a worksheet's objects are: its form's panel resolves AppForm.FormInstance.DataStore
+				PopUpForm popUp = (PopUpForm)Workspace.ConstructItem(host.Workspace, host.Workspace.PicLookup, "<PopUpForm Name=\"AppForm\"><FormInstance><Config Target=\"SqlAdapter\" Caption=\"Application\"><DataStore DatabaseSchemaRef=\"Model.Schema\" RootType=\"Application\"/></Config>" +
+					"<Objects><EmbeddedObjects><Windows><Container Name=\"Layout\"><EmbeddedObjects><Windows><EntryPanel Name=\"FormEntry\"><DataSource><Connection Source=\"AppForm.FormInstance.DataStore\" TypeName=\"Application\" Path=\"/\"/></DataSource><Rows><Line><Controls>" +
+					"<ControlRef FieldName=\"Title\" Caption=\"Title\" IsCenter=\"true\"><Ctl Class=\"ControlLib.TextBoxCtl, ControlLib\"/></ControlRef></Controls></Line></Rows></EntryPanel></Windows></EmbeddedObjects></Container></Windows></EmbeddedObjects></Objects></FormInstance></PopUpForm>", null, false);
+				host.Workspace.AddControl(popUp, popUp.Name, "Standard:Help", popUp.Name);
+				popUp.OnLoadComplete(host.Workspace);
+
+				// the record copied into the form's own store (a transfer), shown by the form's entry panel
+				popUp.EditUpdate("/Applications[ID=\"" + host.Values("Applications", "ID")[0] + "\"]");
+				DesktopHost.Pump();
+				FormInstance form = (FormInstance)popUp.Instances["1"];
+				EntryPanel entry = (EntryPanel)form.Controls.Find("FormEntry", true)[0];
+				TextBoxCtl title = (TextBoxCtl)entry.Rows[0].Controls[0].Ctl;
+
+				Assert.True(form.Visible);
+				Assert.Equal("My Shop", title.Text);
+
+				// edited, then OK (the form's FileOK command) sends the changes to the Target store
+				title.Text = "Changed Shop";
+				entry.DirtyChanged("Title", true);
+				DesktopHost.Pump();
+				string message = "";
+				form.ExecuteCommand("FileOK", ref message);
+				DesktopHost.WaitFor(() => Titles(grid)[0] != "My Shop");
+
+				Assert.False(form.Visible);
+				Assert.Equal(new[] { "Changed Shop" }, host.Values("Applications", "Title"));
+				Assert.Equal(new[] { "Changed Shop" }, Titles(grid));
+			}
+		}
+
+		[Fact]
 		public void AGridAddedInDesignModeIsSavedWithTheWorksheetAndShowsTheRecordsWhenOpenedAgain()
 		{
 			DesktopHost host = new DesktopHost(null, true);

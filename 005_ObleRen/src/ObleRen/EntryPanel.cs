@@ -1136,7 +1136,7 @@ namespace ObleRen
             {
                 StartQuery();
             }
-            else if (args.Type == ChangeType.Expand)
+            else if (args.Type == ChangeType.Insert)
             {
                 if (CheckPath(args.Path))
                 {

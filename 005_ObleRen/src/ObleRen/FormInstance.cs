@@ -346,14 +346,12 @@ namespace ObleRen
 			// Reset after the transfer so loading the record is not seen as an edit.
 			DataStore.Dirty = false;
 			DataStore.SetTrackChanges(true);
-			ReloadControls();
 			isInsert = false;
 			host.DebugTrace(this.Name, "Done showing form for update action");
 		}
 
 		/// <summary>
-		/// The form's editors read its store again: filling the store (a new root, or a transfer, which
-		/// runs unvalidated) fires no updates they follow.
+		/// The form's editors read its store again: a new root fires no update they follow.
 		/// </summary>
 		private void ReloadControls()
 		{

@@ -350,7 +350,7 @@ namespace ObleRen
 				byte [] buffer = new byte[4096];
 				int read;
 
-				string currentPath = Path.GetDirectoryName( System.Reflection.Assembly.GetEntryAssembly().CodeBase );
+				string currentPath = Path.GetDirectoryName( new Uri(System.Reflection.Assembly.GetEntryAssembly().CodeBase).LocalPath );
 				if (currentPath.StartsWith(@"file:\"))
 					currentPath = currentPath.Substring(@"file:\".Length);
 				Environment.CurrentDirectory = currentPath;
@@ -359,7 +359,7 @@ namespace ObleRen
 
 				// Determine the root folder
 				string rootFolder = Path.GetDirectoryName(files[0]);
-				// The root is the folder of the file with the fewest '\' segments. For C:\p\a.txt
+				// The root is the folder of the file with the fewest path segments. For C:\p\a.txt
 				// (3) and C:\p\sub\b.txt (4) the root is C:\p, giving entries "a.txt" and
 				// "sub\b.txt". All files are assumed to lie under that root. An empty list throws
 				// and ends in the failure path.
@@ -367,16 +367,16 @@ namespace ObleRen
 				
 				foreach (string file in files)
 				{
-					if (file.Split('\\').Length < minLevel)
+					if (file.Split(Path.DirectorySeparatorChar).Length < minLevel)
 					{
-						minLevel = file.Split('\\').Length;
+						minLevel = file.Split(Path.DirectorySeparatorChar).Length;
 						rootFolder = Path.GetDirectoryName(file);
 					}
 				}
 
 				foreach (string file in files)
 				{
-					string entryName = file.Substring(rootFolder.Length).Trim('\\');
+					string entryName = file.Substring(rootFolder.Length).Trim(Path.DirectorySeparatorChar);
 
 					// Temp, log and batch files are left out of the package, compared
 					// case-insensitively.

@@ -837,7 +837,7 @@ namespace ObleRen
 			var sds = response.Result as IDataSource;
 			// Change tracking is turned on last, after caching, so callers edit the same tracked
 			// instance that the cache holds.
-			if ((sds != null) && (sds is IChanges))
+			if ((sds != null) && (sds is IChanges) && !req.ChangesOnly)
 			{
 				((IChanges) sds).SetTrackChangesDeep(true);
 			}

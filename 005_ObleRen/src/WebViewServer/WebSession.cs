@@ -222,6 +222,8 @@ namespace WebViewServer
 			if (server.ServerHostName == null && request.Header("Host") != null)
 				server.ServerHostName = request.Header("Host");
 
+			// the thread may have served another session's request: its per-request state is not this one's
+			Radeo.Utilities.Utility.ActionSender = null;
 			string remote = socket.RemoteEndPoint.ToString();
 			object sess = host.GetSession(remote.Substring(0, remote.LastIndexOf(':')), sessID);
 			if (sess == null)
