@@ -20,7 +20,8 @@ namespace Designer
 		static void Main(string[] args)
 		{
 			Application.EnableVisualStyles();
-			Application.Run(CreateFrame(args, null, false));
+			// -design opens the worksheet in design mode (Workspace.Open's isDesign)
+			Application.Run(CreateFrame(args, null, Array.IndexOf(args, "-design") >= 0));
 		}
 
 		/// <summary>

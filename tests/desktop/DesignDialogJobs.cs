@@ -84,6 +84,29 @@ namespace Tests.Desktop
 		}
 
 		[Fact]
+		public void TheDesignMenuShowsTheToolboxAndAddsANewObjectFromItsTemplates()
+		{
+			using (DesktopHost host = new DesktopHost(null, true))
+			{
+				MenuItem design = host.Frame.Menu.MenuItems[2];
+				design.MenuItems[0].PerformClick();
+				DesktopHost.WhenShown<NewObjSelector>(f =>
+				{
+					TreeView templates = (TreeView)f.Controls.Find("tree", true)[0];
+					templates.SelectedNode = templates.Nodes[0].Nodes[0];
+					f.DialogResult = DialogResult.OK;
+				});
+				design.MenuItems[1].PerformClick();
+				DesktopHost.Pump();
+
+				Assert.Equal("&Design &Toolbox &New Object...", design.Text + " " + design.MenuItems[0].Text + " " + design.MenuItems[1].Text);
+				Assert.True(host.Workspace.Controls["Toolbox"].Visible);
+				Assert.True(host.Workspace.AcceptDropOfForeignControls);
+				Assert.True(host.Workspace.Controls["XmlGrid"].Visible);
+			}
+		}
+
+		[Fact]
 		public void PublishEditorCarriesThePublishedChangeHistoryOnWithThisVersionAdded()
 		{
 			using (DesktopHost host = new DesktopHost(null, true))
@@ -148,11 +171,7 @@ namespace Tests.Desktop
 			{
 				// the toolbox pane of design mode lets the workspace take dropped objects
 				Workspace ws = host.Workspace;
-				ServiceTemplateTree toolbox = new ServiceTemplateTree();
-				toolbox.Load(ws, ws.PicLookup, null, null);
-				toolbox.Init(ws, true);
-				ws.AddControl(toolbox, "Toolbox", "Standard:Help", "Toolbox");
-				ws.ShowHidePane("Toolbox");
+				host.Frame.Menu.MenuItems[2].MenuItems[0].PerformClick();
 				ImportObjectForm import = new ImportObjectForm();
 				import.Init(ws, ws.PicLookup, "<XmlGrid Name=\"Orders\"/>");
 				import.StartPosition = FormStartPosition.Manual;

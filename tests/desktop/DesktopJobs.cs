@@ -95,7 +95,7 @@ namespace Tests.Desktop
 				host.Run(InsertShop);
 				XmlGrid grid = (XmlGrid)host.AddView("<XmlGrid Name=\"Apps\"><DataSource>" + Applications + "</DataSource></XmlGrid>");
 				// added before it loads, as a worksheet's objects are: its form's panel resolves AppForm.FormInstance.DataStore
-				PopUpForm popUp = (PopUpForm)Workspace.ConstructItem(host.Workspace, host.Workspace.PicLookup, "<PopUpForm Name=\"AppForm\"><FormInstance><Config Target=\"SqlAdapter\" Caption=\"Application\"><DataStore DatabaseSchemaRef=\"Model.Schema\" RootType=\"Application\"/></Config>" +
+				PopUpForm popUp = (PopUpForm)Workspace.ConstructItem(host.Workspace, host.Workspace.PicLookup, "<PopUpForm Name=\"AppForm\"><FormInstance><Config Target=\"SqlAdapter\" Caption=\"Application\" Width=\"400\" Height=\"200\"><DataStore DatabaseSchemaRef=\"Model.Schema\" RootType=\"Application\"/></Config>" +
 					"<Objects><EmbeddedObjects><Windows><Container Name=\"Layout\"><EmbeddedObjects><Windows><EntryPanel Name=\"FormEntry\"><DataSource><Connection Source=\"AppForm.FormInstance.DataStore\" TypeName=\"Application\" Path=\"/\"/></DataSource><Rows><Line><Controls>" +
 					"<ControlRef FieldName=\"Title\" Caption=\"Title\" IsCenter=\"true\"><Ctl Class=\"ControlLib.TextBoxCtl, ControlLib\"/></ControlRef></Controls></Line></Rows></EntryPanel></Windows></EmbeddedObjects></Container></Windows></EmbeddedObjects></Objects></FormInstance></PopUpForm>", null, false);
 				host.Workspace.AddControl(popUp, popUp.Name, "Standard:Help", popUp.Name);
@@ -111,7 +111,7 @@ namespace Tests.Desktop
 				Assert.True(form.Visible);
 				Assert.Equal("My Shop", title.Text);
 
-				// edited, then OK (the form's FileOK command) sends the changes to the Target store
+				// edited, then Save and Close (the form's FileOK command) sends the changes to the Target store
 				title.Text = "Changed Shop";
 				entry.DirtyChanged("Title", true);
 				DesktopHost.Pump();

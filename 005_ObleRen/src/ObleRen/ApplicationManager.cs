@@ -329,6 +329,8 @@ namespace ObleRen
 					top.MenuItems.Add(entry.Title, entry.Handler);
 				}
 			}
+			if (isDesign)
+				AddDesignMenus(menu, file);
 			if (file.MenuItems.Count > 0)
 				file.MenuItems.Add("-");
 			file.MenuItems.Add("E&xit", new EventHandler(exitMenu_Click));
@@ -347,6 +349,115 @@ namespace ObleRen
 			if (Close != null)
 				Close(this, EventArgs.Empty);
 		}
+
+		#region design mode
+		ServiceTemplateTree toolbox;
+		ArrayList recentFiles = new ArrayList();
+
+		/// <summary>
+		/// Design mode: the worksheet's file (a new one from a template, open, save), the toolbox
+		/// (the templates and the property editor, which lets the workspace take dropped objects)
+		/// and the design dialogs.
+		/// </summary>
+		void AddDesignMenus(MainMenu menu, MenuItem file)
+		{
+			file.MenuItems.Add("&New from Template...", new EventHandler(newFromTemplateMenu_Click));
+			file.MenuItems.Add("&Open...", new EventHandler(openMenu_Click));
+			file.MenuItems.Add("Save &As...", new EventHandler(saveAsMenu_Click));
+			MenuItem design = menu.MenuItems.Add("&Design");
+			design.MenuItems.Add("&Toolbox", new EventHandler(toolboxMenu_Click));
+			design.MenuItems.Add("&New Object...", new EventHandler(newObjectMenu_Click));
+			design.MenuItems.Add("&Import Object...", new EventHandler(importObjectMenu_Click));
+			design.MenuItems.Add("Application &Templates...", new EventHandler(templatesMenu_Click));
+			design.MenuItems.Add("&Publish...", new EventHandler(publishMenu_Click));
+		}
+
+		void OpenWorksheet(string filename)
+		{
+			workspace.Open(filename, false, isDesign);
+			toolbox = null;
+			CurrentFilename = filename;
+			recentFiles.Remove(filename);
+			recentFiles.Insert(0, filename);
+		}
+
+		void newFromTemplateMenu_Click(object sender, EventArgs e)
+		{
+			NewFromTemplate dialog = new NewFromTemplate();
+			if (!dialog.Init(workspace, recentFiles) || dialog.ShowDialog(TopLevelControl) != DialogResult.OK)
+				return;
+			if (dialog.SelectedFile != null)
+				OpenWorksheet(dialog.SelectedFile);
+			else if (dialog.SelectedTemplate != null)
+			{
+				// a new worksheet: the template is not overwritten by Save
+				OpenWorksheet(dialog.SelectedTemplate);
+				CurrentFilename = null;
+			}
+		}
+
+		void openMenu_Click(object sender, EventArgs e)
+		{
+			OpenFileDialog dialog = new OpenFileDialog();
+			if (dialog.ShowDialog(TopLevelControl) == DialogResult.OK)
+				OpenWorksheet(dialog.FileName);
+		}
+
+		void saveAsMenu_Click(object sender, EventArgs e)
+		{
+			SaveFileDialog dialog = new SaveFileDialog();
+			dialog.FileName = CurrentFilename;
+			if (dialog.ShowDialog(TopLevelControl) == DialogResult.OK && workspace.Save(dialog.FileName))
+				CurrentFilename = dialog.FileName;
+		}
+
+		void toolboxMenu_Click(object sender, EventArgs e)
+		{
+			if (toolbox == null)
+			{
+				toolbox = new ServiceTemplateTree();
+				toolbox.Load(workspace, workspace.PicLookup, null, null);
+				toolbox.Init(workspace, true);
+				workspace.AddControl(toolbox, "Toolbox", "Standard:Help", "Toolbox");
+			}
+			workspace.ShowHidePane(toolbox.Name, true);
+		}
+
+		void newObjectMenu_Click(object sender, EventArgs e)
+		{
+			NewObjSelector selector = new NewObjSelector();
+			selector.Init(workspace, workspace.PicLookup, null);
+			if (selector.ShowDialog(TopLevelControl) != DialogResult.OK)
+				return;
+			ServiceTemplateTree.Templates.Group.Template template;
+			Control ctl = selector.CreateSelectedObject(out template) as Control;
+			if (ctl == null)
+				return;
+			workspace.AddControl(ctl, null, template.Icon, template.ID);
+			workspace.ShowHidePane(ctl.Name, true);
+		}
+
+		void importObjectMenu_Click(object sender, EventArgs e)
+		{
+			// the object's markup is dragged from the form onto the workspace (with the toolbox shown)
+			ImportObjectForm form = new ImportObjectForm();
+			form.Init(workspace, workspace.PicLookup, "");
+			form.Show(TopLevelControl);
+		}
+
+		void templatesMenu_Click(object sender, EventArgs e)
+		{
+			new NewFromTemplate().EditTemplates(workspace, recentFiles);
+		}
+
+		void publishMenu_Click(object sender, EventArgs e)
+		{
+			// an update of the installed program: the files of its folder
+			PublishEditor editor = new PublishEditor();
+			editor.Init(this, workspace.ProjConfig, Application.ExecutablePath, Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*", SearchOption.AllDirectories));
+			editor.ShowDialog(TopLevelControl);
+		}
+		#endregion
 
 		#region ICeliumDesignerForm
 		public void GetActiveExtendedPropertiesContainer(object topLevelContainer, ref IExtendedProperties prop1, ref IExtendedProperties prop2)
