@@ -252,7 +252,8 @@ namespace ObleRen
 		#region alerts, colours, menu
 		void workspace_ShowAlert(object tag, string action, string title, string message, string techInfo, string warningCode, UserMessages.Message.MessageTypes type, Radeo.Utilities.Utility.ActionState actionState)
 		{
-			if (!workspace.InteractiveMode || Platform.Instance.RunningInServer)
+			// the messages window draws its items from the workspace's picture library (a server's workspace has none)
+			if (!workspace.InteractiveMode || Platform.Instance.RunningInServer || workspace.GetPictureLibrary() == null)
 			{
 				Console.WriteLine(type.ToString() + ": " + action + ": " + title + " - " + message);
 				return;
