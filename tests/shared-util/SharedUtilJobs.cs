@@ -19,7 +19,10 @@ namespace Tests.SharedUtil
 	{
 		static string TempFile(string ext)
 		{
-			return Path.Combine(Path.GetTempPath(), "shared-util-" + Guid.NewGuid().ToString("N") + ext);
+			// a folder of its own: opening a worksheet also reads the help and language files beside it
+			string folder = Path.Combine(Path.GetTempPath(), "shared-util-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			return Path.Combine(folder, "worksheet" + ext);
 		}
 
 		static Workspace NewWorkspace()
