@@ -97,13 +97,16 @@ namespace Tests.Desktop
 		/// </summary>
 		public static void WhenShown<T>(Action<T> answer, string text = null) where T : Form
 		{
+			List<Form> open = new List<Form>();
+			foreach (Form f in Application.OpenForms)
+				open.Add(f);
 			Timer timer = new Timer();
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
 				foreach (Form f in Application.OpenForms)
 				{
-					if (f is T && f.Visible && (text == null || f.Text == text))
+					if (f is T && f.Visible && !open.Contains(f) && (text == null || f.Text == text))
 					{
 						timer.Stop();
 						answer((T)f);
