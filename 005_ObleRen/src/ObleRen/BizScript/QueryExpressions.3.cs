@@ -821,11 +821,12 @@ namespace ObleRen.BizScript
                 DebugState state = (DebugState)qe.Host.DebugSession;
                 qe.Host.DebugTrace("Debugger", "Finished debugging in session " + Radeo.Utilities.Utility.ActionSender.FormStatus.ToString() + " for debug session " + state.SessionID);
 
-                // Both events are set so that a script blocked on either one is released. The
-                // session is cleared after that, so later lines run without breaking.
+                // The session is cleared first, so that the released script runs its later lines
+                // without breaking; then both events are set so that a script blocked on either
+                // one is released.
+                qe.Host.DebugSession = null;
                 state.Acked.Set();
                 state.NewLine.Set();
-                qe.Host.DebugSession = null;
             }
 
             // --
