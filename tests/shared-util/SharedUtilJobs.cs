@@ -19,14 +19,13 @@ namespace Tests.SharedUtil
 	{
 		static string TempFile(string ext)
 		{
-			// a folder of its own: opening a worksheet also reads the help and language files beside it
-			string folder = Path.Combine(Path.GetTempPath(), "shared-util-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			return Path.Combine(folder, "worksheet" + ext);
+			return Path.Combine(Path.GetTempPath(), "shared-util-" + Guid.NewGuid().ToString("N") + ext);
 		}
 
 		static Workspace NewWorkspace()
 		{
+			// opened as the web program opens it, with no main window (a desktop test may have left the flag off)
+			Radeo.Utilities.Platform.Instance.RunningInServer = true;
 			ApplicationManager mgr = new ApplicationManager(null, null, null, null, false);
 			Workspace ws = (Workspace)mgr.Engine;
 			// The test runner has no entry assembly to take the application folder from.
